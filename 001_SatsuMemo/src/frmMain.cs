@@ -1,0 +1,587 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+using SatsuMemoLib;
+
+using SatsuMemoClipboardFormat = System.String;
+using System.Net;
+using SatsuMemoLib.SatsuMemoAPI;
+using System.Runtime.InteropServices;
+
+using System.Security.Cryptography.X509Certificates;
+using System.Web;
+using DebenuPDFLibraryDLL1016;
+using System.Threading;
+
+namespace SatsuMemo
+{
+	/// <summary>
+	/// メインフォーム
+	/// </summary>
+	public partial class frmMain : SatsuMemoLib.frmBase
+	{
+		private MouseHandlerSet mMouseHandlerSet;
+
+		/// <summary>
+		/// 自動ズームするかどうか
+		/// </summary>
+		private bool mAutoZoom = true;
+
+		private bool mLoading = false;
+        
+		/// <summary>
+		/// フォーム全体のサイズが変わった時だけクリックエリアを再計算させるためのフィールド。
+		/// </summary>
+		private bool mNeedNormalize = false;
+
+        /// <summary>
+        /// Format names used to put file name, capture id and save area on the clipboard. Changing
+        /// them breaks pasting between running copies that use the old names.
+        /// </summary>
+        private const string cSatsumemoCopyFileId = "jp.co.bravonix.satsumemo.copy.filename";
+        private const string cSatsumemoCopyCaptureId = "jp.co.bravonix.satsumemo.copy.captueid";
+        private const string cSatsumemoCopySaveArea = "jp.co.bravonix.satsumemo.copy.savearea";
+        
+		private string[] mMovieFiles;
+
+        // モノクロチェック状態を保持するフィールド
+        private bool mMonochromeChanged = false;
+
+        private ToolStripItem mDownDrawButton = null;
+
+		/// <summary>
+		/// フォームを強制的にCloseさせるフラグ
+		/// </summary>
+		private bool mForceExit = false;
+
+		/// <summary>
+		/// 選択状態が変わっても再描画させないフラグ
+		/// </summary>
+		bool mInternalChanging = false;
+        
+		/// <summary>
+		/// 現在編集中の画像データ
+		/// </summary>
+		protected Image mCurrentFrameImage = null;
+
+		/// <summary>
+		/// マスク用画像を再作成する必要があるかどうか
+		/// </summary>
+		bool mNeedResetMask = false;
+
+		/// <summary>
+		/// 描画オブジェクトのパラメータのデフォルト値
+		/// </summary>
+		public int mDefaultForeStyle = 0;
+		/// <summary>
+		/// Default line width for new draw objects.
+		/// </summary>
+		float mDefaultLineWidth = 8.0f;
+
+        #region Web API variables
+        private APIUserClient _LastSelectedAPIClient;
+        #endregion
+        #region QuickPDF Library
+
+        /// <summary>
+        /// PDF library instance used for PDF export.
+        /// </summary>
+        private PDFLibrary _QuickPDF;
+
+        #endregion
+
+        /// <summary>
+        /// Data format name used to recognize drag-and-drop started by this form.
+        /// </summary>
+        private const string cSatsumemoDragId = "jp.co.bravonix.satsumemo.drag";
+
+        private Thread mTopFiveListingThread;
+        /// <summary>
+        /// Abort flag checked by the listing thread; the thread itself reads it.
+        /// </summary>
+        private bool mTopFiveListingThreadAbortFlag;
+        private List<string> mSMAComImageList;
+        private int SMAComTopFilvePage;
+        private int SMAComTopFilvePageCount;
+        private Thread mSmacomDownloadThread;
+        /// <summary>
+        /// Abort flag for the download thread.
+        /// </summary>
+        private bool mSmacomDownloadThreadAbortFlag;
+        private bool mNeedRotateUpdate;
+
+        private System.ComponentModel.IContainer components;
+        private MenuStrip toolMenu;
+        private ToolStripMenuItem menuFile;
+        private ToolStripMenuItem menuExit;
+        private ToolStripMenuItem menuShape;
+        private ToolStripMenuItem menuArrow;
+        private ToolStripMenuItem menuLine;
+        private ToolStripMenuItem menuText;
+        private ToolStripMenuItem menuMark;
+        private ToolStripMenuItem menuFigure;
+        private ToolStripMenuItem menuMozaic;
+        private ToolStripMenuItem menuEdit;
+        private ToolStripMenuItem menuUndo;
+        private ToolStripMenuItem menuRedo;
+        private ToolStripMenuItem menuCut;
+        private ToolStripMenuItem menuCopy;
+        private ToolStripMenuItem menuPaste;
+        private ToolStripMenuItem menuSelectAll;
+        private ToolStripMenuItem menuTool;
+        private ToolStripMenuItem menuOption;
+        private ToolStripMenuItem menuHelp;
+        private ToolStripMenuItem menuContents;
+        private ToolStripMenuItem menuIndex;
+        private ToolStripMenuItem menuSearch;
+        private ToolStripMenuItem menuVersion;
+        private ToolStripMenuItem menuClear;
+        private ToolStripMenuItem menuSaveArea;
+        private ToolStripMenuItem menuSaveAreaSelect;
+        private ToolStripMenuItem menuOutput;
+        private ToolStripMenuItem menuSaveToClipboard;
+        private ToolStripMenuItem menuSavetoDisk;
+        private ToolStripMenuItem menuSavetoEvernote;
+        private ToolStripMenuItem menuSaveToTwitPic;
+        private ToolStripMenuItem menuSaveToTwitDoc;
+        private ToolStripMenuItem menuSaveToFTP;
+        private ToolStripMenuItem menuSaveToSMTP;
+        private ToolStripMenuItem menuSendMail;
+        private ToolStripMenuItem menuView;
+        private ToolStripMenuItem menuSortOrder;
+        private ToolStripMenuItem menu25;
+        private ToolStripMenuItem menu50;
+        private ToolStripMenuItem menu100;
+        private ToolStripMenuItem menu200;
+        private ToolStripMenuItem menu400;
+        private ToolStripMenuItem menuFitWidth;
+        private ToolStripMenuItem menuFitAll;
+        private ToolStripMenuItem menuOverLargeIcon;
+        private ToolStripMenuItem menuLargeIcon;
+        private ToolStripMenuItem menuSmallIcon;
+        private ToolStripMenuItem menuDetail;
+        private ToolStripMenuItem menuSortAppName;
+        private ToolStripMenuItem menuSortDate;
+        private ToolStripMenuItem menuSortTitle;
+        private ToolStripMenuItem menuSortMemo;
+        private ToolStripMenuItem menuSortWidth;
+        private ToolStripMenuItem menuSortHeight;
+        private ToolStrip toolStyle;
+        private ToolStripComboBox cmbFontName;
+        private ToolStripButton btnBold;
+        private ToolStripButton btnItalic;
+        private ToolStripComboBox cmbFontSize;
+        private ListViewEx listView1;
+        private ColumnHeader clmTitle;
+        private ColumnHeader clmAppName;
+        private ImageList imageListSmall;
+        private ImageList imageListLarge;
+        private ColumnHeader clmMemo;
+        private ColumnHeader clmDate;
+        private ColumnHeader clmImageWidth;
+        private FileSystemWatcher fileSystemWatcher1;
+        private ColumnHeader clmImageHeight;
+        private SaveFileDialog saveFileDialog1;
+        private ToolStripMenuItem menuCapture;
+        private ToolStripMenuItem menuCaptureDesktop;
+        private ToolStripMenuItem menuCaptureActiveWindow;
+        private ToolStripMenuItem menuCaptureSelect;
+        private ToolStripMenuItem menuEditCaptureInfo;
+        private ToolStripMenuItem menuAutoDelete;
+        private ToolStripMenuItem menuDeleteUnlocked;
+        private ToolStripMenuItem menuDeleteLocked;
+        private PanelEx pnlObjectEditor;
+        private HScrollBar hScrollBar1;
+        private VScrollBar vScrollBar1;
+        private ImageList ilCheckMark;
+        private SplitContainer splitContainer1;
+        private ToolStripContainer toolStripContainer1;
+        private ToolStrip toolShape;
+        private ToolStripButton btnSelect;
+        private ToolStripButton btnText;
+        private ToolStripButton btnArrow;
+        private ToolStripButton btnLine;
+        private ToolStripButton btnMask;
+        private ToolStripButton btnUndo;
+        private ToolStripButton btnRedo;
+        private ContextMenuStrip contextMenuForList;
+        private ToolStripMenuItem cmSaveToClipboard;
+        private ToolStripMenuItem cmSavetoDisk;
+        private ToolStripMenuItem cmSavetoEvernote;
+        private ToolStripMenuItem cmSaveToTwitPic;
+        private ToolStripMenuItem menuTD;
+        private ToolStripMenuItem cmSaveToFTP;
+        private ToolStripMenuItem menuSaveSMT;
+        private ToolStripMenuItem cmAutoDelete;
+        private ToolStripMenuItem cmDeleteUnlocked;
+        private ToolStripMenuItem cmDeleteLocked;
+        private ToolStrip toolOutput;
+        private ToolStripButton btnSaveToClipboard;
+        private ToolStripButton btnSendMail;
+        private ToolStripButton btnEvernote;
+        private ToolStripButton btnSaveToTwitPic;
+        private ToolStripButton btnSaveToFTP;
+        private RichTextBoxEx textEditor;
+        private ToolStripButton btnUnderline;
+        private ToolStripSplitButton btnForeColor;
+        private ColorDialog colorDialog1;
+        private ToolStripMenuItem menuSaveAreaAll;
+        private System.ComponentModel.BackgroundWorker workerListupDeletableTempFiles;
+        private ToolStripNumericUpDown cmbLineWidth;
+        private ColumnHeader clmTextCapture;
+        private ColumnHeader clmURL;
+        private ColumnHeader clmModified;
+        private ToolStripMenuItem menuSortTextCapture;
+        private ToolStripMenuItem menuSortURL;
+        private ToolStripMenuItem menuSortModified;
+        private ToolStripButton btnDragScroll;
+        private ToolStripButton btnTrimming;
+        private ToolStrip toolCapture;
+        private ToolStripSplitButton btnCapture;
+        private ToolStripMenuItem pdmDesktop;
+        private ToolStripMenuItem pdmActive;
+        private ToolStripMenuItem pdmSelect;
+        private ToolStripMenuItem menuRegisterLicense;
+        private ToolStrip toolSearch;
+        private ToolStripSplitButton btnSearch;
+        private ToolStripMenuItem pdmSearchAll;
+        private ToolStripMenuItem pdmSearchTitle;
+        private ToolStripMenuItem pdmSearchApplication;
+        private ToolStripMenuItem pdmSearchTextCapture;
+        private ToolStripMenuItem pdmSearchURL;
+        private ToolStripMenuItem pdmSearchMemo;
+        private ToolStripMenuItem pdmSearchHeight;
+        private ToolStripMenuItem pdmSearchWidth;
+        private ToolStripMenuItem pdmSearchDate;
+        private ToolStripMenuItem pdmSearchModified;
+        private ToolStripLabel toolStripLabel1;
+        private ToolStripButton btnClearSearchResult;
+        private ToolStripComboBox textSearch;
+        private ToolStripMenuItem cmRenameCapture;
+        private ToolStripMenuItem cmEditCaptureInfo;
+        private ToolStripMenuItem 形式を選択してコピーSToolStripMenuItem;
+        private ToolStripMenuItem cmCopyAsText;
+        private ToolStripMenuItem cmCopyAsBitmap;
+        private StatusStrip statusStrip1;
+        private ToolStripStatusLabel statusCount;
+        private ToolStripSplitButton btnShape;
+        private ToolStripMenuItem pdmRectangle;
+        private ToolStripMenuItem pdmEllipse;
+        private ContextMenuStrip contextMenuForEdit;
+        private ToolStripMenuItem cmCutObject;
+        private ToolStripMenuItem cmCopyObject;
+        private ToolStripMenuItem cmPasteObject;
+        private ToolStripMenuItem cmClearObject;
+        private ToolStripMenuItem cmCopySourceURL;
+        private ToolStripMenuItem cmOpenSourceURL;
+        private ToolStripMenuItem menuHomePage;
+        private ToolStripMenuItem menuUserReg;
+        private ToolStripMenuItem menuBuy;
+        private ToolStripMenuItem menuCheckUpdate;
+        private ToolStripSplitButton btnMark;
+        private ToolStripSplitButton btnBackColor;
+        private ToolStripTrackBar sliderBackAlpha;
+        private ToolStripSeparator sepItemShape;
+        private ToolStripMenuItem cmRectangle;
+        private ToolStripMenuItem cmEllipse;
+        private ToolStripTrackBar trackZoom;
+        private ToolStripSeparator sepItemObjectTime1;
+        private ToolStripMenuItem cmSaveAreaAll;
+        private FolderBrowserDialog folderBrowserDialog1;
+        private ToolStrip toolSendToApp;
+        private ToolStripSplitButton btnSendToApp;
+        private Panel pnlMovie;
+        private CustomTrackBar trackBar1;
+        private Button btnPlayPreview;
+        private System.Windows.Forms.Timer timerPlay;
+        private ToolStripMenuItem menuVideoOutput;
+        private ToolStripMenuItem menuSaveToDropbox;
+        private ToolStripMenuItem menuSaveToYouTube;
+        private ToolStripMenuItem cmObjectStartFrame;
+        private ToolStripSeparator toolStripMenuItem2;
+        private ToolStripSeparator toolStripMenuItem3;
+        private ToolStripMenuItem menuMoviePreview;
+        private ToolStripMenuItem menuPlay;
+        private ToolStripMenuItem menuFrameForward;
+        private ToolStripMenuItem menuFrameBack;
+        private GroupBox groupBox1;
+        private Label labelMovieInfo;
+        private AxWMPLib.AxWindowsMediaPlayer axWindowsMediaPlayer1;
+        private ToolStripMenuItem menuSaveVideoToDisk;
+        private ToolStripDropDownButton toolStripDropDownButton1;
+        private ToolStripMenuItem tmTwitter;
+        private ToolStripMenuItem tmEvernote;
+        private ToolStripMenuItem tmYouTube;
+        private ContextMenuStrip contextMenuForSeekBar;
+        private ToolStripMenuItem cmSetStartFrame;
+        private ToolStripMenuItem cmSetEndFrame;
+        private ToolStripSeparator toolStripMenuItem4;
+        private ToolStripMenuItem cmClearFrameRange;
+        private ToolStripMenuItem cmObjectEndFrame;
+        private ToolStripMenuItem cmObjectClearTime;
+        private ToolStripDropDownButton btnSave;
+        private ToolStripMenuItem pdmSavetoDisk;
+        private ToolStripMenuItem pdmSaveVideoToDisk;
+        private ToolStripMenuItem cmSendMail;
+        private ToolStripMenuItem cmSaveToYouTube;
+        private ToolStripSeparator toolStripMenuItem1;
+        private ToolStripMenuItem cmTakeSnapshot;
+        private Button btnSnapShot;
+        private ToolStripMenuItem cmGotoStartFrame;
+        private ToolStripSeparator sepItemObjectTime2;
+        private ToolStripSeparator toolStripMenuItem6;
+        private ToolStripMenuItem menuShowHiddenObjects;
+        private ToolStripMenuItem cmSaveVideoToDisk;
+        private Panel pnlRange;
+        private ToolStripMenuItem menuImport;
+        private ToolStripMenuItem menuImportFromFile;
+        private OpenFileDialog openImportFileDialog;
+        private ToolStripMenuItem menuSaveToPDF;
+        private SaveFileDialog savePDFFileDialog;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripMenuItem cmMonochrome;
+        private ToolStripSeparator toolStripSeparator2;
+        private ToolStripMenuItem menuMonochrome;
+        private ToolStripMenuItem menuManual;
+        private ToolStripMenuItem menuImportFromSMACom;
+        private ToolStripMenuItem menuSMAComTopFive;
+        private ToolStripTrackBar iiToolStripMenuItem;
+        private ToolStripMenuItem menuSMAComTopOne;
+        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripMenuItem menuSMAComOption;
+        private ToolStripSeparator sepSMAComSettings;
+        private ToolStripMenuItem cmSaveToPDF;
+        private ToolStripMenuItem cmDeleteCapture;
+        private ToolStripMenuItem pdmSaveToPDF;
+        private ToolStripMenuItem 通信中ToolStripMenuItem;
+        private ToolStripMenuItem cmRotate90;
+        private ToolStripMenuItem cmRotate270;
+        private ToolStripMenuItem menuRotate90;
+        private ToolStripMenuItem menuRotate270;
+        private ToolStripMenuItem cmDuplicateCapture;
+        private ToolStripDropDownButton btnSmartPhone;
+        private ToolStripMenuItem pdmSMAComTopOne;
+        private ToolStripMenuItem pdmSMAComTopFive;
+        private ToolStripMenuItem toolStripMenuItem8;
+        private ToolStripSeparator toolStripSeparator5;
+        private ToolStripSeparator pdmSepSMAComSettings;
+        private ToolStripMenuItem pdmSMAComOption;
+        private ToolStripMenuItem cmOCR;
+        private ToolStripSeparator toolStripMenuItem5;
+        private ToolStripMenuItem cmSaveAreaCopy;
+        private ToolStripMenuItem menuSaveAreaCopy;
+        private ToolStripSeparator toolStripMenuItem7;
+        private ToolStripMenuItem 保存ファイル名ToolStripMenuItem;
+        private ToolStripMenuItem menuAutoGenerateFilename;
+        private ToolStripMenuItem menuUseTitleForFilename;
+        private ToolStripMenuItem 保存ファイル形式ToolStripMenuItem;
+        private ToolStripMenuItem menuOutputImageTypeAuto;
+        private ToolStripMenuItem menuOutputImageTypePng;
+        private ToolStripMenuItem menuOutputImageTypeJpeg;
+        private ToolStripMenuItem toolStripMenuItem13;
+        private ToolStripMenuItem cmOutputImageTypeAuto;
+        private ToolStripMenuItem cmOutputImageTypePng;
+        private ToolStripMenuItem cmOutputImageTypeJpeg;
+        private ToolStripMenuItem toolStripMenuItem10;
+        private ToolStripMenuItem cmAutoGenerateFilename;
+        private ToolStripMenuItem cmUseTitleForFilename;
+        private ToolStripSeparator toolStripMenuItem9;
+        private ToolStripMenuItem menuEditTitle;
+        private ToolStripSeparator toolStripMenuItem11;
+        private ToolStripSplitButton btnShadowMenu;
+        private ToolStripSplitButton btnOutlineMenu;
+        private ToolStripButton btnOutline;
+        private ToolStripButton btnShadow;
+        private ToolStripMenuItem toolMenuStyle;
+        private ToolStripMenuItem toolMenuSolid;
+        private ToolStripTrackBar menuShadowDistance;
+        private ToolStripMenuItem menuShadowColor;
+        private ToolStripSeparator toolStripSeparator4;
+        private ToolStripTrackBar menuOutlineWidth;
+        private ToolStripMenuItem menuOutlineColor;
+        private ToolStripButton toolOCR;
+
+        [DllImport("user32.dll", EntryPoint = "GetWindowThreadProcessId", CharSet = CharSet.Auto, SetLastError = true)]
+        private static extern int GetWindowThreadProcessId(IntPtr handle, out uint processId);
+
+		/// <summary>
+		/// DrawObjectを一括して描画します
+		/// </summary>
+		private void DrawAllObjects(Graphics inGraphics, long inCurrentTime) {
+
+			//現在のフレームをコピーする
+			var current_ts = inCurrentTime;
+
+			//以下はフレームの都合の悪い描画の退避
+			List<DrawObject> current_objects = new List<DrawObject>();
+			// Work on a copy so that removing the text being edited never changes mObjects itself.
+			current_objects.AddRange(mObjects);
+
+			//テキストエディタが表示中であれば、テキストエディタのオブジェクトを除外する
+			if (this.textEditor.Tag != null) {
+				// While Tag is set it must hold the DOText under edit; any other type would make
+				// this cast throw.
+				DOText p = (DOText)this.textEditor.Tag;
+				// The object under edit is left out of the drawing because the text editor control
+				// shows its text. Drawing it here as well would show the text twice.
+				current_objects.Remove(p);
+				DrawObjectUtils.DrawAllObjects(inGraphics, current_objects, current_ts);
+				// Only a black frame is drawn where the edited text sits, so its extent stays
+				// visible under the editor.
+				inGraphics.DrawRectangle(Pens.Black, p.Frame.X, p.Frame.Y, p.Frame.Width, p.Frame.Height);
+			} else {
+				// With no object attached to the editor, every object is drawn for the given time.
+				DrawObjectUtils.DrawAllObjects(inGraphics, mObjects, current_ts);
+				//テキストエディタが開いていればその位置にも枠を表示する
+				if ((this.textEditor.Visible)) {
+					// The editor's Bounds are in control coordinates. They are mapped through the
+					// current transform so the frame lines up with the zoomed and scrolled
+					// drawing.
+					var rr = Common.ToLogicalRect(inGraphics.Transform, this.textEditor.Bounds);
+					inGraphics.DrawRectangle(Pens.Black, Rectangle.Round(rr));
+				}
+
+			}
+		}
+
+        /// <summary>
+        /// オブジェクトのハンドルを描画
+        /// </summary>
+        void DrawHandles(Matrix mtx, Graphics inGraphics) {
+			// Each handle is drawn with the same matrix used for the objects, so the handles
+			// follow the zoom.
+			mHandles.ForEach((handle) => handle.Draw(mtx, inGraphics));
+		}
+
+		void ObjSelectionChanged(){
+
+            // The handle list is rebuilt from scratch on every selection change. Without clearing
+            // it, handles from earlier selections would pile up.
+            mHandles.Clear();
+
+			// Object handles are added before the save-area handles, so the order in mHandles is:
+			// selected objects first, save area last.
+			mSelected.ForEach(X => CreateHandleForObject(X));
+
+			// Save-area handles are created even when nothing is selected, so the save area can be
+			// resized at any time while a capture is open.
+			CreateHandlesForSaveArea();
+
+			// The panel is repainted after the handle list is complete, so the new handles appear
+			// at once.
+			this.pnlObjectEditor.Invalidate();
+
+			// With a selection the toolbar shows the selected object's properties; with none it
+			// falls back to the default drawing properties.
+			if ((mSelected.Count > 0)) {
+				SelectPropertiesToToolbar();
+			} else {
+				DefaultPropertiesToToolbar();
+			}
+		}
+
+        /// <summary>
+        /// Adds the eight resize handles of the save area. Nothing is added when no capture item is
+        /// current.
+        /// </summary>
+        void CreateHandlesForSaveArea(){
+            var info = GetCurrentCaptureItem();
+            if (info != null){
+                var area = GetClipArea(info);
+                // The constructor gets the ordinary kind, and HandleKind is then changed to the
+                // matching save-area kind. Changing it after Add still works because the list
+                // holds the same object. The SA kinds keep these handles apart from object handles
+                // that share the same positions.
+                var h = new ObjectHandle(area, ObjectHandle.Kind.TopLeft, true);
+                mHandles.Add(h);
+                h.HandleKind = ObjectHandle.Kind.SATopLeft;
+                h = new ObjectHandle(area, ObjectHandle.Kind.Top, true);
+                mHandles.Add(h);
+                h.HandleKind = ObjectHandle.Kind.SATop;
+                h = new ObjectHandle(area, ObjectHandle.Kind.TopRight, true);
+                mHandles.Add(h);
+                h.HandleKind = ObjectHandle.Kind.SATopRight;
+                h = new ObjectHandle(area, ObjectHandle.Kind.Left, true);
+                mHandles.Add(h);
+                h.HandleKind = ObjectHandle.Kind.SALeft;
+                h = new ObjectHandle(area, ObjectHandle.Kind.Right, true);
+                mHandles.Add(h);
+                h.HandleKind = ObjectHandle.Kind.SARight;
+                h = new ObjectHandle(area, ObjectHandle.Kind.BottomLeft, true);
+                mHandles.Add(h);
+                h.HandleKind = ObjectHandle.Kind.SABottomLeft;
+                h = new ObjectHandle(area, ObjectHandle.Kind.Bottom, true);
+                mHandles.Add(h);
+                h.HandleKind = ObjectHandle.Kind.SABottom;
+                h = new ObjectHandle(area, ObjectHandle.Kind.BottomRight, true);
+                mHandles.Add(h);
+                h.HandleKind = ObjectHandle.Kind.SABottomRight;
+            } 
+        }
+
+        /// <summary>
+        /// Returns the save area in drawing coordinates. A non-empty ClipArea is used unchanged.
+        /// </summary>
+        private RectangleF GetClipArea(CaptureItem item){
+            var area = (RectangleF)item.ClipArea;
+            // An empty ClipArea means no save area has been chosen, so a default covering the
+            // image and every object is built.
+            if (area.IsEmpty){
+                var dotArea = new RectangleF(PointF.Empty, item.Image.Size);
+                // The image is centered on the origin. For an 800x600 image this gives (-400,
+                // -300, 800, 600).
+                dotArea.Offset(-dotArea.Width / 2, -dotArea.Height / 2);
+                area = dotArea;
+            
+                // The bounds of all objects are added to the union, so annotations drawn outside
+                // the image still fall inside the default save area.
+                var bmpArea = DrawObjectUtils.GetMinimumBounds(mObjects);
+                area = RectangleF.Union(area, bmpArea);
+            }
+            return area;
+        }
+
+        protected int mMarkCount;
+        /// <summary>
+        /// Adds the resize handles for one selected object. Types other than rect-style objects and
+        /// lines get no handles.
+        /// </summary>
+        void CreateHandleForObject(DrawObject inObj){
+            // Handles are enabled only when exactly one object is selected; with a multiple
+            // selection they are shown but disabled.
+            var enabled = (mSelected.Count == 1);
+            if (inObj is RectStyleDrawObject) {
+                var bounds = ((RectStyleDrawObject)inObj).Frame;
+                // A rect-style object gets eight handles: four corners and four edge midpoints,
+                // all built from its Frame.
+                var kinds = new ObjectHandle.Kind[]{
+                    ObjectHandle.Kind.TopLeft,
+                    ObjectHandle.Kind.Top,
+                    ObjectHandle.Kind.TopRight,
+                    ObjectHandle.Kind.Left,
+                    ObjectHandle.Kind.Right,
+                    ObjectHandle.Kind.BottomLeft,
+                    ObjectHandle.Kind.Bottom,
+                    ObjectHandle.Kind.BottomRight
+                };
+                Array.ForEach(kinds, (ObjectHandle.Kind kind) => {
+                    ObjectHandle h = new ObjectHandle(bounds, kind, enabled);
+                    mHandles.Add(h);
+                });
+            } else if (inObj is DOLine) {
+                DOLine LineObj = (DOLine)inObj;
+                mHandles.Add(new ObjectHandle(LineObj.StartPoint, ObjectHandle.Kind.Point1, enabled));
+                mHandles.Add(new ObjectHandle(LineObj.EndPoint, ObjectHandle.Kind.Point2, enabled));
+
+            }
+        }
+
+        bool mClipAreaChanged = false;
+	}
+}
