@@ -601,7 +601,7 @@ namespace SatsuMemo {
                     // The capture ID goes along with the objects, so pasting can find the capture
                     // that owns any object images.
                     objSet.SetData("SatsuMemo", token.ToString());
-                    objSet.SetData(this.cSatsumemoCopyCaptureId, mCurrentCaptureID);
+                    objSet.SetData(cSatsumemoCopyCaptureId, mCurrentCaptureID);
 
                     // The clipboard is cleared first, so no earlier formats stay next to the new
                     // set.
@@ -620,15 +620,15 @@ namespace SatsuMemo {
             Boolean result = false;
 
             if (Clipboard.ContainsData("SatsuMemo") &&
-                Clipboard.ContainsData(this.cSatsumemoCopyCaptureId)) {
-                String selected = Clipboard.GetData(this.cSatsumemoCopyCaptureId) as String;
+                Clipboard.ContainsData(cSatsumemoCopyCaptureId)) {
+                String selected = Clipboard.GetData(cSatsumemoCopyCaptureId) as String;
                 // Pasting is allowed only while the source capture still exists in the full list.
                 if (selected == mCurrentCaptureID) {
                     result = true;
                 } else if( this.IndexOfItemIdFromAll(selected) != -1) {
                     result = true;
                 }
-            } else if (Clipboard.ContainsData(this.cSatsumemoCopySaveArea)) {
+            } else if (Clipboard.ContainsData(cSatsumemoCopySaveArea)) {
                 result = true;
             }
             return result;
@@ -639,11 +639,11 @@ namespace SatsuMemo {
                 textEditor.Paste(DataFormats.GetFormat(DataFormats.Text));
             } else {
                 if (Clipboard.ContainsData("SatsuMemo") &&
-                    Clipboard.ContainsData(this.cSatsumemoCopyCaptureId)) {
+                    Clipboard.ContainsData(cSatsumemoCopyCaptureId)) {
 
                     // get data
                     DrawObject[] newDataSet = DrawObjectUtils.LoadObjectsFromString( Clipboard.GetData("SatsuMemo").ToString());
-                    String selected = Clipboard.GetData(this.cSatsumemoCopyCaptureId) as String;
+                    String selected = Clipboard.GetData(cSatsumemoCopyCaptureId) as String;
                     int selectedIdx = this.IndexOfItemIdFromAll(selected);
 
                     // The undo snapshot is taken only once the paste is known to add something.
@@ -669,10 +669,10 @@ namespace SatsuMemo {
 
                         this.ObjSelectionChanged();
                     }
-                } else if (Clipboard.ContainsData(this.cSatsumemoCopySaveArea)) {
+                } else if (Clipboard.ContainsData(cSatsumemoCopySaveArea)) {
                     // The expected format is "x,y,width,height", for example "10,20,300,200".
                     // Anything else is ignored.
-                    String[] pasteArea = Clipboard.GetData(this.cSatsumemoCopySaveArea).ToString().Split(new Char[] { ',' });
+                    String[] pasteArea = Clipboard.GetData(cSatsumemoCopySaveArea).ToString().Split(new Char[] { ',' });
                     Int32 xx, yy, nWidth, nHeight;
                     if (pasteArea.Length == 4 &&
                         Int32.TryParse(pasteArea[0], out xx) &&
@@ -700,7 +700,7 @@ namespace SatsuMemo {
                     }
                 } else {
                     if (this.ClipboardHasImageObjectFile()) {
-                        this.AddImageObject(Clipboard.GetData(this.cSatsumemoCopyFileId) as String);
+                        this.AddImageObject(Clipboard.GetData(cSatsumemoCopyFileId) as String);
                         // The return skips the extra notification, because AddDrawObject's
                         // selection already raised it.
                         return;
@@ -715,8 +715,8 @@ namespace SatsuMemo {
 
         private Boolean ClipboardHasImageObjectFile() {
             Boolean result = false;
-            if (Clipboard.ContainsData(this.cSatsumemoCopyFileId)) {
-                String selectedFile = Clipboard.GetData(this.cSatsumemoCopyFileId) as String;
+            if (Clipboard.ContainsData(cSatsumemoCopyFileId)) {
+                String selectedFile = Clipboard.GetData(cSatsumemoCopyFileId) as String;
                 String ext = Path.GetExtension(selectedFile);
                 // A file path on the clipboard is used only if the file exists and has a supported
                 // extension.

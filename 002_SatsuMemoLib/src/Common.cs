@@ -153,7 +153,7 @@ namespace SatsuMemoLib
 
 		public static bool IsPRMode()
 		{
-			throw new NotImplementedException("The program builds and starts, behind its licence check");
+			return ProductLicense.IsTrial();
 		}
 
 		#region "アクセス解析"

@@ -1,0 +1,311 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml;
+
+using SatsuMemoLib;
+
+namespace SatsuMemo
+{
+	/// <summary>
+	/// キャプチャ項目。一つのキャプチャは保存フォルダ内の一つのフォルダで、そのパスがIDになる。
+	/// フォルダには画像（フォルダ名.png）、情報ファイル（info.xml）、図形の画像（objects\）、
+	/// 動画のフレーム（movie\ 時刻ミリ秒.png）と音声（sound.wav）が入る。
+	/// </summary>
+	public class CaptureItem
+	{
+		public static class InfoKey
+		{
+			public const string Title = "Title";
+			public const string Application = "Application";
+			public const string Date = "Date";
+			public const string UserMemo = "UserMemo";
+			public const string Width = "Width";
+			public const string Height = "Height";
+			public const string TextCapture = "TextCapture";
+			public const string URL = "URL";
+			public const string TextOCR = "TextOCR";
+		}
+
+		public static class SortKey
+		{
+			public const string Modified = "Modified";
+		}
+
+		public const string DateFormat = "yyyy/MM/dd HH:mm:ss";
+		private const string cInfoFile = "info.xml";
+		private const string cMovieFolder = "movie";
+
+		private Image mImage;
+		private Image mThumbnail;
+
+		public CaptureItem(string inFolder)
+		{
+			Folder = inFolder;
+			LoadInfo();
+		}
+
+		public string Folder { get; private set; }
+		public IDictionary<string, string> Info { get; private set; }
+		public XmlElement Shapes { get; set; }
+		public Rectangle ClipArea { get; set; }
+		public bool Locked { get; set; }
+		public bool Monochrome { get; set; }
+		public int FrameStart { get; set; }
+		public int FrameEnd { get; set; }
+
+		public string ImageFileName
+		{
+			get { return Path.Combine(Folder, Path.GetFileName(Folder) + ".png"); }
+		}
+
+		public string Title
+		{
+			get { return Common.GetValueDef(Info, InfoKey.Title, Path.GetFileName(Folder)); }
+		}
+
+		public Image Image
+		{
+			get {
+				if (mImage == null) mImage = LoadImageFile(ImageFileName);
+				return mImage;
+			}
+		}
+
+		public Image Thumbnail
+		{
+			get {
+				if (mThumbnail == null && File.Exists(ImageFileName)) mThumbnail = new Bitmap(Image);
+				return mThumbnail;
+			}
+			set {
+				if (mThumbnail != null && mThumbnail != value) mThumbnail.Dispose();
+				mThumbnail = value;
+			}
+		}
+
+		public DateTime LastModified
+		{
+			get {
+				string info = Path.Combine(Folder, cInfoFile);
+				return File.Exists(info) ? File.GetLastWriteTime(info) : Directory.GetLastWriteTime(Folder);
+			}
+		}
+
+		public long UsedSize
+		{
+			get { return Directory.GetFiles(Folder, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length); }
+		}
+
+		#region 動画
+		public string[] MovieFiles
+		{
+			get {
+				string folder = Path.Combine(Folder, cMovieFolder);
+				if (!Directory.Exists(folder)) return new string[0];
+				return Directory.GetFiles(folder, "*.png").OrderBy(f => GetTimeFromFrameFile(f)).ToArray();
+			}
+		}
+
+		public string AudioFilename
+		{
+			get { return Path.Combine(Folder, "sound.wav"); }
+		}
+
+		public bool IsMovie()
+		{
+			return MovieFiles.Length > 0;
+		}
+
+		//フレームのファイル名は撮影開始からの時刻（ミリ秒）
+		public static long GetTimeFromFrameFile(string inFile)
+		{
+			return long.Parse(Path.GetFileNameWithoutExtension(inFile), CultureInfo.InvariantCulture);
+		}
+
+		public string EncodedFilename
+		{
+			get { throw new NotImplementedException("Movie captures: preview, trimming, display time, snapshot, encoding"); }
+		}
+
+		public void DeleteEncodedFile()
+		{
+			// TODO: Movie captures: preview, trimming, display time, snapshot, encoding
+		}
+
+		public bool NeedComposeImage()
+		{
+			throw new NotImplementedException("Movie captures: preview, trimming, display time, snapshot, encoding");
+		}
+
+		public Image CreateComposedFrame(string inFile, long inTime)
+		{
+			throw new NotImplementedException("Movie captures: preview, trimming, display time, snapshot, encoding");
+		}
+		#endregion
+
+		#region 出力
+		public Image ComposedImage
+		{
+			get { throw new NotImplementedException("Outputs: composed image, output file, clipboard, save to disk, mail, drag out"); }
+		}
+
+		public void ClearComposedImage()
+		{
+			// TODO: Outputs: composed image, output file, clipboard, save to disk, mail, drag out
+		}
+
+		public string CreateImageFileForOutput(string inFilename = null)
+		{
+			throw new NotImplementedException("Outputs: composed image, output file, clipboard, save to disk, mail, drag out");
+		}
+		#endregion
+
+		#region 図形の画像
+		public string AddObjectImage(Image inImage)
+		{
+			throw new NotImplementedException("Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming");
+		}
+
+		public string AddObjectImageFile(string inFile)
+		{
+			throw new NotImplementedException("Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming");
+		}
+
+		public Image LoadObjectImage(string inImageId)
+		{
+			throw new NotImplementedException("Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming");
+		}
+
+		public void LoadAllObjectImage(DrawObject[] inObjects)
+		{
+			// TODO: Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming
+		}
+
+		public void LoadAllObjectImage(DrawObject[] inObjects, CaptureItem inSource)
+		{
+			// TODO: Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming
+		}
+		#endregion
+
+		public void ClearThumbnail()
+		{
+			Thumbnail = null;
+		}
+
+		//キャッシュした画像を捨て、情報を読み直す
+		public void ReleaseCache()
+		{
+			if (mImage != null) mImage.Dispose();
+			mImage = null;
+			ClearThumbnail();
+			ClearComposedImage();
+			LoadInfo();
+		}
+
+		#region 保存と読込
+		private void LoadInfo()
+		{
+			Info = new Dictionary<string, string>();
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml("<shapes/>");
+			Shapes = doc.DocumentElement;
+			ClipArea = Rectangle.Empty;
+			Locked = Monochrome = false;
+			FrameStart = FrameEnd = 0;
+
+			string path = Path.Combine(Folder, cInfoFile);
+			if (!File.Exists(path)) return;
+			XmlDocument info = new XmlDocument();
+			info.Load(path);
+			XmlElement root = info.DocumentElement;
+			foreach (XmlElement item in root.SelectNodes("info/item")) {
+				Info[item.GetAttribute("key")] = item.InnerText;
+			}
+			XmlElement shapes = (XmlElement)root.SelectSingleNode("shapes");
+			if (shapes != null) Shapes = (XmlElement)doc.ImportNode(shapes, true);
+			string[] clip = (GetText(root, "clipArea") ?? "").Split(',');
+			if (clip.Length == 4) {
+				ClipArea = new Rectangle(int.Parse(clip[0]), int.Parse(clip[1]), int.Parse(clip[2]), int.Parse(clip[3]));
+			}
+			Locked = GetText(root, "locked") == "true";
+			Monochrome = GetText(root, "monochrome") == "true";
+			FrameStart = int.Parse(GetText(root, "frameStart") ?? "0");
+			FrameEnd = int.Parse(GetText(root, "frameEnd") ?? "0");
+		}
+
+		private static string GetText(XmlElement inRoot, string inName)
+		{
+			XmlNode node = inRoot.SelectSingleNode(inName);
+			return node == null ? null : node.InnerText;
+		}
+
+		//Info, Shapes, ClipArea などを情報ファイルに保存する
+		public void SaveInfo()
+		{
+			XmlDocument doc = new XmlDocument();
+			XmlElement root = doc.CreateElement("capture");
+			doc.AppendChild(root);
+			XmlElement info = doc.CreateElement("info");
+			root.AppendChild(info);
+			foreach (KeyValuePair<string, string> pair in Info) {
+				XmlElement item = doc.CreateElement("item");
+				item.SetAttribute("key", pair.Key);
+				item.InnerText = pair.Value ?? "";
+				info.AppendChild(item);
+			}
+			root.AppendChild(doc.ImportNode(Shapes, true));
+			AddText(root, "clipArea", string.Format("{0},{1},{2},{3}", ClipArea.X, ClipArea.Y, ClipArea.Width, ClipArea.Height));
+			AddText(root, "locked", Locked ? "true" : "false");
+			AddText(root, "monochrome", Monochrome ? "true" : "false");
+			AddText(root, "frameStart", FrameStart.ToString());
+			AddText(root, "frameEnd", FrameEnd.ToString());
+			doc.Save(Path.Combine(Folder, cInfoFile));
+		}
+
+		private static void AddText(XmlElement inRoot, string inName, string inText)
+		{
+			XmlElement e = inRoot.OwnerDocument.CreateElement(inName);
+			e.InnerText = inText;
+			inRoot.AppendChild(e);
+		}
+
+		//ファイルをロックしないように画像を読み込む
+		public static Image LoadImageFile(string inPath)
+		{
+			using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(inPath)))
+			using (Image image = Image.FromStream(ms)) {
+				return new Bitmap(image);
+			}
+		}
+
+		/// <summary>
+		/// 保存フォルダに新しいキャプチャを作る。
+		/// 日時、幅、高さは与えられなければ設定する。
+		/// </summary>
+		public static CaptureItem CreateNew(string inRootFolder, Image inImage, IDictionary<string, string> inInfo)
+		{
+			string name = DateTime.Now.ToString("yyyyMMddHHmmssfff");
+			string folder = Path.Combine(inRootFolder, name);
+			for (int i = 1; Directory.Exists(folder); i++) {
+				folder = Path.Combine(inRootFolder, name + "_" + i);
+			}
+			Directory.CreateDirectory(folder);
+			inImage.Save(Path.Combine(folder, Path.GetFileName(folder) + ".png"), ImageFormat.Png);
+			CaptureItem item = new CaptureItem(folder);
+			if (inInfo != null) {
+				foreach (KeyValuePair<string, string> pair in inInfo) item.Info[pair.Key] = pair.Value;
+			}
+			if (!item.Info.ContainsKey(InfoKey.Date)) item.Info[InfoKey.Date] = DateTime.Now.ToString(DateFormat);
+			item.Info[InfoKey.Width] = inImage.Width.ToString();
+			item.Info[InfoKey.Height] = inImage.Height.ToString();
+			item.SaveInfo();
+			return item;
+		}
+		#endregion
+	}
+}

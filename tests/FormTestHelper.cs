@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SatsuMemo.Properties;
+using Xunit;
+
+namespace SatsuMemo.Tests
+{
+	// Tests that open windows share one UI at a time.
+	[CollectionDefinition("UI", DisableParallelization = true)]
+	public class UICollection { }
+
+	static class FormTestHelper
+	{
+		// Runs the message loop until the condition holds or the time is up.
+		public static bool Pump(Func<bool> inCondition, int inMilliseconds = 5000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(inMilliseconds);
+			while (DateTime.Now < end) {
+				Application.DoEvents();
+				Application.RaiseIdle(EventArgs.Empty);
+				if (inCondition()) return true;
+				System.Threading.Thread.Sleep(10);
+			}
+			return inCondition();
+		}
+
+		public static T Find<T>(Control inForm, string inName) where T : class
+		{
+			var field = inForm.GetType().GetField(inName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+			return field?.GetValue(inForm) as T;
+		}
+
+
+		// A save folder of its own with the given captures, written through the store.
+		public static string MakeSaveFolder(params string[] inTitles)
+		{
+			string root = Path.Combine(Path.GetTempPath(), "satsumemo-test-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(root);
+			foreach (string title in inTitles) {
+				using (Bitmap bmp = new Bitmap(64, 48)) {
+					using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.CornflowerBlue);
+					CaptureItem.CreateNew(root, bmp, new Dictionary<string, string> { { CaptureItem.InfoKey.Title, title } });
+				}
+			}
+			return root;
+		}
+
+		// Opens the main window as Program does on the save folder; the trial alert of the first
+		// activation is answered with Continue.
+		public static frmMain OpenMainForm(string inSaveFolder)
+		{
+			Product.Default.SaveFolder = inSaveFolder;
+			Settings.Default.LastUpdateCheck = DateTime.Now;
+			Settings.Default.LastFocused = "";
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
+					if (f is dlgTrialAlert) f.DialogResult = DialogResult.Cancel;
+				}
+			};
+			timer.Start();
+			frmMain form = new frmMain();
+			form.Disposed += (s, e) => timer.Dispose();
+			form.Show();
+			Pump(() => false, 500);
+			return form;
+		}
+	}
+}
