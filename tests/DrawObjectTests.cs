@@ -271,7 +271,7 @@ namespace SatsuMemo.Tests
 			Assert.True(new DOMask().IsInDisplayTime(123456));
 		}
 
-#if PROGRAM_TESTS
+
 		[Fact]
 		public void HandleBoundsFollowZoomAndShift()
 		{
@@ -287,6 +287,6 @@ namespace SatsuMemo.Tests
 					new ObjectHandle(new PointF(-10, 5), ObjectHandle.Kind.Point1, false).GetHandleBounds(m));
 			}
 		}
-#endif
+
 	}
 }
