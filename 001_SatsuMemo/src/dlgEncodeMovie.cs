@@ -704,6 +704,13 @@ namespace SatsuMemo
                         }
                     }
                 }
+
+                // 派生ダイアログ（YouTube、Dropbox）はエンコードした動画をここで送る。失敗したら閉じない
+                if (!OnEncoded(Path.ChangeExtension(CurrentItem.EncodedFilename, "." + EncodedFileExt)))
+                {
+                    panel1.Enabled = true;
+                    return;
+                }
                 
                 DialogResult = DialogResult.OK;
             }
@@ -713,6 +720,15 @@ namespace SatsuMemo
                 DialogResult = DialogResult.Cancel;
             }
             panel1.Enabled = true;
+        }
+
+        /// <summary>
+        /// Called when an encode finishes without being cancelled, with the encoded file. Returning
+        /// false keeps the dialog open.
+        /// </summary>
+        protected virtual bool OnEncoded(string inEncodedFile)
+        {
+            return true;
         }
 
         private void btnEncode_Click(object sender, EventArgs e)
