@@ -41,7 +41,7 @@ namespace SatsuMemo.Tests
 				}
 			}
 			using (frmMain form = FormTestHelper.OpenMainForm(root))
-			using (EvernoteTests.Answer<dlgYouTube>(f => FormTestHelper.Find<Button>(f, "btnEncode").PerformClick())) {
+			using (EvernoteTests.Answer<dlgYouTube>(f => ((Button)f.Controls.Find("btnEncode", true)[0]).PerformClick())) {
 				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
 				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
 				list.SelectedIndices.Add(0);
