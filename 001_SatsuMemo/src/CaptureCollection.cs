@@ -70,6 +70,8 @@ namespace SatsuMemo
 				case CaptureItem.InfoKey.Width:
 				case CaptureItem.InfoKey.Height:
 					return ToLong(a, inKey).CompareTo(ToLong(b, inKey));
+				case CaptureItem.InfoKey.Title:
+					return string.Compare(a.Title, b.Title, StringComparison.CurrentCulture);
 				case CaptureItem.InfoKey.Date:
 					return ToDate(a, inKey).CompareTo(ToDate(b, inKey));
 				case null:
@@ -94,9 +96,11 @@ namespace SatsuMemo
 			return value;
 		}
 
+		//一覧から除き、キャプチャのフォルダを消す
 		public void DeleteCaptureItem(CaptureItem inItem)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			mItems.Remove(inItem);
+			Directory.Delete(inItem.Folder, true);
 		}
 
 		public IEnumerator<CaptureItem> GetEnumerator()

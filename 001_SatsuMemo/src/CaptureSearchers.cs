@@ -1,5 +1,7 @@
 using System;
 
+using SatsuMemoLib;
+
 namespace SatsuMemo
 {
 	//一覧の検索条件
@@ -14,7 +16,13 @@ namespace SatsuMemo
 
 		public bool Compare(CaptureItem inItem)
 		{
-			throw new NotImplementedException("Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import");
+			return Contains(inItem.Title, mMatch);
+		}
+
+		//大文字小文字を区別せずに含むか
+		internal static bool Contains(string inText, string inMatch)
+		{
+			return inText.IndexOf(inMatch, StringComparison.CurrentCultureIgnoreCase) >= 0;
 		}
 	}
 
@@ -31,7 +39,7 @@ namespace SatsuMemo
 
 		public bool Compare(CaptureItem inItem)
 		{
-			throw new NotImplementedException("Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import");
+			return CSTitleSearcher.Contains(Common.GetValueDef(inItem.Info, mKey, ""), mMatch);
 		}
 	}
 
@@ -48,7 +56,17 @@ namespace SatsuMemo
 
 		public bool Compare(CaptureItem inItem)
 		{
-			throw new NotImplementedException("Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import");
+			string shown = Common.GetValueDef(inItem.Info, mKey, "");
+			DateTime date;
+			return CompareDate(shown, DateTime.TryParse(shown, out date) ? date : (DateTime?)null, mMatch);
+		}
+
+		//日付として読める検索文字列はその日のキャプチャに、それ以外は表示される日時の文字列に当てる
+		internal static bool CompareDate(string inShown, DateTime? inDate, string inMatch)
+		{
+			DateTime match;
+			if (DateTime.TryParse(inMatch, out match)) return inDate.HasValue && inDate.Value.Date == match.Date;
+			return CSTitleSearcher.Contains(inShown, inMatch);
 		}
 	}
 
@@ -65,7 +83,8 @@ namespace SatsuMemo
 
 		public bool Compare(CaptureItem inItem)
 		{
-			throw new NotImplementedException("Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import");
+			int match, value;
+			return int.TryParse(mMatch, out match) && int.TryParse(Common.GetValueDef(inItem.Info, mKey, ""), out value) && match == value;
 		}
 	}
 
@@ -80,7 +99,7 @@ namespace SatsuMemo
 
 		public bool Compare(CaptureItem inItem)
 		{
-			throw new NotImplementedException("Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import");
+			return CSDateInfoSearcher.CompareDate(inItem.LastModified.ToString(), inItem.LastModified, mMatch);
 		}
 	}
 }

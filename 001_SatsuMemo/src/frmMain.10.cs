@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 using SatsuMemoLib;
@@ -11,57 +12,156 @@ namespace SatsuMemo
 	{
 		private void menuEditTitle_Click(object sender, EventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			if (listView1.FocusedItem != null)
+				listView1.FocusedItem.BeginEdit();
 		}
 
 		private void キャプチャ情報の修正ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			CaptureItem item = GetCurrentCaptureItem();
+			if (item == null) return;
+			using (dlgCaptureInfo dlg = new dlgCaptureInfo(item))
+			{
+				if (dlg.ShowDialog(this) == DialogResult.OK)
+				{
+					item.SaveInfo();
+					ChangeListContents(() => RefreshList());
+				}
+			}
 		}
 
 		private void menuAutoDelete_DropDownOpened(object sender, EventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			CheckAutoDeleteMenu(menuDeleteUnlocked, menuDeleteLocked);
 		}
 
 		private void cmAutoDelete_DropDownOpened(object sender, EventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			CheckAutoDeleteMenu(cmDeleteUnlocked, cmDeleteLocked);
+		}
+
+		//選択したキャプチャがすべて同じ状態なら、その項目にチェックを付ける
+		void CheckAutoDeleteMenu(ToolStripMenuItem inUnlocked, ToolStripMenuItem inLocked)
+		{
+			bool locked = false, unlocked = false;
+			ForeachSelectedCaptureItem(item => { if (item.Locked) locked = true; else unlocked = true; });
+			inUnlocked.Checked = unlocked && !locked;
+			inLocked.Checked = locked && !unlocked;
 		}
 
 		private void 自動削除するToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			SetSelectedLocked(false);
 		}
 
 		private void 自動削除しないToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			SetSelectedLocked(true);
+		}
+
+		void SetSelectedLocked(bool inLocked)
+		{
+			ForeachSelectedCaptureItem(item =>
+			{
+				item.Locked = inLocked;
+				item.SaveInfo();
+			});
+			listView1.Invalidate();
 		}
 
 		private void listView1_ItemChecked(object sender, ItemCheckedEventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			// 仮想アイテムの作成でもチェックが付くので、変わったときだけ保存する
+			CaptureItem item = GetCaptureItemFromListIndex(e.Item.Index);
+			if (item != null && item.Locked != e.Item.Checked)
+			{
+				item.Locked = e.Item.Checked;
+				item.SaveInfo();
+				listView1.Invalidate();
+			}
 		}
 
 		private void cmDuplicateCapture_Click(object sender, EventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			SaveShapeObjects(mCurrentCaptureID);
+
+			// 新しいフォルダに画像を作り、残りのファイル（情報、図形の画像、動画など）をそのまま写す
+			List<string> folders = new List<string>();
+			ForeachSelectedCaptureItem(item =>
+			{
+				CaptureItem copy = CaptureItem.CreateNew(mCaptures.RootFolder, item.Image, item.Info);
+				foreach (string file in Directory.GetFiles(item.Folder, "*", SearchOption.AllDirectories))
+				{
+					if (file == item.ImageFileName) continue;
+					string dest = copy.Folder + file.Substring(item.Folder.Length);
+					Directory.CreateDirectory(Path.GetDirectoryName(dest));
+					File.Copy(file, dest, true);
+				}
+				folders.Add(copy.Folder);
+			});
+			ListNewCaptures(folders);
 		}
 
 		private void menuImportFromFile_Click(object sender, EventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			openImportFileDialog.Multiselect = true;
+			if (openImportFileDialog.ShowDialog(this) == DialogResult.OK)
+			{
+				ImportFiles(openImportFileDialog.FileNames);
+			}
 		}
 
 		private void listView1_DragEnter(object sender, DragEventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			// 一覧から引き出したキャプチャは取り込まない
+			e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) && !e.Data.GetDataPresent(cSatsumemoDragId) ? DragDropEffects.Copy : DragDropEffects.None;
 		}
 
 		private void listView1_DragDrop(object sender, DragEventArgs e)
 		{
-			// TODO: Capture list: sort, search, rename, info, delete, duplicate, lock, auto-delete, import
+			ImportFiles((string[])e.Data.GetData(DataFormats.FileDrop));
+		}
+
+		//画像ファイルをそれぞれ新しいキャプチャにする（タイトルはファイル名）
+		void ImportFiles(string[] inFiles)
+		{
+			List<string> folders = new List<string>();
+			foreach (string file in inFiles)
+			{
+				string ext = Path.GetExtension(file);
+				if (isSupportedImageExt(ext))
+				{
+					using (Image image = CaptureItem.LoadImageFile(file))
+					{
+						var info = new Dictionary<string, string> { { CaptureItem.InfoKey.Title, Path.GetFileNameWithoutExtension(file) } };
+						folders.Add(CaptureItem.CreateNew(mCaptures.RootFolder, image, info).Folder);
+					}
+				}
+				else if (ext.ToLowerInvariant() == ".pdf")
+				{
+					// TODO: PDF export and import
+				}
+			}
+			ListNewCaptures(folders);
+		}
+
+		//作ったキャプチャを一覧に読み込み、選択してフォーカスする
+		void ListNewCaptures(List<string> inFolders)
+		{
+			if (inFolders.Count == 0) return;
+			mCaptures.Reload();
+			RefreshList();
+			listView1.SelectedIndices.Clear();
+			foreach (string folder in inFolders)
+			{
+				int idx = mListTarget.FindIndex(item => item.Folder == folder);
+				if (idx != -1)
+				{
+					listView1.SelectedIndices.Add(idx);
+					listView1.FocusedItem = listView1.Items[idx];
+					listView1.EnsureVisible(idx);
+				}
+			}
 		}
 	}
 }
