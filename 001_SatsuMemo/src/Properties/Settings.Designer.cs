@@ -73,7 +73,7 @@ namespace SatsuMemo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("White")]
+        [global::System.Configuration.DefaultSettingValueAttribute("44, 44, 44")]
         public global::System.Drawing.Color ClientColor1 {
             get {
                 return ((global::System.Drawing.Color)(this["ClientColor1"]));
@@ -85,7 +85,7 @@ namespace SatsuMemo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Gainsboro")]
+        [global::System.Configuration.DefaultSettingValueAttribute("22, 22, 22")]
         public global::System.Drawing.Color ClientColor2 {
             get {
                 return ((global::System.Drawing.Color)(this["ClientColor2"]));
