@@ -166,29 +166,51 @@ namespace SatsuMemo
 		#endregion
 
 		#region 図形の画像
+		//図形の画像は objects\<ID>.png に置く
+		private const string cObjectFolder = "objects";
+
+		private string GetObjectImageFile(string inImageId)
+		{
+			return Path.Combine(Folder, cObjectFolder, inImageId + ".png");
+		}
+
 		public string AddObjectImage(Image inImage)
 		{
-			throw new NotImplementedException("Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming");
+			string id = Guid.NewGuid().ToString("N");
+			Directory.CreateDirectory(Path.Combine(Folder, cObjectFolder));
+			inImage.Save(GetObjectImageFile(id), ImageFormat.Png);
+			return id;
 		}
 
 		public string AddObjectImageFile(string inFile)
 		{
-			throw new NotImplementedException("Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming");
+			using (Image image = LoadImageFile(inFile)) {
+				return AddObjectImage(image);
+			}
 		}
 
 		public Image LoadObjectImage(string inImageId)
 		{
-			throw new NotImplementedException("Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming");
+			string path = GetObjectImageFile(inImageId);
+			return File.Exists(path) ? LoadImageFile(path) : null;
 		}
 
 		public void LoadAllObjectImage(DrawObject[] inObjects)
 		{
-			// TODO: Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming
+			LoadAllObjectImage(inObjects, this);
 		}
 
+		//他のキャプチャから貼り付けた図形の画像は、このキャプチャにも写しておく
 		public void LoadAllObjectImage(DrawObject[] inObjects, CaptureItem inSource)
 		{
-			// TODO: Editor: show, draw, select, move, resize, text, undo, zoom, scroll, trimming
+			foreach (DOImage obj in inObjects.OfType<DOImage>()) {
+				string source = inSource.GetObjectImageFile(obj.ImageId);
+				if (!File.Exists(GetObjectImageFile(obj.ImageId)) && File.Exists(source)) {
+					Directory.CreateDirectory(Path.Combine(Folder, cObjectFolder));
+					File.Copy(source, GetObjectImageFile(obj.ImageId));
+				}
+				obj.SetImage(LoadObjectImage(obj.ImageId));
+			}
 		}
 		#endregion
 

@@ -2571,6 +2571,7 @@ namespace SatsuMemo
             this.textEditor.TabIndex = 0;
             this.textEditor.Text = "";
             this.textEditor.Visible = false;
+            this.textEditor.Leave += new System.EventHandler(this.textEditor_Leave);
             // 
             // toolOutput
             // 
