@@ -477,6 +477,12 @@ namespace SatsuMemo
                 }
             }
 
+            // 出力の最後の行まで受け取ってから終える（閉じたダイアログにInvokeしないように）
+            if (!workerProcess.CancellationPending)
+            {
+                proc.WaitForExit();
+            }
+
             if (workerProcess.CancellationPending)
             {
                 e.Cancel = true;
