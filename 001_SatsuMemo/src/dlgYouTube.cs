@@ -29,7 +29,6 @@ namespace SatsuMemo
 			video.Snippet.Title = Title;
 			video.Snippet.Description = Memo;
 			video.Snippet.Tags = Keywords.Split(new[] { ' ', '　', ',', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-			video.Snippet.CategoryId = "28"; // Science & Technology
 			video.Status = new VideoStatus();
 			video.Status.PrivacyStatus = "private";
 

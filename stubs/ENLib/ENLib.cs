@@ -37,7 +37,7 @@ namespace ENLib
 		}
 
 		//サービスの場所（スタンドインのフォルダ）
-		public static string ServiceFolder
+		internal static string ServiceFolder
 		{
 			get
 			{

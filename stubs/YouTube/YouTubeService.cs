@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Xml;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Services;
@@ -108,7 +107,6 @@ namespace Google.Apis.YouTube.v3
 				{
 					response.Items.Add(new Channel
 					{
-						Id = account.GetAttribute("channelId"),
 						Snippet = new ChannelSnippet { Title = account.GetAttribute("channel") }
 					});
 				}
@@ -138,9 +136,6 @@ namespace Google.Apis.YouTube.v3
 				mService = service; mBody = body; mStream = stream;
 			}
 
-			public event Action<IUploadProgress> ProgressChanged;
-			public event Action<Video> ResponseReceived;
-
 			public IUploadProgress Upload()
 			{
 				var progress = new UploadProgress();
@@ -159,8 +154,6 @@ namespace Google.Apis.YouTube.v3
 						{
 							file.Write(buffer, 0, read);
 							progress.BytesSent += read;
-							progress.Status = UploadStatus.Uploading;
-							ProgressChanged?.Invoke(progress);
 						}
 					}
 
@@ -178,27 +171,17 @@ namespace Google.Apis.YouTube.v3
 						tags.AppendChild(doc.CreateElement("tag")).InnerText = tag;
 					}
 					video.AppendChild(tags);
-					video.AppendChild(doc.CreateElement("categoryId")).InnerText = mBody.Snippet?.CategoryId ?? string.Empty;
 					video.AppendChild(doc.CreateElement("privacyStatus")).InnerText = mBody.Status?.PrivacyStatus ?? "public";
 					doc.Save(Path.Combine(folder, "video.xml"));
 
-					mBody.Id = id;
 					progress.Status = UploadStatus.Completed;
-					ProgressChanged?.Invoke(progress);
-					ResponseReceived?.Invoke(mBody);
 				}
 				catch (Exception ex)
 				{
 					progress.Status = UploadStatus.Failed;
 					progress.Exception = ex;
-					ProgressChanged?.Invoke(progress);
 				}
 				return progress;
-			}
-
-			public Task<IUploadProgress> UploadAsync()
-			{
-				return Task.Run(() => Upload());
 			}
 
 			private class UploadProgress : IUploadProgress
@@ -215,7 +198,6 @@ namespace Google.Apis.YouTube.v3.Data
 {
 	public class Video
 	{
-		public string Id { get; set; }
 		public VideoSnippet Snippet { get; set; }
 		public VideoStatus Status { get; set; }
 	}
@@ -225,7 +207,6 @@ namespace Google.Apis.YouTube.v3.Data
 		public string Title { get; set; }
 		public string Description { get; set; }
 		public IList<string> Tags { get; set; }
-		public string CategoryId { get; set; }
 	}
 
 	public class VideoStatus
@@ -240,7 +221,6 @@ namespace Google.Apis.YouTube.v3.Data
 
 	public class Channel
 	{
-		public string Id { get; set; }
 		public ChannelSnippet Snippet { get; set; }
 	}
 
