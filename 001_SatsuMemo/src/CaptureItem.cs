@@ -39,6 +39,7 @@ namespace SatsuMemo
 		public const string DateFormat = "yyyy/MM/dd HH:mm:ss";
 		private const string cInfoFile = "info.xml";
 		private const string cMovieFolder = "movie";
+		private const string cEncodedName = "encoded";
 
 		private Image mImage;
 		private Image mThumbnail;
@@ -127,24 +128,70 @@ namespace SatsuMemo
 			return long.Parse(Path.GetFileNameWithoutExtension(inFile), CultureInfo.InvariantCulture);
 		}
 
+		//エンコードした動画はフォルダ内の encoded.(拡張子)。まだ無ければ mp4 の名前を返す
 		public string EncodedFilename
 		{
-			get { throw new NotImplementedException("Movie captures: preview, trimming, display time, snapshot, encoding"); }
+			get {
+				string[] files = Directory.GetFiles(Folder, cEncodedName + ".*");
+				return files.Length > 0 ? files[0] : Path.Combine(Folder, cEncodedName + ".mp4");
+			}
 		}
 
 		public void DeleteEncodedFile()
 		{
-			// TODO: Movie captures: preview, trimming, display time, snapshot, encoding
+			foreach (string file in Directory.GetFiles(Folder, cEncodedName + ".*")) {
+				Common.FileDelete(file);
+			}
 		}
 
+		//図形（マスクを含む）、白黒、保存範囲のどれかがあればフレームを合成する
 		public bool NeedComposeImage()
 		{
-			throw new NotImplementedException("Movie captures: preview, trimming, display time, snapshot, encoding");
+			return !Common.IsEmptyString(Shapes.InnerXml) || Monochrome || ClipArea != Rectangle.Empty;
 		}
 
+		//フレームに、その時刻に表示する図形を出力と同じく合成する
 		public Image CreateComposedFrame(string inFile, long inTime)
 		{
-			throw new NotImplementedException("Movie captures: preview, trimming, display time, snapshot, encoding");
+			using (Image frame = LoadImageFile(inFile)) {
+				return Compose(frame, inTime);
+			}
+		}
+
+		/// <summary>
+		/// 画像に inTime に表示する図形とマスクを描き、保存範囲で切り取り、白黒なら白黒にする。
+		/// 図形の座標は画像の中心が原点。
+		/// </summary>
+		internal Image Compose(Image inImage, long inTime)
+		{
+			List<DrawObject> objects = new List<DrawObject>();
+			if (!Common.IsEmptyString(Shapes.InnerXml)) {
+				objects.AddRange(DrawObjectUtils.LoadObjectsFromString(Shapes.InnerXml));
+				LoadAllObjectImage(objects.ToArray());
+			}
+			RectangleF area = new RectangleF(-inImage.Width / 2f, -inImage.Height / 2f, inImage.Width, inImage.Height);
+			if (ClipArea != Rectangle.Empty) area = ClipArea;
+
+			Bitmap composed = new Bitmap((int)area.Width, (int)area.Height);
+			using (Graphics g = Graphics.FromImage(composed)) {
+				g.TranslateTransform(-area.X, -area.Y);
+				g.DrawImage(inImage, -inImage.Width / 2f, -inImage.Height / 2f, inImage.Width, inImage.Height);
+				DrawObjectUtils.MaskingAll(g, inImage, objects, inTime);
+				DrawObjectUtils.DrawAllObjects(g, objects, inTime);
+			}
+			if (!Monochrome) return composed;
+
+			using (composed)
+			using (ImageAttributes attr = new ImageAttributes()) {
+				attr.SetColorMatrix(new ColorMatrix(new float[][] {
+					new float[] { 0.299f, 0.299f, 0.299f, 0, 0 }, new float[] { 0.587f, 0.587f, 0.587f, 0, 0 },
+					new float[] { 0.114f, 0.114f, 0.114f, 0, 0 }, new float[] { 0, 0, 0, 1, 0 }, new float[] { 0, 0, 0, 0, 1 } }));
+				Bitmap mono = new Bitmap(composed.Width, composed.Height);
+				using (Graphics g = Graphics.FromImage(mono)) {
+					g.DrawImage(composed, new Rectangle(0, 0, mono.Width, mono.Height), 0, 0, mono.Width, mono.Height, GraphicsUnit.Pixel, attr);
+				}
+				return mono;
+			}
 		}
 		#endregion
 

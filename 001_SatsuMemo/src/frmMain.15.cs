@@ -11,32 +11,101 @@ namespace SatsuMemo
 	{
 		private void cmGotoStartFrame_Click(object sender, EventArgs e)
 		{
-			// TODO: Movie captures: preview, trimming, display time, snapshot, encoding
+			//選択図形の表示開始時刻の場面（その時刻以後の最初のフレーム）へスライダーを移す
+			var obj = mSelected.Find(X => X.DisplayStartTime >= 0);
+			if (obj == null || mMovieFiles == null)
+			{
+				return;
+			}
+			if (timerPlay.Enabled)
+			{
+				StopPreview();
+			}
+			for (int i = 0; i < mMovieFiles.Length; i++)
+			{
+				if (GetTimeFromFrameIndex(i) >= obj.DisplayStartTime)
+				{
+					trackBar1.Value = i;
+					break;
+				}
+			}
 		}
 
 		private void cmObjectStartFrame_Click(object sender, EventArgs e)
 		{
-			// TODO: Movie captures: preview, trimming, display time, snapshot, encoding
+			//この場面から表示する。終了がこの場面より前なら終了を解除する
+			if (mSelected.Count > 0 && mMovieFiles != null && mMovieFiles.Length > 0)
+			{
+				long time = GetTimeFromFrameIndex(trackBar1.Value);
+				PushToUndoListAndClearRedoList();
+				mSelected.ForEach(obj =>
+				{
+					obj.DisplayStartTime = time;
+					if (obj.DisplayEndTime >= 0 && obj.DisplayEndTime < time)
+					{
+						obj.DisplayEndTime = -1;
+					}
+				});
+				pnlObjectEditor.Invalidate();
+			}
 		}
 
 		private void cmObjectEndFrame_Click(object sender, EventArgs e)
 		{
-			// TODO: Movie captures: preview, trimming, display time, snapshot, encoding
+			//この場面まで表示する。開始がこの場面より後なら開始を解除する
+			if (mSelected.Count > 0 && mMovieFiles != null && mMovieFiles.Length > 0)
+			{
+				long time = GetTimeFromFrameIndex(trackBar1.Value);
+				PushToUndoListAndClearRedoList();
+				mSelected.ForEach(obj =>
+				{
+					obj.DisplayEndTime = time;
+					if (obj.DisplayStartTime > time)
+					{
+						obj.DisplayStartTime = -1;
+					}
+				});
+				pnlObjectEditor.Invalidate();
+			}
 		}
 
 		private void cmObjectClearTime_Click(object sender, EventArgs e)
 		{
-			// TODO: Movie captures: preview, trimming, display time, snapshot, encoding
+			if (mSelected.Count > 0)
+			{
+				PushToUndoListAndClearRedoList();
+				mSelected.ForEach(obj => obj.DisplayStartTime = obj.DisplayEndTime = -1);
+				pnlObjectEditor.Invalidate();
+			}
 		}
 
 		private void pnlRange_Paint(object sender, PaintEventArgs e)
 		{
-			// TODO: Movie captures: preview, trimming, display time, snapshot, encoding
+			//トラックバーの選択範囲の下に、同じ位置で範囲を描く
+			if (trackBar1.SelEnd > trackBar1.SelStart)
+			{
+				var bounds = trackBar1.GetSelRangeBounds();
+				e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds.X + trackBar1.Left - pnlRange.Left, 0, bounds.Width, pnlRange.Height);
+			}
 		}
 
 		private void cmTakeSnapshot_Click(object sender, EventArgs e)
 		{
-			// TODO: Movie captures: preview, trimming, display time, snapshot, encoding
+			//今の場面を、その時刻の図形と合成して新しいキャプチャにする
+			var item = GetCurrentCaptureItem();
+			if (item == null || !HasMovieFiles(item))
+			{
+				return;
+			}
+			SaveShapeObjects(mCurrentCaptureID);
+			var info = new Dictionary<string, string>(item.Info);
+			info.Remove(CaptureItem.InfoKey.Date);
+			using (Image image = item.CreateComposedFrame(mMovieFiles[trackBar1.Value], GetTimeFromFrameIndex(trackBar1.Value)))
+			{
+				var snapshot = CaptureItem.CreateNew(mCaptures.RootFolder, image, info);
+				NotifyCaptureResult(snapshot.Folder);
+			}
+			NotifyMessage("スナップショットを取りました");
 		}
 	}
 }

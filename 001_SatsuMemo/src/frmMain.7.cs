@@ -896,6 +896,7 @@ namespace SatsuMemo
             {
                 item.FrameStart = trackBar1.SelStart;
                 item.FrameEnd = trackBar1.SelEnd;
+                item.SaveInfo();
             }
             pnlRange.Invalidate();
         }
