@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using SatsuMemoLib;
+using Xunit;
+
+namespace SatsuMemo.Tests
+{
+	[Collection("UI")]
+	public class MovieTests
+	{
+		private static readonly Color Red = Color.FromArgb(255, 220, 0, 0);
+
+		//10 frames of 64x48, one every 100 ms (frame i has its own blue), with a 1 s sound
+		private static CaptureItem MakeMovieCapture(string inRoot, params DrawObject[] inObjects)
+		{
+			CaptureItem item;
+			using (Bitmap bmp = new Bitmap(64, 48)) {
+				item = CaptureItem.CreateNew(inRoot, bmp, null);
+			}
+			string movie = Directory.CreateDirectory(Path.Combine(item.Folder, "movie")).FullName;
+			for (int i = 0; i < 10; i++) {
+				using (Bitmap bmp = new Bitmap(64, 48)) {
+					using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.FromArgb(255, 0, 0, i * 20));
+					bmp.Save(Path.Combine(movie, string.Format("{0:00000000}.png", i * 100)));
+				}
+			}
+			Process.Start("ffmpeg", "-v error -f lavfi -i sine=duration=1 \"" + item.AudioFilename + "\"").WaitForExit();
+			item.Shapes.InnerXml = DrawObjectUtils.SaveObjectsToString(new List<DrawObject>(inObjects));
+			item.SaveInfo();
+			return item;
+		}
+
+		private static DOArrow Arrow(float inY, long inStart, long inEnd)
+		{
+			return new DOArrow { StartPoint = new PointF(-30, inY), EndPoint = new PointF(30, inY), LineWidth = 6, ForeColor = Red,
+				DisplayStartTime = inStart, DisplayEndTime = inEnd };
+		}
+
+		private static object Call(object inTarget, string inName, params object[] inArgs)
+		{
+			return inTarget.GetType().GetMethod(inName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(inTarget, inArgs);
+		}
+
+		private static void Click(frmMain inForm, string inHandler)
+		{
+			Call(inForm, inHandler, null, EventArgs.Empty);
+		}
+
+		private static frmMain OpenOn(CaptureItem inItem, out CustomTrackBar outTrackBar)
+		{
+			frmMain form = FormTestHelper.OpenMainForm(Path.GetDirectoryName(inItem.Folder));
+			CustomTrackBar trackBar = FormTestHelper.Find<CustomTrackBar>(form, "trackBar1");
+			Assert.True(FormTestHelper.Pump(() => trackBar.Maximum == 9));
+			outTrackBar = trackBar;
+			return form;
+		}
+
+		private static string Probe(string inFile, string inEntries)
+		{
+			var info = new ProcessStartInfo("ffprobe", "-v error -of default=nw=1:nk=1 -show_entries " + inEntries + " \"" + inFile + "\"")
+				{ UseShellExecute = false, RedirectStandardOutput = true };
+			using (Process p = Process.Start(info)) {
+				string result = p.StandardOutput.ReadToEnd().Trim();
+				p.WaitForExit();
+				return result;
+			}
+		}
+
+		[Fact]
+		public void PreviewPlaysStepsAndStopsAtTheLastFrame()
+		{
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
+			using (frmMain form = OpenOn(item, out CustomTrackBar trackBar)) {
+				var player = FormTestHelper.Find<AxWMPLib.AxWindowsMediaPlayer>(form, "axWindowsMediaPlayer1");
+				var timer = FormTestHelper.Find<Timer>(form, "timerPlay");
+				Click(form, "menuFrameBack_Click");
+				Assert.Equal(0, trackBar.Value);
+				Click(form, "menuFrameForward_Click");
+				Click(form, "menuFrameForward_Click");
+				Assert.Equal(2, trackBar.Value);
+
+				Click(form, "btnPlayPreview_Click");
+				Assert.True(timer.Enabled);
+				Assert.Equal(WMPLib.WMPPlayState.wmppsPlaying, player.playState);
+				Assert.Equal(0.2, player.currentPosition, 3);
+				Assert.True(FormTestHelper.Pump(() => !timer.Enabled, 3000));
+				Assert.Equal(9, trackBar.Value);
+				Assert.Equal(WMPLib.WMPPlayState.wmppsStopped, player.playState);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void TrimmingRangeIsKeptWithTheCapture()
+		{
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
+			using (frmMain form = OpenOn(item, out CustomTrackBar trackBar)) {
+				trackBar.Value = 6;
+				Click(form, "cmSetEndFrame_Click");
+				trackBar.Value = 3;
+				Click(form, "cmSetStartFrame_Click");
+				form.Close();
+			}
+			CaptureItem loaded = new CaptureItem(item.Folder);
+			Assert.Equal(3, loaded.FrameStart);
+			Assert.Equal(6, loaded.FrameEnd);
+		}
+
+		[Fact]
+		public void SelectedObjectsGetTheDisplayTimeOfTheCurrentFrame()
+		{
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder(), Arrow(0, -1, -1));
+			using (frmMain form = OpenOn(item, out CustomTrackBar trackBar)) {
+				var objects = FormTestHelper.Find<List<DrawObject>>(form, "mObjects");
+				Call(form, "SelectObjects", new List<DrawObject>(objects));
+				trackBar.Value = 4;
+				Click(form, "cmObjectStartFrame_Click");
+				trackBar.Value = 7;
+				Click(form, "cmObjectEndFrame_Click");
+				Assert.Equal(400, objects[0].DisplayStartTime);
+				Assert.Equal(700, objects[0].DisplayEndTime);
+				Assert.Equal(2, FormTestHelper.Find<Stack<UndoData>>(form, "mUndoList").Count);
+
+				trackBar.Value = 0;
+				Click(form, "cmGotoStartFrame_Click");
+				Assert.Equal(4, trackBar.Value);
+
+				Click(form, "cmObjectClearTime_Click");
+				Assert.Equal(-1, objects[0].DisplayStartTime);
+				Assert.Equal(-1, objects[0].DisplayEndTime);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void DisplayStartAfterTheEndClearsTheEnd()
+		{
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder(), Arrow(0, 100, 300));
+			using (frmMain form = OpenOn(item, out CustomTrackBar trackBar)) {
+				var objects = FormTestHelper.Find<List<DrawObject>>(form, "mObjects");
+				Call(form, "SelectObjects", new List<DrawObject>(objects));
+				trackBar.Value = 5;
+				Click(form, "cmObjectStartFrame_Click");
+				Assert.Equal(500, objects[0].DisplayStartTime);
+				Assert.Equal(-1, objects[0].DisplayEndTime);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void SnapshotMakesAStillCaptureOfTheFrameWithItsObjects()
+		{
+			string root = FormTestHelper.MakeSaveFolder();
+			CaptureItem item = MakeMovieCapture(root, Arrow(-10, 200, 500), Arrow(10, 600, -1));
+			using (frmMain form = OpenOn(item, out CustomTrackBar trackBar)) {
+				trackBar.Value = 3;
+				Click(form, "cmTakeSnapshot_Click");
+				form.Close();
+			}
+			string folder = Array.Find(Directory.GetDirectories(root), f => f != item.Folder);
+			CaptureItem snapshot = new CaptureItem(folder);
+			Assert.False(snapshot.IsMovie());
+			using (Bitmap image = new Bitmap(snapshot.Image)) {
+				Assert.Equal(new Size(64, 48), image.Size);
+				Assert.Equal(Color.FromArgb(255, 0, 0, 60), image.GetPixel(1, 1));
+				Assert.Equal(Red, image.GetPixel(32, 24 - 10));
+				Assert.Equal(Color.FromArgb(255, 0, 0, 60), image.GetPixel(32, 24 + 10));
+			}
+		}
+
+		[Fact]
+		public void EncodingWritesTheRangeAtTheChosenSize()
+		{
+			// dlgEncodeMovie starts ffmpeg.exe beside the running program, here the test host.
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), Path.Combine(Application.StartupPath, "ffmpeg.exe"), true);
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
+			using (var dlg = new dlgEncodeMovie { CurrentItem = item }) {
+				dlg.Show();
+				// Between frames: the start goes back to frame 2, the end on to frame 7.
+				dlg.MovieStartTime = 0.25;
+				dlg.MovieEndTime = 0.65;
+				FormTestHelper.Find<ComboBox>(dlg, "cmbSizeList").SelectedItem = "320x240";
+				FormTestHelper.Find<ComboBox>(dlg, "cmbFormat").SelectedIndex = 1;
+				Call(dlg, "btnEncode_Click", null, EventArgs.Empty);
+				Assert.Equal(6 * 2, FormTestHelper.Find<ProgressBar>(dlg, "progressBar1").Maximum);
+				Assert.True(FormTestHelper.Pump(() => dlg.DialogResult == DialogResult.OK, 20000));
+			}
+			Assert.Equal(".mpg", Path.GetExtension(item.EncodedFilename));
+			Assert.Equal("mpeg2video\n320\n240", Probe(item.EncodedFilename, "stream=codec_name,width,height -select_streams v"));
+			Assert.Equal(0.4, double.Parse(Probe(item.EncodedFilename, "format=duration"), CultureInfo.InvariantCulture), 1);
+		}
+
+		[Fact]
+		public void RangeBeyondTheFramesKeepsTheFirstAndLastFrame()
+		{
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
+			using (var dlg = new dlgEncodeMovie { CurrentItem = item }) {
+				dlg.Show();
+				dlg.MovieStartTime = 0.05;
+				dlg.MovieEndTime = 5;
+				Call(dlg, "PrepareEncoding");
+				Assert.Equal(10 * 2, FormTestHelper.Find<ProgressBar>(dlg, "progressBar1").Maximum);
+			}
+		}
+	}
+}
