@@ -197,6 +197,17 @@ namespace SatsuMemo.Tests
 		}
 
 		[Fact]
+		public void FramesWithoutObjectsOrRangeAreEncodedAsTheyAre()
+		{
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
+			using (var dlg = new dlgEncodeMovie { CurrentItem = item }) {
+				dlg.Show();
+				Call(dlg, "PrepareEncoding");
+				Assert.Equal(10, FormTestHelper.Find<ProgressBar>(dlg, "progressBar1").Maximum);
+			}
+		}
+
+		[Fact]
 		public void RangeBeyondTheFramesKeepsTheFirstAndLastFrame()
 		{
 			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());

@@ -147,7 +147,17 @@ namespace SatsuMemo
 		//図形（マスクを含む）、白黒、保存範囲のどれかがあればフレームを合成する
 		public bool NeedComposeImage()
 		{
-			return !Common.IsEmptyString(Shapes.InnerXml) || Monochrome || ClipArea != Rectangle.Empty;
+			return LoadObjects().Count > 0 || Monochrome || ClipArea != Rectangle.Empty;
+		}
+
+		private List<DrawObject> LoadObjects()
+		{
+			List<DrawObject> objects = new List<DrawObject>();
+			if (!Common.IsEmptyString(Shapes.InnerXml)) {
+				objects.AddRange(DrawObjectUtils.LoadObjectsFromString(Shapes.InnerXml));
+				LoadAllObjectImage(objects.ToArray());
+			}
+			return objects;
 		}
 
 		//フレームに、その時刻に表示する図形を出力と同じく合成する
@@ -164,11 +174,7 @@ namespace SatsuMemo
 		/// </summary>
 		internal Image Compose(Image inImage, long inTime)
 		{
-			List<DrawObject> objects = new List<DrawObject>();
-			if (!Common.IsEmptyString(Shapes.InnerXml)) {
-				objects.AddRange(DrawObjectUtils.LoadObjectsFromString(Shapes.InnerXml));
-				LoadAllObjectImage(objects.ToArray());
-			}
+			List<DrawObject> objects = LoadObjects();
 			RectangleF area = new RectangleF(-inImage.Width / 2f, -inImage.Height / 2f, inImage.Width, inImage.Height);
 			if (ClipArea != Rectangle.Empty) area = ClipArea;
 
