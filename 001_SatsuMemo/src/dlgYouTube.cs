@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Google.Apis.Upload;
 using Google.Apis.YouTube.v3.Data;
 
 using SatsuMemoLib;
@@ -32,19 +31,27 @@ namespace SatsuMemo
 			video.Status = new VideoStatus();
 			video.Status.PrivacyStatus = "private";
 
+			// エンコードした動画が無いときも送信の失敗として知らせる
 			this.Cursor = Cursors.WaitCursor;
-			IUploadProgress progress;
-			using (var stream = new FileStream(inEncodedFile, FileMode.Open, FileAccess.Read))
+			Exception error;
+			try
 			{
-				var youtube = AppUtils.CreateYouTubeService(Properties.Settings.Default.YoutubeAccessToken);
-				var request = youtube.Videos.Insert(video, "snippet,status", stream, "video/*");
-				progress = request.Upload();
+				using (var stream = new FileStream(inEncodedFile, FileMode.Open, FileAccess.Read))
+				{
+					var youtube = AppUtils.CreateYouTubeService(Properties.Settings.Default.YoutubeAccessToken);
+					var request = youtube.Videos.Insert(video, "snippet,status", stream, "video/*");
+					error = request.Upload().Exception;
+				}
+			}
+			catch (IOException ex)
+			{
+				error = ex;
 			}
 			this.Cursor = Cursors.Default;
-			if (progress.Status != UploadStatus.Completed)
+			if (error != null)
 			{
-				mLog.AppendLine(progress.Exception.ToString());
-				MessageBox.Show(this, "YouTubeへの送信に失敗しました\r\n\r\n" + progress.Exception.Message, ProductName);
+				mLog.AppendLine(error.ToString());
+				MessageBox.Show(this, "YouTubeへの送信に失敗しました\r\n\r\n" + error.Message, ProductName);
 				return false;
 			}
 			return true;
