@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 using Google.Apis.Auth.OAuth2;
+using SatsuMemoLib;
 
 namespace SatsuMemo
 {
@@ -24,7 +26,8 @@ namespace SatsuMemo
 
 		public static void OpenBuyPage()
 		{
-			// TODO: Update check, about, manual, help and web pages
+			// ブラウザがなければ何もしない
+			Common.IgnoreError(() => Process.Start("http://www.vendor.example/satsumemo/buy_pro2.html"));
 		}
 
 		public static bool HasValidYouTubeToken()

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 using SatsuMemoLib;
@@ -51,12 +53,18 @@ namespace SatsuMemo
 
 		private void menuManual_Click(object sender, EventArgs e)
 		{
-			// TODO: Update check, about, manual, help and web pages
+			// 操作ガイドはプログラムと同じ名前のヘルプファイル（.chm）にある
+			string helpPath = Path.ChangeExtension(Application.ExecutablePath, "chm");
+			Help.ShowHelp(this, helpPath);
 		}
 
 		private void menuVersion_Click(object sender, EventArgs e)
 		{
-			// TODO: Update check, about, manual, help and web pages
+			Common.GAUserAction(sender, Common.ScreenName.MainForm, Common.FunctionName.About);
+			Assembly asm = Assembly.GetExecutingAssembly();
+			var copyright = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(asm, typeof(AssemblyCopyrightAttribute));
+			MessageBox.Show(this, string.Format("{0}\r\nバージョン {1}\r\n\r\n{2}", ProductName, asm.GetName().Version, copyright.Copyright),
+				string.Format("{0} について", ProductName));
 		}
 	}
 }
