@@ -676,13 +676,13 @@ namespace SatsuMemo
 		private void menuHomePage_Click(object sender, EventArgs e)
 		{
 			Common.GAUserAction(sender, Common.ScreenName.MainForm, Common.FunctionName.Website);
-			Process.Start("http://www.vendor.example/");
+			Common.IgnoreError(() => Process.Start("http://www.vendor.example/"));
 		}
 
 		private void menuUserReg_Click(object sender, EventArgs e)
 		{
 			Common.GAUserAction(sender, Common.ScreenName.MainForm, Common.FunctionName.About);
-			Process.Start("http://www.vendor.example/satsumemo/regist_pro2.html");
+			Common.IgnoreError(() => Process.Start("http://www.vendor.example/satsumemo/regist_pro2.html"));
 		}
 
 		private void menuBuy_Click(object sender, EventArgs e)
