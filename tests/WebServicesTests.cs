@@ -65,6 +65,61 @@ namespace SatsuMemo.Tests
 		}
 
 		[Fact]
+		public void OAuthSignatureMatchesTheSpecificationExample()
+		{
+			// OAuth 1.0a, Appendix A.5
+			var auth = new TwitterAuth();
+			string url, parameters;
+			string signature = auth.GenerateSignature(new Uri("http://photos.example.net/photos?file=vacation.jpg&size=original"),
+				"dpf43f3p2l4k3l03", "kd94hf93k423kf44", "nnch734d00sl2jdk", "pfkkdhi9sl3r4s00", "GET", "1191242096", "kllo9940pd9333jh", out url, out parameters);
+			Assert.Equal("tR3+Ty81lMeYAr/Fid0kMTYa/WM=", signature);
+			Assert.Equal("http://photos.example.net/photos", url);
+			Assert.Equal("file=vacation.jpg&oauth_consumer_key=dpf43f3p2l4k3l03&oauth_nonce=kllo9940pd9333jh&oauth_signature_method=HMAC-SHA1"
+				+ "&oauth_timestamp=1191242096&oauth_token=nnch734d00sl2jdk&oauth_version=1.0&size=original", parameters);
+			Assert.Equal("%E3%81%82%20a%2Bb~", auth.UrlEncode("\u3042 a+b~"));
+		}
+
+		[Fact]
+		public void TwitterSignsInOnceAndTweetsTheCaptureWithItsTwitPicLink()
+		{
+			using (var standIn = new WebStandIn())
+			using (frmMain form = FormTestHelper.OpenMainForm(FormTestHelper.MakeSaveFolder("tweet me"))) {
+				Settings.Default.TwitterURL = standIn.Url;
+				Settings.Default.TwitterToken = "";
+				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
+				list.Items[0].Selected = true;
+				int pinDialogs = 0;
+				var timer = new Timer { Interval = 50 };
+				timer.Tick += (s, e) =>
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
+						if (f.Text == "Twitterの認証" && f.DialogResult == DialogResult.None) {
+							pinDialogs++;
+							f.Controls["txtPin"].Text = "1234567";
+							f.DialogResult = DialogResult.OK;
+						} else if (f is dlgTweet && f.Controls["txtTweet"].Text == "tweet me") {
+							f.Controls["txtTweet"].Text = "edited";
+							((Button)f.Controls["btnPost"]).PerformClick();
+						}
+					}
+				};
+				timer.Start();
+				var menu = FormTestHelper.Find<ToolStripMenuItem>(form, "menuSaveToTwitPic");
+				menu.PerformClick();
+				menu.PerformClick();
+				timer.Dispose();
+
+				Assert.Equal(1, pinDialogs);
+				Assert.Equal(2, Directory.GetFiles(Path.Combine(standIn.DataFolder, "twitpic")).Length);
+				string[] tweets = Directory.GetFiles(Path.Combine(standIn.DataFolder, "tweets")).Select(File.ReadAllText).ToArray();
+				Assert.Equal(2, tweets.Length);
+				Assert.All(tweets, t => Assert.StartsWith("edited http://twitpic.com/", t));
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void UpdateCheckShowsTheNewerVersionOfTheServer()
 		{
 			File.Delete(ProductLicense.StoreFile);

@@ -589,7 +589,7 @@ namespace SatsuMemo {
         /// <param name="auth">TwitterAuthオブジェクト</param>
         /// <param name="filePath">投稿するファイルのパス</param>
         /// <returns>応答のXMLドキュメント</returns>
-        private static XmlDocument SendFileToTwitPic(TwitterAuth auth, string filePath) {
+        internal static XmlDocument SendFileToTwitPic(TwitterAuth auth, string filePath) {
             //--- Twitter verifyURL
             string url = "https://api.twitter.com/1.1/account/verify_credentials.json";
 

@@ -625,6 +625,42 @@ namespace SatsuMemo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.twitter.com/")]
+        public string TwitterURL {
+            get {
+                return ((string)(this["TwitterURL"]));
+            }
+            set {
+                this["TwitterURL"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string TwitterToken {
+            get {
+                return ((string)(this["TwitterToken"]));
+            }
+            set {
+                this["TwitterToken"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string TwitterTokenSecret {
+            get {
+                return ((string)(this["TwitterTokenSecret"]));
+            }
+            set {
+                this["TwitterTokenSecret"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public int SaveFileType {
             get {
