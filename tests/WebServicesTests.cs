@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using SatsuMemo.Properties;
 using SatsuMemoLib;
 using Xunit;
@@ -146,6 +149,98 @@ namespace SatsuMemo.Tests
 				Assert.True(Settings.Default.LastUpdateCheck > DateTime.Now.AddMinutes(-1));
 				form.Close();
 			}
+		}
+
+		// Photos IMG_1.png .. IMG_N.png, each 10 pixels wider and a day newer than the one before.
+		static string MakePhotos(int inCount)
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "smacom-test-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			for (int i = 1; i <= inCount; i++) {
+				string path = Path.Combine(folder, "IMG_" + i + ".png");
+				using (var bmp = new Bitmap(100 + i * 10, 80)) bmp.Save(path, ImageFormat.Png);
+				File.SetLastWriteTime(path, new DateTime(2026, 1, i));
+			}
+			return folder;
+		}
+
+		static frmMain OpenForSMACom(WebStandIn inStandIn, string inPassword, out string outSaveFolder)
+		{
+			Settings.Default.SMAComURL = inStandIn.Url + "smacom/";
+			Settings.Default.SMAComPassword = inPassword;
+			Settings.Default.SMAComAutoResize = false;
+			outSaveFolder = FormTestHelper.MakeSaveFolder();
+			return FormTestHelper.OpenMainForm(outSaveFolder);
+		}
+
+		static Size ImportedImageSize(string inSaveFolder)
+		{
+			return new CaptureItem(Directory.GetDirectories(inSaveFolder).Single()).Image.Size;
+		}
+
+		[Fact]
+		public void SmartphoneNewestPhotoBecomesTheFocusedCapture()
+		{
+			string root;
+			using (var standIn = new WebStandIn("--smacom-folder", MakePhotos(7), "--smacom-password", "pw"))
+			using (frmMain form = OpenForSMACom(standIn, "pw", out root)) {
+				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopOne").PerformClick();
+				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
+				Assert.Equal(new Size(170, 80), ImportedImageSize(root));
+				Assert.Equal(0, list.FocusedItem.Index);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void SmartphoneWithAWrongPasswordImportsNothingAndSaysWhy()
+		{
+			string root;
+			var texts = new List<string>();
+			using (var standIn = new WebStandIn("--smacom-folder", MakePhotos(1), "--smacom-password", "pw"))
+			using (frmMain form = OpenForSMACom(standIn, "wrong", out root))
+			using (AnswerMessageBoxes(DialogResult.OK, texts)) {
+				FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopOne").PerformClick();
+				Assert.True(FormTestHelper.Pump(() => texts.Count == 1));
+				Assert.Contains("パスワード", texts[0]);
+				Assert.Empty(Directory.GetDirectories(root));
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void SmartphoneListPagesFiveAtATimeAndImportsTheClickedPhoto()
+		{
+			string root;
+			using (var standIn = new WebStandIn("--smacom-folder", MakePhotos(7), "--smacom-password", "pw"))
+			using (frmMain form = OpenForSMACom(standIn, "pw", out root)) {
+				var menu = FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopFive");
+				var slider = FormTestHelper.Find<ToolStripTrackBar>(form, "iiToolStripMenuItem");
+				typeof(frmMain).GetMethod("menuSMAComTopFive_DropDownOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { menu, EventArgs.Empty });
+				Assert.True(FormTestHelper.Pump(() => menu.DropDownItems.Count == 6));
+				Assert.Equal("IMG_7.png", menu.DropDownItems[0].Text);
+				Assert.NotNull(menu.DropDownItems[0].Image);
+				slider.NumericUpDown.Value = 1;
+				Assert.True(FormTestHelper.Pump(() => menu.DropDownItems.Count == 3 && menu.DropDownItems[0].Text == "IMG_2.png"));
+				menu.DropDownItems[1].PerformClick();
+				Assert.True(FormTestHelper.Pump(() => Directory.GetDirectories(root).Length == 1));
+				Assert.Equal(new Size(110, 80), ImportedImageSize(root));
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void KnownSmartphoneConnectionsComeFromTheirFile()
+		{
+			File.Delete(SMAComUtils.ConnectionFile);
+			Assert.Equal(0, SMAComUtils.GetConnectionNodes().Count);
+			Directory.CreateDirectory(Path.GetDirectoryName(SMAComUtils.ConnectionFile));
+			File.WriteAllText(SMAComUtils.ConnectionFile, "<Connections><Connection><Name>phone</Name><Url>http://127.0.0.1:8080/smacom/</Url><Password>pw</Password></Connection></Connections>");
+			XmlNodeList nodes = SMAComUtils.GetConnectionNodes();
+			File.Delete(SMAComUtils.ConnectionFile);
+			Assert.Equal("phone", nodes.Cast<XmlNode>().Single()["Name"].InnerText);
+			Assert.Equal("pw", nodes[0]["Password"].InnerText);
 		}
 	}
 }

@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Net;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 
 using SatsuMemoLib;
+using SatsuMemo.Properties;
 
 namespace SatsuMemo
 {
@@ -13,43 +16,211 @@ namespace SatsuMemo
 	{
 		private void menuImportFromSMACom_DropDownOpening(object sender, EventArgs e)
 		{
-			// TODO: Smartphone import (SMA.com)
+			//接続先のURLがなければインポートできない
+			menuSMAComTopOne.Enabled = menuSMAComTopFive.Enabled = !string.IsNullOrEmpty(Settings.Default.SMAComURL);
 		}
 
 		private void btnSmartPhone_DropDownOpening(object sender, EventArgs e)
 		{
-			// TODO: Smartphone import (SMA.com)
+			pdmSMAComTopOne.Enabled = pdmSMAComTopFive.Enabled = !string.IsNullOrEmpty(Settings.Default.SMAComURL);
 		}
 
 		private void menuSMAComTopFive_DropDownOpening(object sender, EventArgs e)
 		{
-			// TODO: Smartphone import (SMA.com)
+			SMAComTopFilvePage = 1;
+			StartSMAComListing(menuSMAComTopFive);
 		}
 
 		private void menuSMAComTopFive_DropDownClosed(object sender, EventArgs e)
 		{
-			// TODO: Smartphone import (SMA.com)
+			mTopFiveListingThreadAbortFlag = true;
 		}
 
 		private void pdmSMAComTopFive_DropDownOpening(object sender, EventArgs e)
 		{
-			// TODO: Smartphone import (SMA.com)
+			SMAComTopFilvePage = 1;
+			StartSMAComListing(pdmSMAComTopFive);
 		}
 
 		private void pdmSMAComTopFive_DropDownClosed(object sender, EventArgs e)
 		{
-			// TODO: Smartphone import (SMA.com)
+			mTopFiveListingThreadAbortFlag = true;
 		}
 
 		private void menuSMAComTopOne_Click(object sender, EventArgs e)
 		{
-			// TODO: Smartphone import (SMA.com)
+			DownloadSMAComPhoto(null);
 		}
 
 		private void menuSMAComOption_Click(object sender, EventArgs e)
 		{
-			// TODO: Smartphone import (SMA.com)
+			using (dlgOption dlg = new dlgOption())
+			{
+				dlg.OpenSMAComTab();
+				dlg.ShowDialog(this);
+			}
 		}
+
+		#region SMA.com
+		//一覧の SMAComTopFilvePage ページ目（5枚ずつ）を取りに行く。取る間は「通信中...」を出す
+		private void StartSMAComListing(ToolStripMenuItem inMenu)
+		{
+			ToolStripItem busy = inMenu == menuSMAComTopFive ? 通信中ToolStripMenuItem : toolStripMenuItem8;
+			busy.Text = "通信中...";
+			ClearSMAComItems(inMenu);
+			inMenu.DropDownItems.Insert(0, busy);
+
+			mTopFiveListingThreadAbortFlag = false;
+			int page = SMAComTopFilvePage;
+			//閉じられたか、次のページを取りに行ったら止める
+			Func<bool> aborted = () => mTopFiveListingThreadAbortFlag || mTopFiveListingThread != Thread.CurrentThread;
+			mTopFiveListingThread = new Thread(() =>
+			{
+				try
+				{
+					int total;
+					List<string> names = SMAComUtils.GetPhotoNames(page, 5, out total);
+					List<Image> thumbnails = new List<Image>();
+					foreach (string name in names)
+					{
+						if (aborted()) return;
+						thumbnails.Add(SMAComUtils.GetThumbnail(name, 64));
+					}
+					if (aborted()) return;
+					BeginInvoke((MethodInvoker)(() => ShowSMAComPage(inMenu, busy, names, thumbnails, total)));
+				}
+				catch (WebException ex)
+				{
+					if (aborted()) return;
+					BeginInvoke((MethodInvoker)(() => busy.Text = SMAComUtils.GetErrorMessage(ex)));
+				}
+			});
+			mTopFiveListingThread.IsBackground = true;
+			mTopFiveListingThread.Start();
+		}
+
+		//写真の項目（サムネイルつき）と、ページが複数あればページのスライダを出す
+		private void ShowSMAComPage(ToolStripMenuItem inMenu, ToolStripItem inBusyItem, List<string> inNames, List<Image> inThumbnails, int inTotal)
+		{
+			mSMAComImageList = inNames;
+			SMAComTopFilvePageCount = (inTotal + 4) / 5;
+			if (inNames.Count == 0)
+			{
+				inBusyItem.Text = "写真がありません";
+				return;
+			}
+			ClearSMAComItems(inMenu);
+			for (int i = 0; i < inNames.Count; i++)
+			{
+				ToolStripMenuItem item = new ToolStripMenuItem(inNames[i], inThumbnails[i]) { ImageScaling = ToolStripItemImageScaling.None };
+				item.Click += (sender, e) => DownloadSMAComPhoto(mSMAComImageList[inMenu.DropDownItems.IndexOf((ToolStripItem)sender)]);
+				inMenu.DropDownItems.Insert(i, item);
+			}
+			if (SMAComTopFilvePageCount > 1)
+			{
+				TrackBar bar = iiToolStripMenuItem.NumericUpDown;
+				bar.ValueChanged -= SMAComPage_ValueChanged;
+				bar.Maximum = SMAComTopFilvePageCount - 1;
+				bar.Value = SMAComTopFilvePage - 1;
+				bar.ValueChanged += SMAComPage_ValueChanged;
+				inMenu.DropDownItems.Add(iiToolStripMenuItem);
+			}
+		}
+
+		private void SMAComPage_ValueChanged(object sender, EventArgs e)
+		{
+			SMAComTopFilvePage = iiToolStripMenuItem.NumericUpDown.Value + 1;
+			StartSMAComListing((ToolStripMenuItem)iiToolStripMenuItem.OwnerItem);
+		}
+
+		//ページのスライダ以外を除く
+		private void ClearSMAComItems(ToolStripMenuItem inMenu)
+		{
+			for (int i = inMenu.DropDownItems.Count - 1; i >= 0; i--)
+			{
+				if (inMenu.DropDownItems[i] != iiToolStripMenuItem)
+				{
+					inMenu.DropDownItems.RemoveAt(i);
+				}
+			}
+		}
+
+		//写真を1枚（名前がなければ最新のもの）取り込む
+		private void DownloadSMAComPhoto(string inName)
+		{
+			if (mSmacomDownloadThread != null && mSmacomDownloadThread.IsAlive)
+			{
+				return;
+			}
+			Cursor = Cursors.WaitCursor;
+			NotifyMessage("通信中...");
+			mSmacomDownloadThread = new Thread(() =>
+			{
+				string name = inName;
+				Image image = null;
+				string error = "スマートフォンに写真がありません";
+				try
+				{
+					if (name == null)
+					{
+						int total;
+						List<string> newest = SMAComUtils.GetPhotoNames(1, 1, out total);
+						name = newest.Count > 0 ? newest[0] : null;
+					}
+					if (name != null)
+					{
+						image = SMAComUtils.GetPhoto(name);
+					}
+				}
+				catch (WebException ex)
+				{
+					error = SMAComUtils.GetErrorMessage(ex);
+				}
+				BeginInvoke((MethodInvoker)(() =>
+				{
+					Cursor = Cursors.Default;
+					if (image == null)
+					{
+						MessageBox.Show(this, error, ProductName);
+						return;
+					}
+					ImportSMAComImage(image, Path.GetFileNameWithoutExtension(name));
+				}));
+			});
+			mSmacomDownloadThread.IsBackground = true;
+			mSmacomDownloadThread.Start();
+		}
+
+		//新しいキャプチャにしてフォーカスする。設定があれば画面に収まるように縮小する
+		private void ImportSMAComImage(Image inImage, string inTitle)
+		{
+			Size screen = Screen.FromControl(this).WorkingArea.Size;
+			if (Settings.Default.SMAComAutoResize && (inImage.Width > screen.Width || inImage.Height > screen.Height))
+			{
+				Image resized = new Bitmap(inImage, Common.InscribedSize(inImage.Size, screen));
+				inImage.Dispose();
+				inImage = resized;
+			}
+			CaptureItem item;
+			using (inImage)
+			{
+				item = CaptureItem.CreateNew(mCaptures.RootFolder, inImage, new Dictionary<string, string> { { CaptureItem.InfoKey.Title, inTitle } });
+			}
+			ChangeListContents(() =>
+			{
+				mCaptures.Reload();
+				RefreshList();
+			});
+			int index = mListTarget.FindIndex(c => c.Folder == item.Folder);
+			if (index != -1)
+			{
+				listView1.SelectedIndices.Clear();
+				listView1.SelectedIndices.Add(index);
+				listView1.FocusedItem = listView1.Items[index];
+				listView1.EnsureVisible(index);
+			}
+		}
+		#endregion
 
 		private void menuManual_Click(object sender, EventArgs e)
 		{
