@@ -123,6 +123,7 @@ namespace SatsuMemo
 				bar.Maximum = SMAComTopFilvePageCount - 1;
 				bar.Value = SMAComTopFilvePage - 1;
 				bar.ValueChanged += SMAComPage_ValueChanged;
+				iiToolStripMenuItem.Height = 30;
 				inMenu.DropDownItems.Add(iiToolStripMenuItem);
 			}
 		}
