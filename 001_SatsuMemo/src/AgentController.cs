@@ -28,18 +28,33 @@ namespace SatsuMemo
 	//エージェントの操作を得る
 	public static class AgentController
 	{
+		//エージェントがIPCの名前 inName で公開する AgentController への代理
 		public static IAgentController GetController(string inName)
 		{
-			throw new NotImplementedException("Capture agent, screen capture and send to app");
+			return (IAgentController)Activator.GetObject(typeof(IAgentController), "ipc://" + inName + "/AgentController");
 		}
 	}
 
-	//起動中のエージェントを前面に出す
-	public static class InstanceController
+	//起動中のエージェントを前面に出す。エージェントはこれを ipc://名前/InstanceController で公開する
+	public class InstanceController : MarshalByRefObject
 	{
+		//起動していなければ例外になる
 		public static void BringToFront(string inName)
 		{
-			throw new NotImplementedException("Capture agent, screen capture and send to app");
+			((InstanceController)Activator.GetObject(typeof(InstanceController), "ipc://" + inName + "/InstanceController")).Activate();
+		}
+
+		//このプロセスのウィンドウを前面に出す
+		public void Activate()
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
+				form.BeginInvoke(new Action(form.Activate));
+			}
+		}
+
+		public override object InitializeLifetimeService()
+		{
+			return null;
 		}
 	}
 
@@ -51,7 +66,10 @@ namespace SatsuMemo
 	{
 		public static void RegisterController(string inName, Type inType)
 		{
-			ChannelServices.RegisterChannel(new IpcChannel(inName), false);
+			//同じプロセスで二度目に開いたフォームは、最初のチャンネルを使う
+			if (ChannelServices.GetChannel("ipc") == null) {
+				ChannelServices.RegisterChannel(new IpcChannel(inName), false);
+			}
 			RemotingConfiguration.RegisterWellKnownServiceType(inType, inType.Name, WellKnownObjectMode.Singleton);
 		}
 	}
@@ -65,8 +83,17 @@ namespace SatsuMemo
 		{
 			frmMain form = Application.OpenForms.OfType<frmMain>().FirstOrDefault();
 			if (form != null) {
-				form.Invoke(new Action(() => form.NotifyCaptureResult(inCaptureId)));
+				form.Invoke(new Action(() => {
+					form.NotifyCaptureResult(inCaptureId);
+					form.FocusCapture(inCaptureId);
+				}));
 			}
+		}
+
+		//エージェントが新しいキャプチャを書く保存フォルダ
+		public string GetSaveFolder()
+		{
+			return Properties.Product.Default.SaveFolder;
 		}
 
 		public override object InitializeLifetimeService()

@@ -12,11 +12,17 @@ namespace SatsuMemoLib
 		{
 			public string AppName { get; set; }
 			public IntPtr WindowHandle { get; set; }
+			//送り先のウィンドウのタイトル
+			public string Title { get; set; }
 		}
 
+		//メニューやツールチップに出す送り先の名前
 		public static string GetClientTitle(APIUserClient inClient)
 		{
-			throw new NotImplementedException("Capture agent, screen capture and send to app");
+			if (string.IsNullOrEmpty(inClient.Title)) {
+				return inClient.AppName;
+			}
+			return String.Format("{0} ({1})", inClient.Title, inClient.AppName);
 		}
 	}
 }
