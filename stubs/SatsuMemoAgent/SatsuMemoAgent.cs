@@ -136,7 +136,11 @@ namespace SatsuMemoAgent
 				} catch (Exception ex) {
 					Console.WriteLine("SatsuMemoAgent: capture failed: {0}", ex.Message);
 				}
-				controller.NotifyCaptureResult(captureId);
+				try {
+					controller.NotifyCaptureResult(captureId);
+				} catch (Exception ex) {
+					Console.WriteLine("SatsuMemoAgent: SatsuMemo not reached: {0}", ex.Message);
+				}
 			}).Start();
 		}
 
