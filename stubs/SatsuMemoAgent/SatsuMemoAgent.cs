@@ -1,7 +1,7 @@
 // Stand-in for the capture agent SatsuMemoAgent.exe, which is not to be had here. It serves
 // SatsuMemo's IAgentController and InstanceController over IPC under "jp.co.bravonix.SatsuMemoAgent",
-// takes the X screen (Graphics.CopyFromScreen; the focused window through xdotool for the active
-// window), writes it as a new capture through SatsuMemo's own store (CaptureItem.CreateNew) and
+// takes the X screen (Graphics.CopyFromScreen; for the active window, the focused window found
+// through xdotool, xwininfo and xprop), writes it as a new capture through SatsuMemo's own store (CaptureItem.CreateNew) and
 // calls the main window back through its Controller ("ipc://jp.co.bravonix.SatsuMemo/Controller").
 // Its "send to app" receivers come from a file read at start (first argument, else
 // SatsuMemoAgent/receivers.txt under the local application data folder): one a line,
@@ -109,15 +109,15 @@ namespace SatsuMemoAgent
 					Thread.Sleep(500);
 					Rectangle bounds = Screen.PrimaryScreen.Bounds;
 					var info = new Dictionary<string, string> { { CaptureItem.InfoKey.Title, "デスクトップ" }, { CaptureItem.InfoKey.Application, "X " + Environment.GetEnvironmentVariable("DISPLAY") } };
-					string window = inActiveWindow ? Xdotool("getwindowfocus") : null;
-					if (!string.IsNullOrEmpty(window)) {
-						var geometry = Xdotool("getwindowgeometry --shell " + window).Split('\n').Select(line => line.Split('=')).Where(pair => pair.Length == 2).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]));
-						Rectangle rect = Rectangle.Intersect(bounds, new Rectangle(geometry["X"], geometry["Y"], geometry["WIDTH"], geometry["HEIGHT"]));
+					string window = inActiveWindow ? Run("xdotool", "getwindowfocus") : string.Empty;
+					if (window != string.Empty) {
+						var geometry = Run("xwininfo", "-id " + window).Split('\n').Select(line => line.Split(':')).Where(pair => pair.Length == 2).ToDictionary(pair => pair[0].Trim(), pair => pair[1].Trim());
+						Rectangle rect = Rectangle.Intersect(bounds, new Rectangle(int.Parse(geometry["Absolute upper-left X"]), int.Parse(geometry["Absolute upper-left Y"]), int.Parse(geometry["Width"]), int.Parse(geometry["Height"])));
 						if (rect.Width > 1 && rect.Height > 1) {
 							bounds = rect;
-							info[CaptureItem.InfoKey.Title] = Xdotool("getwindowname " + window);
-							string pid = Xdotool("getwindowpid " + window);
-							info[CaptureItem.InfoKey.Application] = pid == string.Empty ? string.Empty : File.ReadAllText("/proc/" + pid + "/comm").Trim();
+							info[CaptureItem.InfoKey.Title] = Run("xdotool", "getwindowname " + window);
+							//WM_CLASS(STRING) = "xmessage", "Xmessage" のクラス名
+							info[CaptureItem.InfoKey.Application] = Run("xprop", "-id " + window + " WM_CLASS").Split('"').Reverse().Skip(1).FirstOrDefault() ?? string.Empty;
 						}
 					}
 					using (Bitmap image = new Bitmap(bounds.Width, bounds.Height)) {
@@ -144,11 +144,11 @@ namespace SatsuMemoAgent
 			}).Start();
 		}
 
-		//xdotool の出力（失敗したら空）
-		static string Xdotool(string inArguments)
+		//X のコマンドの出力（失敗したら空）
+		static string Run(string inCommand, string inArguments)
 		{
 			try {
-				var start = new ProcessStartInfo("xdotool", inArguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+				var start = new ProcessStartInfo(inCommand, inArguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
 				using (Process process = Process.Start(start)) {
 					string output = process.StandardOutput.ReadToEnd().Trim();
 					process.WaitForExit();
