@@ -38,7 +38,7 @@ namespace SatsuMemo.Tests
 
 		public void Dispose()
 		{
-			if (mAgent != null) {
+			if (mAgent != null && !mAgent.HasExited) {
 				mAgent.Kill();
 				mAgent.WaitForExit();
 			}
@@ -57,7 +57,7 @@ namespace SatsuMemo.Tests
 				StartAgent();
 				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
 				FormTestHelper.Find<ToolStripMenuItem>(form, "menuCaptureDesktop").PerformClick();
-				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 2 && list.FocusedItem.Text == "デスクトップ", 15000));
+				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 2 && list.FocusedItem?.Text == "デスクトップ", 15000));
 				Assert.True(list.SelectedIndices.Contains(list.FocusedItem.Index));
 				Assert.Equal(FormWindowState.Normal, form.WindowState);
 				CaptureItem item = new CaptureItem(Directory.GetDirectories(root).Single(f => new CaptureItem(f).Title == "デスクトップ"));
