@@ -79,7 +79,7 @@ namespace SatsuMemo
 		public Image Thumbnail
 		{
 			get {
-				if (mThumbnail == null && File.Exists(ImageFileName)) mThumbnail = new Bitmap(Image);
+				if (mThumbnail == null && File.Exists(ImageFileName)) mThumbnail = new Bitmap(ComposedImage);
 				return mThumbnail;
 			}
 			set {
@@ -149,19 +149,116 @@ namespace SatsuMemo
 		#endregion
 
 		#region 出力
+		private Image mComposedImage;
+		//合成画像を作ったときの図形、出力範囲、モノクロ（変わったら作り直す）
+		private string mComposedKey;
+
+		//エディタで描かれるとおりの画像（背景、マスク、図形）を出力範囲で切り抜いたもの
 		public Image ComposedImage
 		{
-			get { throw new NotImplementedException("Outputs: composed image, output file, clipboard, save to disk, mail, drag out"); }
+			get {
+				string key = Shapes.OuterXml + ClipArea + Monochrome;
+				if (mComposedImage != null && mComposedKey != key) ClearComposedImage();
+				if (mComposedImage == null) {
+					mComposedImage = ComposeImage(Image, 0);
+					mComposedKey = key;
+				}
+				return mComposedImage;
+			}
 		}
 
 		public void ClearComposedImage()
 		{
-			// TODO: Outputs: composed image, output file, clipboard, save to disk, mail, drag out
+			if (mComposedImage != null) mComposedImage.Dispose();
+			mComposedImage = null;
 		}
 
+		//背景（中心が原点）にマスクと inTime に表示する図形を描き、出力範囲で切り抜く
+		internal Image ComposeImage(Image inBackground, long inTime)
+		{
+			List<DrawObject> objects = new List<DrawObject>();
+			if (!Common.IsEmptyString(Shapes.InnerXml)) {
+				objects.AddRange(DrawObjectUtils.LoadObjectsFromString(Shapes.InnerXml));
+				LoadAllObjectImage(objects.ToArray());
+			}
+			//出力範囲が空なら画像と全ての図形を含む範囲（frmMain.GetClipArea と同じ）
+			RectangleF area = ClipArea;
+			RectangleF imageArea = new RectangleF(-inBackground.Width / 2f, -inBackground.Height / 2f, inBackground.Width, inBackground.Height);
+			if (area.IsEmpty) {
+				area = objects.Count > 0 ? RectangleF.Union(imageArea, DrawObjectUtils.GetMinimumBounds(objects)) : imageArea;
+			}
+			Size size = Size.Ceiling(area.Size);
+			Bitmap result = new Bitmap(Math.Max(size.Width, 1), Math.Max(size.Height, 1));
+			using (Image background = Monochrome ? MakeMonochrome(inBackground) : new Bitmap(inBackground))
+			using (Graphics g = Graphics.FromImage(result)) {
+				g.Clear(Color.White);
+				g.TranslateTransform(-area.X, -area.Y);
+				g.DrawImage(background, imageArea);
+				DrawObjectUtils.MaskingAll(g, background, objects, inTime);
+				DrawObjectUtils.DrawAllObjects(g, objects, inTime);
+			}
+			return result;
+		}
+
+		//背景のモノクロ（グレー）化
+		private static Image MakeMonochrome(Image inImage)
+		{
+			ColorMatrix gray = new ColorMatrix(new float[][] {
+				new float[] {0.299f, 0.299f, 0.299f, 0, 0},
+				new float[] {0.587f, 0.587f, 0.587f, 0, 0},
+				new float[] {0.114f, 0.114f, 0.114f, 0, 0},
+				new float[] {0, 0, 0, 1, 0},
+				new float[] {0, 0, 0, 0, 1}});
+			Bitmap result = new Bitmap(inImage.Width, inImage.Height);
+			using (Graphics g = Graphics.FromImage(result))
+			using (ImageAttributes attr = new ImageAttributes()) {
+				attr.SetColorMatrix(gray);
+				g.DrawImage(inImage, new Rectangle(0, 0, inImage.Width, inImage.Height), 0, 0, inImage.Width, inImage.Height, GraphicsUnit.Pixel, attr);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// 合成画像を一時フォルダの新しいファイルに書き、そのパスを返す。
+		/// 名前は出力ファイル名の設定（0 自動採番, 1 タイトル）か inFilename（拡張子なし）、
+		/// 形式は出力ファイル形式の設定（0 PNG/JPEGの小さい方, 1 PNG, 2 JPEG）に従う。
+		/// </summary>
 		public string CreateImageFileForOutput(string inFilename = null)
 		{
-			throw new NotImplementedException("Outputs: composed image, output file, clipboard, save to disk, mail, drag out");
+			byte[] data = null;
+			string ext = null;
+			int type = Properties.Settings.Default.OutputImageType;
+			if (type != 2) {
+				data = EncodeImage(ComposedImage, ImageFormat.Png);
+				ext = ".png";
+			}
+			if (type != 1) {
+				byte[] jpeg = EncodeImage(ComposedImage, ImageFormat.Jpeg);
+				if (data == null || jpeg.Length < data.Length) {
+					data = jpeg;
+					ext = ".jpg";
+				}
+			}
+			string name = inFilename;
+			if (name == null) {
+				name = Properties.Settings.Default.OutputFilenameType == 1 ? Title : DateTime.Now.ToString("yyyyMMddHHmmssff");
+			}
+			foreach (char c in Path.GetInvalidFileNameChars()) name = name.Replace(c, '_');
+			string folder = Common.GetTemporaryFolder();
+			string path = Path.Combine(folder, name + ext);
+			for (int i = 1; File.Exists(path); i++) {
+				path = Path.Combine(folder, name + "_" + i + ext);
+			}
+			File.WriteAllBytes(path, data);
+			return path;
+		}
+
+		private static byte[] EncodeImage(Image inImage, ImageFormat inFormat)
+		{
+			using (MemoryStream ms = new MemoryStream()) {
+				inImage.Save(ms, inFormat);
+				return ms.ToArray();
+			}
 		}
 		#endregion
 

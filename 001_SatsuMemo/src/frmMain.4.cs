@@ -506,6 +506,7 @@ namespace SatsuMemo
                 pnlObjectEditor.MouseWheel += this.pnlObjectEditor_MouseWheel;
 
                 DefaultPropertiesToToolbar();
+                UpdateOutputOptionMenu();
 
                 string TOOLBACK_FILE_PATH = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ToolBarBack.png");
                 if (File.Exists(TOOLBACK_FILE_PATH))

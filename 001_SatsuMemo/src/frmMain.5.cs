@@ -558,7 +558,7 @@ namespace SatsuMemo {
             else {
                 // FilterIndex is 1-based, and this array must follow the same order as the save
                 // dialog's filter list.
-                var formatList = new ImageFormat[] { ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Bmp, ImageFormat.Tiff };
+                var formatList = new ImageFormat[] { ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Tiff, ImageFormat.Bmp };
                 if (DialogResult.OK == saveFileDialog1.ShowDialog(this)) {
 
                     SaveShapeObjects(mCurrentCaptureID);
