@@ -256,7 +256,9 @@ namespace SatsuMemo.Tests
 				using (OutputTestHelper.AnswerDialog()) FormTestHelper.Find<ToolStripMenuItem>(form, "menuSaveToPDF").PerformClick();
 				Assert.True(File.Exists(pdf));
 
-				typeof(frmMain).GetMethod("ImportPDFFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { pdf });
+				FormTestHelper.Find<OpenFileDialog>(form, "openImportFileDialog").FileName = pdf;
+				using (OutputTestHelper.AnswerDialog()) OutputTestHelper.Invoke(form, "menuImportFromFile_Click");
+				Assert.Equal(4, FormTestHelper.Find<ListView>(form, "listView1").VirtualListSize);
 				var pages = Directory.GetDirectories(root).Except(folders).Select(f => new CaptureItem(f)).OrderBy(c => c.Title).ToList();
 				Assert.Equal(new[] { Path.GetFileName(pdf) + " - 1", Path.GetFileName(pdf) + " - 2" }, pages.Select(c => c.Title));
 				Assert.Equal(new[] { new Size(40, 20), new Size(64, 48) }, pages.Select(c => c.Image.Size).OrderBy(z => z.Width));

@@ -139,7 +139,7 @@ namespace SatsuMemo
 				}
 				else if (ext.ToLowerInvariant() == ".pdf")
 				{
-					// TODO: PDF export and import
+					folders.AddRange(ImportPDFFile(file));
 				}
 			}
 			ListNewCaptures(folders);

@@ -96,9 +96,10 @@ namespace SatsuMemo
 			NotifyMessage("保存しました");
 		}
 
-		//PDFファイルの1ページを1つの新しいキャプチャにする（タイトルはファイル名とページ番号）
-		private void ImportPDFFile(string inFile)
+		//PDFファイルの1ページを1つの新しいキャプチャにする（タイトルはファイル名とページ番号）。作ったフォルダを返す
+		private List<string> ImportPDFFile(string inFile)
 		{
+			var folders = new List<string>();
 			_QuickPDF = new PDFLibrary();
 			_QuickPDF.LoadFromFile(inFile);
 			for (int page = 1; page <= _QuickPDF.PageCount(); page++) {
@@ -108,14 +109,14 @@ namespace SatsuMemo
 					using (var image = CaptureItem.LoadImageFile(png)) {
 						var info = new Dictionary<string, string>();
 						info[CaptureItem.InfoKey.Title] = string.Format("{0} - {1}", Path.GetFileName(inFile), page);
-						CaptureItem.CreateNew(mCaptures.RootFolder, image, info);
+						folders.Add(CaptureItem.CreateNew(mCaptures.RootFolder, image, info).Folder);
 					}
 				}
 				finally {
 					Common.FileDelete(png);
 				}
 			}
-			mNeedUpdateList = true;
+			return folders;
 		}
 	}
 }
