@@ -188,7 +188,7 @@ namespace SatsuMemo
 				area = objects.Count > 0 ? RectangleF.Union(imageArea, DrawObjectUtils.GetMinimumBounds(objects)) : imageArea;
 			}
 			Size size = Size.Ceiling(area.Size);
-			Bitmap result = new Bitmap(Math.Max(size.Width, 1), Math.Max(size.Height, 1));
+			Bitmap result = new Bitmap(size.Width, size.Height);
 			using (Image background = Monochrome ? MakeMonochrome(inBackground) : new Bitmap(inBackground))
 			using (Graphics g = Graphics.FromImage(result)) {
 				g.Clear(Color.White);
