@@ -231,11 +231,19 @@ namespace SatsuMemo.Tests
 				};
 				target.Show();
 				FormTestHelper.Pump(() => false, 300);
-				// The user holds the button down, moves over the other window and lets go there.
+				// The user holds the button down, and once the drag has begun moves over the other
+				// window and lets go there.
+				var dragging = new System.Threading.ManualResetEvent(false);
+				FormTestHelper.Find<ListView>(form, "listView1").QueryContinueDrag += (s, e) => dragging.Set();
 				Process.Start("xdotool", "mousemove 420 320 mousedown 1").WaitForExit();
-				Process.Start("sh", "-c \"sleep 1; xdotool mousemove 450 350; sleep 0.5; xdotool mousemove 480 380; sleep 0.5; xdotool mouseup 1\"");
+				var user = new System.Threading.Thread(() => {
+					dragging.WaitOne(10000);
+					Process.Start("sh", "-c \"xdotool mousemove 450 350; sleep 0.3; xdotool mousemove 480 380; sleep 0.3; xdotool mouseup 1\"").WaitForExit();
+				});
+				user.Start();
 				typeof(frmMain).GetMethod("listView1_ItemDrag", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(form, new object[] { form, new ItemDragEventArgs(MouseButtons.Left) });
+				user.Join();
 				FormTestHelper.Pump(() => dropped != null, 2000);
 				Assert.True(ours);
 				Assert.Single(dropped);
