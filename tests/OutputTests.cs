@@ -35,8 +35,8 @@ namespace SatsuMemo.Tests
 			timer.Tick += (s, e) =>
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
-					if (f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm") {
-						timer.Stop();
+					// Answered again on each tick until it has closed: a click before it is ready is lost.
+					if (f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && f.Visible) {
 						if (inAccept) ((Button)f.AcceptButton).PerformClick();
 						else ((Button)f.CancelButton).PerformClick();
 					}
