@@ -258,7 +258,10 @@ namespace SatsuMemo.Tests
 			string root = FormTestHelper.MakeSaveFolder("a", "b");
 			string[] folders = Directory.GetDirectories(root);
 			OutputTestHelper.AddObjects(folders[0], new Rectangle(30, -10, 40, 20));
-			string pdf = Path.Combine(Path.GetTempPath(), "satsumemo-test-" + Guid.NewGuid().ToString("N") + ".pdf");
+			// A folder of its own: Mono's file dialog can lock up when Open is clicked while it is
+			// still making thumbnails of a big folder such as /tmp.
+			string pdf = Path.Combine(root + "-pdf", "export.pdf");
+			Directory.CreateDirectory(root + "-pdf");
 			using (frmMain form = OutputTestHelper.OpenWithSelection(root, 2)) {
 				FormTestHelper.Find<SaveFileDialog>(form, "savePDFFileDialog").FileName = pdf;
 				using (OutputTestHelper.AnswerDialog()) FormTestHelper.Find<ToolStripMenuItem>(form, "menuSaveToPDF").PerformClick();
