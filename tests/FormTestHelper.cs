@@ -35,6 +35,12 @@ namespace SatsuMemo.Tests
 		}
 
 
+		// dlgEncodeMovie starts ffmpeg.exe beside the running program, here the test host.
+		public static void EnsureEncoder()
+		{
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), Path.Combine(Application.StartupPath, "ffmpeg.exe"), true);
+		}
+
 		// A save folder of its own with the given captures, written through the store.
 		public static string MakeSaveFolder(params string[] inTitles)
 		{

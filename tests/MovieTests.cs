@@ -177,8 +177,7 @@ namespace SatsuMemo.Tests
 		[Fact]
 		public void EncodingWritesTheRangeAtTheChosenSize()
 		{
-			// dlgEncodeMovie starts ffmpeg.exe beside the running program, here the test host.
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), Path.Combine(Application.StartupPath, "ffmpeg.exe"), true);
+			FormTestHelper.EnsureEncoder();
 			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
 			using (var dlg = new dlgEncodeMovie { CurrentItem = item }) {
 				dlg.Show();

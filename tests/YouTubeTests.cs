@@ -27,6 +27,7 @@ namespace SatsuMemo.Tests
 		public void MovieIsEncodedAndUploadedPrivatelyWithTitleMemoAndKeywords()
 		{
 			string dir = MakeService();
+			FormTestHelper.EnsureEncoder();
 			Settings.Default.YoutubeAccessToken = "Y1";
 			string root = FormTestHelper.MakeSaveFolder("howto");
 			var item = new CaptureItem(Directory.GetDirectories(root)[0]);
