@@ -76,7 +76,7 @@ namespace SatsuMemo
 			foreach (ColorStyle colorStyle in StringToColorStyleList(SatsuMemo.Properties.Settings.Default.ForeColorStyleLRU))
 			{
 				ToolStripMenuItem item = new ToolStripMenuItem(ColorTranslator.ToHtml(colorStyle.color)) { Tag = colorStyle };
-				item.Paint += (S, E) => DrawStyleMenu(E.Graphics, E.ClipRectangle, colorStyle);
+				item.Paint += (S, E) => DrawStyleMenu(E.Graphics, new Rectangle(Point.Empty, item.Size), colorStyle);
 				btnForeColor.DropDownItems.Add(item);
 			}
 		}
@@ -169,7 +169,7 @@ namespace SatsuMemo
 			foreach (Color color in inColors)
 			{
 				ToolStripMenuItem item = new ToolStripMenuItem(ColorTranslator.ToHtml(color)) { Tag = color };
-				item.Paint += (S, E) => DrawColorMenuBlock(E.Graphics, E.ClipRectangle, color);
+				item.Paint += (S, E) => DrawColorMenuBlock(E.Graphics, new Rectangle(Point.Empty, item.Size), color);
 				inButton.DropDownItems.Add(item);
 			}
 		}
