@@ -256,7 +256,8 @@ namespace SatsuMemo
 			{
 				UpdateAutoZoom();
 			}
-			pnlObjectEditor.Invalidate();
+			// 保存範囲のハンドルを新しい画像の大きさで作り直す
+			ObjSelectionChanged();
 		}
 		#endregion
 	}
