@@ -111,6 +111,13 @@ namespace SatsuMemo.Tests
 		public void MonochromeIsSavedWithTheCapture()
 		{
 			Control<ToolStripMenuItem>("menuMonochrome").PerformClick();
+			mObjects.Clear();
+			Panel editor = Control<Panel>("pnlObjectEditor");
+			using (Bitmap shown = new Bitmap(editor.Width, editor.Height)) {
+				editor.DrawToBitmap(shown, new Rectangle(Point.Empty, editor.Size));
+				Color centre = shown.GetPixel(editor.Width / 2, editor.Height / 2);
+				Assert.True(centre.R == centre.G && centre.G == centre.B && centre.R > 100, centre.ToString());
+			}
 			string folder = (string)FormTestHelper.Find<object>(mForm, "mCurrentCaptureID");
 			mForm.Close();
 			Assert.True(new CaptureItem(folder).Monochrome);

@@ -28,6 +28,7 @@ namespace SatsuMemo
 				image = mCurrentFrameImage;
 				time = GetTimeFromFrameIndex(trackBar1.Value);
 			}
+			image = GetEditorBackground(item, image);
 			if (mNeedResetMask)
 			{
 				mNeedResetMask = false;
