@@ -109,7 +109,8 @@ namespace SatsuMemo
 			if (mSelected.Count > 0)
 			{
 				PushToUndoListAndClearRedoList();
-				mSelected.ForEach(obj => { obj.ForeColor = inColor; obj.LineStyle = inStyle; });
+				// 前景色を持たない項目（Transparent）はそのまま
+				mSelected.ForEach(obj => { if (obj.ForeColor != Color.Transparent) { obj.ForeColor = inColor; obj.LineStyle = inStyle; } });
 				pnlObjectEditor.Invalidate();
 			}
 			else
