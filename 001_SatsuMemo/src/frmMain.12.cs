@@ -214,6 +214,8 @@ namespace SatsuMemo
 				item.Monochrome = !item.Monochrome;
 				mMonochromeChanged = true;
 				mNeedResetMask = true;
+				// 一覧のサムネイル（合成画像）も作り直させる
+				item.ClearThumbnail();
 				pnlObjectEditor.Invalidate();
 			}
 		}
