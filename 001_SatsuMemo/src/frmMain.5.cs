@@ -558,7 +558,7 @@ namespace SatsuMemo {
             else {
                 // FilterIndex is 1-based, and this array must follow the same order as the save
                 // dialog's filter list.
-                var formatList = new ImageFormat[] { ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Bmp, ImageFormat.Tiff };
+                var formatList = new ImageFormat[] { ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Tiff, ImageFormat.Bmp };
                 if (DialogResult.OK == saveFileDialog1.ShowDialog(this)) {
 
                     SaveShapeObjects(mCurrentCaptureID);
@@ -589,7 +589,7 @@ namespace SatsuMemo {
         /// <param name="auth">TwitterAuthオブジェクト</param>
         /// <param name="filePath">投稿するファイルのパス</param>
         /// <returns>応答のXMLドキュメント</returns>
-        private static XmlDocument SendFileToTwitPic(TwitterAuth auth, string filePath) {
+        internal static XmlDocument SendFileToTwitPic(TwitterAuth auth, string filePath) {
             //--- Twitter verifyURL
             string url = "https://api.twitter.com/1.1/account/verify_credentials.json";
 
