@@ -254,7 +254,7 @@ namespace SatsuMemo
 		}
 
 		//背景のモノクロ（グレー）化
-		private static Image MakeMonochrome(Image inImage)
+		internal static Image MakeMonochrome(Image inImage)
 		{
 			ColorMatrix gray = new ColorMatrix(new float[][] {
 				new float[] {0.299f, 0.299f, 0.299f, 0, 0},

@@ -231,29 +231,10 @@ namespace SatsuMemo
 			if (mMonochromeSource != inImage)
 			{
 				using (mMonochromeImage) { }
-				mMonochromeImage = MakeMonochrome(inImage);
+				mMonochromeImage = CaptureItem.MakeMonochrome(inImage);
 				mMonochromeSource = inImage;
 			}
 			return mMonochromeImage;
-		}
-
-		//背景のグレー化
-		static Image MakeMonochrome(Image inImage)
-		{
-			ColorMatrix gray = new ColorMatrix(new float[][] {
-				new float[] {0.299f, 0.299f, 0.299f, 0, 0},
-				new float[] {0.587f, 0.587f, 0.587f, 0, 0},
-				new float[] {0.114f, 0.114f, 0.114f, 0, 0},
-				new float[] {0, 0, 0, 1, 0},
-				new float[] {0, 0, 0, 0, 1}});
-			Bitmap result = new Bitmap(inImage.Width, inImage.Height);
-			using (Graphics g = Graphics.FromImage(result))
-			using (ImageAttributes attr = new ImageAttributes())
-			{
-				attr.SetColorMatrix(gray);
-				g.DrawImage(inImage, new Rectangle(0, 0, inImage.Width, inImage.Height), 0, 0, inImage.Width, inImage.Height, GraphicsUnit.Pixel, attr);
-			}
-			return result;
 		}
 
 		private void menuRotate90_Click(object sender, EventArgs e)
