@@ -477,10 +477,11 @@ namespace SatsuMemo
                 }
             }
 
-            // 出力の最後の行まで受け取ってから終える（閉じたダイアログにInvokeしないように）
+            // 出力の最後の行まで受け取ってから終える（閉じたダイアログにInvokeしないように）。
+            // Mono では時間を区切らないと出力の終わりを待ち続けることがある
             if (!workerProcess.CancellationPending)
             {
-                proc.WaitForExit();
+                proc.WaitForExit(5000);
             }
 
             if (workerProcess.CancellationPending)
