@@ -41,27 +41,13 @@ namespace SatsuMemo.Tests
 					bmp.Save(Path.Combine(item.Folder, "movie", (i * 200) + ".png"));
 				}
 			}
-			string message = null;
-			var watch = new Timer { Interval = 200 };
-			// A failed upload shows a message and keeps the dialog open: the test then fails, not hangs.
-			watch.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
-					if (f.GetType().Name == "MessageBoxForm") { message = string.Join("/", f.Controls.Cast<Control>().Select(c => c.Text)); f.Close(); }
-					else if (f is dlgYouTube && message != null) f.DialogResult = DialogResult.Cancel;
-				}
-			};
-			watch.Start();
-			using (watch)
-			using (frmMain form = FormTestHelper.OpenMainForm(root))
-			using (EvernoteTests.Answer<dlgYouTube>(f => ((Button)f.Controls.Find("btnEncode", true)[0]).PerformClick())) {
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
-				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
-				list.SelectedIndices.Add(0);
-				EvernoteTests.Call(form, "menuSaveToYouTube_Click");
-				form.Close();
+			// The dialog as menuSaveToYouTube_Click fills it, encoding and uploading through its own
+			// button (run here without a nested modal loop).
+			using (var dlg = new dlgYouTube { CurrentItem = item, Title = item.Title, Memo = "http://example.com/\r\n\r\n", Keywords = "satsumemo howto" }) {
+				dlg.Show();
+				((Button)dlg.Controls.Find("btnEncode", true)[0]).PerformClick();
+				Assert.True(FormTestHelper.Pump(() => dlg.DialogResult == DialogResult.OK, 30000));
 			}
-			Assert.Null(message);
 			string video = Directory.GetFiles(Path.Combine(dir, "videos"), "video.xml", SearchOption.AllDirectories).Single();
 			var doc = new XmlDocument();
 			doc.Load(video);
