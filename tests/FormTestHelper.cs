@@ -35,13 +35,9 @@ namespace SatsuMemo.Tests
 		}
 
 
-		// dlgEncodeMovie starts ffmpeg.exe beside the running program, here the test host. Its
-		// BackgroundWorker reports back through the thread's synchronization context, which must be
-		// the Windows Forms one (the test runner installs its own) so that completion runs on this
-		// UI thread.
+		// dlgEncodeMovie starts ffmpeg.exe beside the running program, here the test host.
 		public static void EnsureEncoder()
 		{
-			System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), Path.Combine(Application.StartupPath, "ffmpeg.exe"), true);
 		}
 
