@@ -7,6 +7,11 @@ using System.Windows.Forms;
 using SatsuMemo.Properties;
 using Xunit;
 
+// Tests run one at a time: a child process that one test starts (the web stand-in, the agent)
+// would otherwise inherit the pipes of an encoder another test is reading, and the encode would
+// never see their end.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SatsuMemo.Tests
 {
 	// Tests that open windows share one UI at a time.
