@@ -187,16 +187,8 @@ namespace SatsuMemo
 			}
 			if (!Monochrome) return composed;
 
-			using (composed)
-			using (ImageAttributes attr = new ImageAttributes()) {
-				attr.SetColorMatrix(new ColorMatrix(new float[][] {
-					new float[] { 0.299f, 0.299f, 0.299f, 0, 0 }, new float[] { 0.587f, 0.587f, 0.587f, 0, 0 },
-					new float[] { 0.114f, 0.114f, 0.114f, 0, 0 }, new float[] { 0, 0, 0, 1, 0 }, new float[] { 0, 0, 0, 0, 1 } }));
-				Bitmap mono = new Bitmap(composed.Width, composed.Height);
-				using (Graphics g = Graphics.FromImage(mono)) {
-					g.DrawImage(composed, new Rectangle(0, 0, mono.Width, mono.Height), 0, 0, mono.Width, mono.Height, GraphicsUnit.Pixel, attr);
-				}
-				return mono;
+			using (composed) {
+				return MakeMonochrome(composed);
 			}
 		}
 		#endregion
@@ -229,11 +221,7 @@ namespace SatsuMemo
 		//背景（中心が原点）にマスクと inTime に表示する図形を描き、出力範囲で切り抜く
 		internal Image ComposeImage(Image inBackground, long inTime)
 		{
-			List<DrawObject> objects = new List<DrawObject>();
-			if (!Common.IsEmptyString(Shapes.InnerXml)) {
-				objects.AddRange(DrawObjectUtils.LoadObjectsFromString(Shapes.InnerXml));
-				LoadAllObjectImage(objects.ToArray());
-			}
+			List<DrawObject> objects = LoadObjects();
 			//出力範囲が空なら画像と全ての図形を含む範囲（frmMain.GetClipArea と同じ）
 			RectangleF area = ClipArea;
 			RectangleF imageArea = new RectangleF(-inBackground.Width / 2f, -inBackground.Height / 2f, inBackground.Width, inBackground.Height);
