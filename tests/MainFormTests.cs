@@ -102,6 +102,19 @@ namespace SatsuMemo.Tests
 		}
 
 		[Fact]
+		public void TrialStartInTheFutureOrUnreadableHasEnded()
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(ProductLicense.StoreFile));
+			File.WriteAllText(ProductLicense.StoreFile, "start=" + DateTime.Now.AddDays(365).ToString("o"));
+			Assert.False(ProductLicense.IsAvailable());
+			File.WriteAllText(ProductLicense.StoreFile, "start=not-a-date");
+			Assert.False(ProductLicense.IsAvailable());
+			File.WriteAllText(ProductLicense.StoreFile, "start=" + DateTime.Now.AddDays(-10).ToString("o"));
+			Assert.Equal(20, ProductLicense.GetRemainingTrialDays());
+			File.Delete(ProductLicense.StoreFile);
+		}
+
+		[Fact]
 		public void RefusedKeyIsNotRegistered()
 		{
 			File.Delete(ProductLicense.StoreFile);

@@ -57,10 +57,11 @@ namespace SatsuMemoLib
 			return Common.GetValueDef(Load(), "key", string.Empty);
 		}
 
-		//試用期間の残り日数
+		//試用期間の残り日数。最初の起動日時が読めないか今より後なら、試用期間は終わっている
 		public static int GetRemainingTrialDays()
 		{
-			DateTime start = DateTime.Parse(Load()["start"], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+			DateTime start;
+			if (!DateTime.TryParse(Load()["start"], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out start) || start > DateTime.Now) return 0;
 			return Math.Max(0, TrialDays - (int)(DateTime.Now - start).TotalDays);
 		}
 
