@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using SatsuMemo.Properties;
 using SatsuMemoLib;
 using Xunit;
 
@@ -23,6 +24,18 @@ namespace SatsuMemo.Tests
 				Assert.Equal(new[] { "first", "second" }, titles);
 				form.Close();
 			}
+		}
+
+		[Fact]
+		public void KeptDefaultFontKeepsItsStyleAfterLoading()
+		{
+			Settings.Default.LastFont = new Font("DejaVu Sans", 48, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Pixel);
+			using (frmMain form = FormTestHelper.OpenMainForm(FormTestHelper.MakeSaveFolder())) {
+				Assert.Equal(FontStyle.Bold | FontStyle.Italic, FormTestHelper.Find<Font>(form, "mDefaultFont").Style);
+				Assert.True(FormTestHelper.Find<ToolStripButton>(form, "btnItalic").Checked);
+				form.Close();
+			}
+			Settings.Default.LastFont = null;
 		}
 	}
 

@@ -37,10 +37,11 @@ namespace SatsuMemo
 			ChangeFont(sender);
 		}
 
-		//ツールバーのフォントを選択中の文字に適用する。選択が無ければ新しい文字の既定にする
+		//ツールバーのフォントを選択中の文字に適用する。選択が無ければ新しい文字の既定にする。
+		//起動中にフォント名と大きさの欄を埋めるときは、保存してあった既定を保つ
 		void ChangeFont(object sender)
 		{
-			if (IsControlUpdating(sender))
+			if (IsControlUpdating(sender) || mLoading)
 				return;
 			if (mSelected.Count > 0)
 			{
