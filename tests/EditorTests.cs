@@ -234,6 +234,22 @@ namespace SatsuMemo.Tests
 		}
 
 		[Fact]
+		public void ObjectDrawnAfterAnImportGoesIntoTheImportedCapture()
+		{
+			string first = Current.Folder, file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+			using (Bitmap bmp = new Bitmap(300, 200)) bmp.Save(file);
+			Call("ImportFiles", (object)new[] { file });
+			string imported = FormTestHelper.Find<string>(mForm, "mCurrentCaptureID");
+			Assert.Equal(Path.GetFileNameWithoutExtension(file), new CaptureItem(imported).Title);
+
+			Press("btnLine");
+			Drag(-100, -50, 80, 60);
+			Call("SaveShapeObjects", imported);
+			Assert.Contains("DOLine", new CaptureItem(imported).Shapes.InnerXml);
+			Assert.DoesNotContain("DOLine", new CaptureItem(first).Shapes.InnerXml);
+		}
+
+		[Fact]
 		public void PaintShowsTheCaptureAndDimsOutsideTheSaveArea()
 		{
 			Current.ClipArea = new Rectangle(-50, -50, 100, 100);

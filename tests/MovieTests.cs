@@ -97,6 +97,41 @@ namespace SatsuMemo.Tests
 		}
 
 		[Fact]
+		public void EditorFollowsTheListFocusMovedWithoutASelectionChange()
+		{
+			string root = FormTestHelper.MakeSaveFolder("still");
+			CaptureItem longer = MakeMovieCapture(root), shorter = MakeMovieCapture(root);
+			foreach (string frame in shorter.MovieFiles) if (CaptureItem.GetTimeFromFrameFile(frame) >= 500) File.Delete(frame);
+			using (frmMain form = FormTestHelper.OpenMainForm(root)) {
+				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				List<CaptureItem> listed = FormTestHelper.Find<List<CaptureItem>>(form, "mListTarget");
+				CustomTrackBar trackBar = FormTestHelper.Find<CustomTrackBar>(form, "trackBar1");
+				Func<CaptureItem, ListViewItem> row = item => list.Items[listed.FindIndex(i => i.Folder == item.Folder)];
+				ListViewItem still = list.Items[listed.FindIndex(i => i.Title == "still")];
+				list.SelectedIndices.Clear();
+				list.FocusedItem = still;
+				still.Selected = true;
+
+				// 静止画を編集中に、選択を変えずにフォーカスだけ動画へ移して描く
+				list.FocusedItem = row(longer);
+				Control panel = FormTestHelper.Find<Control>(form, "pnlObjectEditor");
+				using (Bitmap bmp = new Bitmap(panel.Width, panel.Height)) using (Graphics g = Graphics.FromImage(bmp)) {
+					Call(form, "pnlObjectEditor_Paint", panel, new PaintEventArgs(g, panel.ClientRectangle));
+				}
+				Assert.Equal(longer.Folder, FormTestHelper.Find<string>(form, "mCurrentCaptureID"));
+
+				// 長い動画の最後のフレームにいるまま、フォーカスだけ短い動画へ移してから終わりを決める
+				trackBar.Value = 9;
+				list.FocusedItem = row(shorter);
+				FormTestHelper.Pump(() => false, 200);
+				Click(form, "cmSetEndFrame_Click");
+				form.Close();
+			}
+			Assert.True(new CaptureItem(shorter.Folder).FrameEnd < 5);
+			Assert.Equal(0, new CaptureItem(longer.Folder).FrameEnd);
+		}
+
+		[Fact]
 		public void TrimmingRangeIsKeptWithTheCapture()
 		{
 			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());

@@ -157,8 +157,8 @@ namespace SatsuMemo
 				int idx = mListTarget.FindIndex(item => item.Folder == folder);
 				if (idx != -1)
 				{
-					listView1.SelectedIndices.Add(idx);
 					listView1.FocusedItem = listView1.Items[idx];
+					listView1.SelectedIndices.Add(idx);
 					listView1.EnsureVisible(idx);
 				}
 			}

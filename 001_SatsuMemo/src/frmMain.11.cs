@@ -15,9 +15,16 @@ namespace SatsuMemo
 		Point[] mRubberBand = null;
 		bool mRubberLine = false;
 
+		//一覧のフォーカスが選択を変えずに移っていたら、選択が変わったときと同じく編集もそこに移す。編集するキャプチャを返す
+		private CaptureItem FollowFocusedCapture()
+		{
+			if (GetFocusedItemId() != mCurrentCaptureID) listView1_SelectedIndexChanged(listView1, EventArgs.Empty);
+			return GetCurrentCaptureItem();
+		}
+
 		private void pnlObjectEditor_Paint(object sender, PaintEventArgs e)
 		{
-			CaptureItem item = GetCurrentCaptureItem();
+			CaptureItem item = FollowFocusedCapture();
 			if (item == null) return;
 			Image image = item.Image;
 			long time = 0;
@@ -73,7 +80,7 @@ namespace SatsuMemo
 		{
 			pnlObjectEditor.Focus();
 			EndTextInput();
-			CaptureItem item = GetCurrentCaptureItem();
+			CaptureItem item = FollowFocusedCapture();
 			if (item != null && e.Button == MouseButtons.Left)
 			{
 				using (Matrix mtx = GetImageToPaintMatrix(item.Image.Size)) DoMouseDown(mtx, e);
@@ -82,7 +89,7 @@ namespace SatsuMemo
 
 		private void pnlObjectEditor_MouseMove(object sender, MouseEventArgs e)
 		{
-			CaptureItem item = GetCurrentCaptureItem();
+			CaptureItem item = FollowFocusedCapture();
 			if (item != null)
 			{
 				using (Matrix mtx = GetImageToPaintMatrix(item.Image.Size)) DoMouseMove(mtx, e);
@@ -91,7 +98,7 @@ namespace SatsuMemo
 
 		private void pnlObjectEditor_MouseUp(object sender, MouseEventArgs e)
 		{
-			CaptureItem item = GetCurrentCaptureItem();
+			CaptureItem item = FollowFocusedCapture();
 			if (item != null)
 			{
 				using (Matrix mtx = GetImageToPaintMatrix(item.Image.Size)) DoMouseUp(mtx, e);

@@ -47,6 +47,7 @@ namespace SatsuMemo
 					RefreshList();
 				});
 			}
+			FollowFocusedCapture();
 			if (AutoSaveObjects(mCurrentCaptureID))
 			{
 				AutoUpdateThumbnail(mCurrentCaptureID);
