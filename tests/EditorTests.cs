@@ -206,6 +206,22 @@ namespace SatsuMemo.Tests
 			Assert.Equal(area, Current.ClipArea);
 		}
 
+		//ダブルクリックは押して離すだけなので、表示を動かしても決めた範囲は離したときに変わらない
+		[Fact]
+		public void TrimmingDoubleClickKeepsItsAreaThroughTheMouseUp()
+		{
+			Call("SaveShapeObjects", Current.Folder);
+			Press("btnTrimming");
+			Point at = Dev(-40, -30);
+			Mouse("Down", at);
+			Assert.True((bool)Call("SetAdjustedClipArea", Current, (PointF)at));
+			Call("MakePointToCenter", (PointF)at);
+			Rectangle area = Current.ClipArea;
+			Mouse("Up", at);
+			Call("SaveShapeObjects", Current.Folder);
+			Assert.Equal(area, new CaptureItem(Current.Folder).ClipArea);
+		}
+
 		//Mono のクリップボードは画像を渡せないので、図形の画像はドロップで作る
 		[Fact]
 		public void ImageObjectFollowsItsCopyIntoAnotherCapture()

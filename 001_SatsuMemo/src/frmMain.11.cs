@@ -405,18 +405,22 @@ namespace SatsuMemo
 			};
 		}
 
-		//保存範囲が無ければドラッグした範囲にし、あれば動かす
+		//保存範囲が無ければドラッグした範囲にし、あれば動かす。ドラッグしなければ（ダブルクリックも）変えない
 		MouseHandlerSet GetMoveSaveAreaMHS()
 		{
 			CaptureItem item = GetCurrentCaptureItem();
 			Rectangle org = item.ClipArea;
 			PointF start = PointF.Empty;
+			Point down = Point.Empty;
+			bool dragged = false;
 			Action pushUndo = GetPushUndoOnce();
 			return new MouseHandlerSet
 			{
-				OnDown = (mtx, e) => start = Common.ToLogicalPoint(mtx, e.Location),
+				OnDown = (mtx, e) => { start = Common.ToLogicalPoint(mtx, e.Location); down = e.Location; },
 				OnMove = (mtx, e) =>
 				{
+					dragged = dragged || IsDragged(down, e.Location);
+					if (!dragged) return;
 					PointF p = Common.ToLogicalPoint(mtx, e.Location);
 					RectangleF area = org;
 					area.Offset(p.X - start.X, p.Y - start.Y);

@@ -344,6 +344,7 @@ namespace SatsuMemo
 				isTrimmed = true;
 				var rc = Common.RectFromPoint(pnt[1], pnt[2]);
 				item.ClipArea = Rectangle.Round(rc);
+				mClipAreaChanged = true;
 			}
 
 			return isTrimmed;
