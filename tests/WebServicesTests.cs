@@ -231,6 +231,29 @@ namespace SatsuMemo.Tests
 		}
 
 		[Fact]
+		public void SmartphoneListSliderStandsInTheLastOpenedMenuAloneAndKeepsItsWidth()
+		{
+			string root;
+			using (var standIn = new WebStandIn("--smacom-folder", MakePhotos(7), "--smacom-password", "pw"))
+			using (frmMain form = OpenForSMACom(standIn, "pw", out root)) {
+				var menu = FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopFive");
+				var button = FormTestHelper.Find<ToolStripMenuItem>(form, "pdmSMAComTopFive");
+				var slider = FormTestHelper.Find<ToolStripTrackBar>(form, "iiToolStripMenuItem");
+				var widths = new List<int>();
+				foreach (ToolStripMenuItem m in new[] { menu, button, menu }) {
+					m.ShowDropDown();
+					Assert.True(FormTestHelper.Pump(() => m.DropDownItems.Count == 6));
+					widths.Add(m.DropDown.Width);
+					m.HideDropDown();
+				}
+				Assert.Same(slider, menu.DropDownItems[5]);
+				Assert.DoesNotContain(slider, button.DropDownItems.Cast<ToolStripItem>());
+				Assert.Equal(widths[0], widths[2]);
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void KnownSmartphoneConnectionsComeFromTheirFile()
 		{
 			File.Delete(SMAComUtils.ConnectionFile);

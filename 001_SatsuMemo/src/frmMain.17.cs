@@ -123,7 +123,10 @@ namespace SatsuMemo
 				bar.Maximum = SMAComTopFilvePageCount - 1;
 				bar.Value = SMAComTopFilvePage - 1;
 				bar.ValueChanged += SMAComPage_ValueChanged;
-				iiToolStripMenuItem.Height = 30;
+				//高さは本体に付ける（項目に付けると、メニュー幅に広げた幅まで本体に移り、開くたびに広がる）
+				bar.Height = 30;
+				//Mono の Add は前のメニューから外さないので、ほかのメニューにあれば外してから足す
+				if (iiToolStripMenuItem.Owner != inMenu.DropDown) iiToolStripMenuItem.Owner?.Items.Remove(iiToolStripMenuItem);
 				inMenu.DropDownItems.Add(iiToolStripMenuItem);
 			}
 		}
