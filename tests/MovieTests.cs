@@ -196,6 +196,29 @@ namespace SatsuMemo.Tests
 		}
 
 		[Fact]
+		public void EncodeEndsOnlyAfterTheEncodersLastLine()
+		{
+			string root = FormTestHelper.MakeSaveFolder();
+			CaptureItem item = MakeMovieCapture(root);
+			// An encoder that exits at once while its child writes a line 6 s later. Other test runs
+			// share the test host's folder, so their encodes still get the real one.
+			string encoder = Path.Combine(Application.StartupPath, "ffmpeg.exe");
+			File.WriteAllText(encoder, "#!/bin/sh\ncase \"$*\" in *" + root + "*) ;; *) exec mono '"
+				+ Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe") + "' \"$@\";; esac\n(sleep 6; echo late-line >&2) &\n");
+			Process.Start("chmod", "+x \"" + encoder + "\"").WaitForExit();
+			try {
+				using (var dlg = new dlgEncodeMovie { CurrentItem = item }) {
+					dlg.Show();
+					Call(dlg, "btnEncode_Click", null, EventArgs.Empty);
+					Assert.True(FormTestHelper.Pump(() => dlg.DialogResult == DialogResult.OK, 20000));
+					Assert.Contains("late-line", FormTestHelper.Find<System.Text.StringBuilder>(dlg, "mLog").ToString());
+				}
+			} finally {
+				FormTestHelper.EnsureEncoder();
+			}
+		}
+
+		[Fact]
 		public void FramesWithoutObjectsOrRangeAreEncodedAsTheyAre()
 		{
 			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());

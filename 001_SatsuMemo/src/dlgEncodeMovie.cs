@@ -74,6 +74,8 @@ namespace SatsuMemo
         protected string mTempFile = string.Empty;
         protected string mAddCommand = String.Empty;
         protected StringBuilder mLog = new StringBuilder();
+        // One count for each of the encoder's two output readers, signalled at its end of stream.
+        private System.Threading.CountdownEvent mOutputEnded;
         private string[] mFrameFileList;
         internal CaptureItem CurrentItem;
         public double MovieStartTime = 0;
@@ -266,7 +268,13 @@ namespace SatsuMemo
 
             // Null data marks the end of the stream. Other lines are passed to the UI thread
             // because mLog and the progress bar are touched there.
-            if (e.Data != null)
+            // A cancel closes the dialog without waiting, so no line is passed on once it is asked
+            // for, nor once the worker has ended (which clears CancellationPending).
+            if (e.Data == null)
+            {
+                mOutputEnded.Signal();
+            }
+            else if (!workerProcess.CancellationPending && workerProcess.IsBusy)
             {
                 Invoke(action);
             }
@@ -283,7 +291,11 @@ namespace SatsuMemo
                 catch (Exception) { }
             });
 
-            if (e.Data != null)
+            if (e.Data == null)
+            {
+                mOutputEnded.Signal();
+            }
+            else if (!workerProcess.CancellationPending && workerProcess.IsBusy)
             {
                 Invoke(action);
             }
@@ -449,6 +461,7 @@ namespace SatsuMemo
             });
             Invoke(action2);
 
+            mOutputEnded = new System.Threading.CountdownEvent(2);
             var proc = new Process();
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.RedirectStandardInput = true;
@@ -478,10 +491,9 @@ namespace SatsuMemo
             }
 
             // 出力の最後の行まで受け取ってから終える（閉じたダイアログにInvokeしないように）。
-            // Mono では時間を区切らないと出力の終わりを待ち続けることがある
-            if (!workerProcess.CancellationPending)
+            // 中止されたら待たない
+            while (!workerProcess.CancellationPending && !mOutputEnded.Wait(500))
             {
-                proc.WaitForExit(5000);
             }
 
             if (workerProcess.CancellationPending)
