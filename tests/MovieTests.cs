@@ -233,13 +233,10 @@ namespace SatsuMemo.Tests
 		[Fact]
 		public void EncodeEndsOnlyAfterTheEncodersLastLine()
 		{
-			string root = FormTestHelper.MakeSaveFolder();
-			CaptureItem item = MakeMovieCapture(root);
-			// An encoder that exits at once while its child writes a line 6 s later. Other test runs
-			// share the test host's folder, so their encodes still get the real one.
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
+			// An encoder that exits at once while its child writes a line 6 s later
 			string encoder = Path.Combine(Application.StartupPath, "ffmpeg.exe");
-			File.WriteAllText(encoder, "#!/bin/sh\ncase \"$*\" in *" + root + "*) ;; *) exec mono '"
-				+ Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe") + "' \"$@\";; esac\n(sleep 6; echo late-line >&2) &\n");
+			File.WriteAllText(encoder, "#!/bin/sh\n(sleep 6; echo late-line >&2) &\n");
 			Process.Start("chmod", "+x \"" + encoder + "\"").WaitForExit();
 			try {
 				using (var dlg = new dlgEncodeMovie { CurrentItem = item }) {
