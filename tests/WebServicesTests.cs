@@ -233,8 +233,8 @@ namespace SatsuMemo.Tests
 		[Fact]
 		public void SmartphoneListSliderStandsInTheLastOpenedMenuAloneAndKeepsItsWidth()
 		{
-			string root;
-			using (var standIn = new WebStandIn("--smacom-folder", MakePhotos(7), "--smacom-password", "pw"))
+			string root, photos = MakePhotos(7);
+			using (var standIn = new WebStandIn("--smacom-folder", photos, "--smacom-password", "pw"))
 			using (frmMain form = OpenForSMACom(standIn, "pw", out root)) {
 				var menu = FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopFive");
 				var button = FormTestHelper.Find<ToolStripMenuItem>(form, "pdmSMAComTopFive");
@@ -249,6 +249,22 @@ namespace SatsuMemo.Tests
 				Assert.Same(slider, menu.DropDownItems[5]);
 				Assert.DoesNotContain(slider, button.DropDownItems.Cast<ToolStripItem>());
 				Assert.Equal(widths[0], widths[2]);
+				// after a multi-page listing, a failed listing and a one-page listing leave no slider
+				Settings.Default.SMAComPassword = "wrong";
+				menu.ShowDropDown();
+				Assert.True(FormTestHelper.Pump(() => menu.DropDownItems[0].Text.Contains("パスワード")));
+				Assert.DoesNotContain(slider, menu.DropDownItems.Cast<ToolStripItem>());
+				menu.HideDropDown();
+				Settings.Default.SMAComPassword = "pw";
+				menu.ShowDropDown();
+				Assert.True(FormTestHelper.Pump(() => menu.DropDownItems.Count == 6));
+				menu.HideDropDown();
+				File.Delete(Path.Combine(photos, "IMG_7.png"));
+				File.Delete(Path.Combine(photos, "IMG_6.png"));
+				menu.ShowDropDown();
+				Assert.True(FormTestHelper.Pump(() => menu.DropDownItems[0].Text == "IMG_5.png"));
+				Assert.Equal(5, menu.DropDownItems.Count);
+				menu.HideDropDown();
 				form.Close();
 			}
 		}

@@ -92,7 +92,11 @@ namespace SatsuMemo
 				catch (WebException ex)
 				{
 					if (aborted()) return;
-					BeginInvoke((MethodInvoker)(() => busy.Text = SMAComUtils.GetErrorMessage(ex)));
+					BeginInvoke((MethodInvoker)(() =>
+					{
+						busy.Text = SMAComUtils.GetErrorMessage(ex);
+						iiToolStripMenuItem.Owner?.Items.Remove(iiToolStripMenuItem);
+					}));
 				}
 			});
 			mTopFiveListingThread.IsBackground = true;
@@ -104,6 +108,8 @@ namespace SatsuMemo
 		{
 			mSMAComImageList = inNames;
 			SMAComTopFilvePageCount = (inTotal + 4) / 5;
+			//スライダは複数ページの一覧にだけ付ける（ページ送りはスライダから始まるので、結果が出るまでは外さない）
+			if (inNames.Count == 0 || SMAComTopFilvePageCount <= 1) iiToolStripMenuItem.Owner?.Items.Remove(iiToolStripMenuItem);
 			if (inNames.Count == 0)
 			{
 				inBusyItem.Text = "写真がありません";
