@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SatsuMemoLib;
@@ -246,6 +247,36 @@ namespace SatsuMemo.Tests
 					Assert.Contains("late-line", FormTestHelper.Find<System.Text.StringBuilder>(dlg, "mLog").ToString());
 				}
 			} finally {
+				FormTestHelper.EnsureEncoder();
+			}
+		}
+
+		[Fact]
+		public void EncodeWithoutTheEncoderSaysSoAndStaysOpen()
+		{
+			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
+			File.Delete(Path.Combine(Application.StartupPath, "ffmpeg.exe"));
+			string message = null;
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
+					message = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+					f.DialogResult = DialogResult.OK;
+				}
+			};
+			try {
+				timer.Start();
+				using (var dlg = new dlgEncodeMovie { CurrentItem = item }) {
+					dlg.Show();
+					Call(dlg, "btnEncode_Click", null, EventArgs.Empty);
+					Assert.True(FormTestHelper.Pump(() => message != null, 20000));
+					Assert.StartsWith("エンコードに失敗しました", message);
+					Assert.Equal(DialogResult.None, dlg.DialogResult);
+					Assert.True(FormTestHelper.Find<Panel>(dlg, "panel1").Enabled);
+				}
+			} finally {
+				timer.Dispose();
 				FormTestHelper.EnsureEncoder();
 			}
 		}

@@ -503,6 +503,7 @@ namespace SatsuMemo
                 // are ignored here.
                 Common.IgnoreError(() => proc.Kill());
             }
+            proc.Dispose();
 
             // Composed frames are removed whether the encode finished or was cancelled.
             DeleteFrameFileList();
@@ -692,11 +693,18 @@ namespace SatsuMemo
 
         private void workerProcess_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // エンコードできなかったら（エンコーダが無い、フレームが読めないなど）閉じない
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, string.Format("エンコードに失敗しました{0}{0}{1}", Environment.NewLine, e.Error.Message), ProductName);
+                panel1.Enabled = true;
+                return;
+            }
             if (e.Cancelled == false)
             {
                 if (SaveToFile)
                 {
-                    string sourceFile = CurrentItem.EncodedFilename;
+                    string sourceFile = Path.ChangeExtension(CurrentItem.EncodedFilename, "." + EncodedFileExt);
                     if (File.Exists(sourceFile))
                     {
                         bool retry = false;
