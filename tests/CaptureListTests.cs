@@ -165,6 +165,44 @@ namespace SatsuMemo.Tests
 		}
 
 		[Fact]
+		public void CloseCancelledAtTheAutoDeleteKeepsTheWindowWorkingAndAForcedExitStillSaves()
+		{
+			string root = FormTestHelper.MakeSaveFolder("a", "b");
+			// A title column width other than the one kept
+			int width = Settings.Default.ListTitleWidth == 123 ? 124 : 123;
+			Product.Default.AutoDelete = true;
+			Product.Default.ConfirmAutoDelete = true;
+			Product.Default.TotalSizeLimit = 0;
+			var timer = new Timer { Interval = 50 };
+			// Each message box (the confirmation, then the note on the selection) is cancelled.
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.DialogResult = DialogResult.Cancel;
+			};
+			try {
+				timer.Start();
+				using (frmMain form = Open(root, 2, out ListView list)) {
+					form.Close();
+					Assert.True(form.Visible);
+					using (Bitmap bmp = new Bitmap(8, 8)) CaptureItem.CreateNew(root, bmp, null);
+					Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 3, 15000));
+
+					FormTestHelper.Find<ColumnHeader>(form, "clmTitle").Width = width;
+					typeof(frmMain).GetField("mForceExit", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+					form.Close();
+					Assert.False(form.Visible);
+				}
+			}
+			finally {
+				timer.Dispose();
+				Product.Default.Reload();
+			}
+			Settings.Default.Reload();
+			Assert.Equal(width, Settings.Default.ListTitleWidth);
+			Assert.Equal(3, Directory.GetDirectories(root).Length);
+		}
+
+		[Fact]
 		public void DroppedImageFilesBecomeCaptures()
 		{
 			string root = FormTestHelper.MakeSaveFolder("a");

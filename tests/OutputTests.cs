@@ -188,9 +188,14 @@ namespace SatsuMemo.Tests
 			string target = Path.Combine(root, "out");
 			Directory.CreateDirectory(target);
 			using (frmMain form = OutputTestHelper.OpenWithSelection(root, 3)) {
+				Assert.True(FormTestHelper.Pump(() => !string.IsNullOrEmpty(FormTestHelper.Find<string>(form, "mCurrentCaptureID"))));
+				// A line just drawn on the edited capture, not yet saved
+				FormTestHelper.Find<List<DrawObject>>(form, "mObjects").Add(new DOLine { StartPoint = new PointF(-20, 0), EndPoint = new PointF(20, 0), LineWidth = 6, ForeColor = Color.Red });
 				FormTestHelper.Find<FolderBrowserDialog>(form, "folderBrowserDialog1").SelectedPath = target;
 				using (OutputTestHelper.AnswerDialog()) OutputTestHelper.Invoke(form, "menuSavetoDisk_Click");
-				Assert.Equal(3, Directory.GetFiles(target, "*.png").Length);
+				string[] files = Directory.GetFiles(target, "*.png");
+				Assert.Equal(3, files.Length);
+				Assert.Single(files, f => { using (Bitmap bmp = new Bitmap(f)) return bmp.GetPixel(32, 24).ToArgb() == Color.Red.ToArgb(); });
 				form.Close();
 			}
 		}

@@ -748,7 +748,12 @@ namespace SatsuMemo
                     {
                         if (copyImage)
                         {
-                            data.SetImage(Image.FromStream(stream));
+                            // The clipboard gets a copy: an image read from a stream needs that
+                            // stream open for its whole life.
+                            using (Image image = Image.FromStream(stream))
+                            {
+                                data.SetImage(new Bitmap(image));
+                            }
                         }
                         if (copyText)
                         {

@@ -18,8 +18,8 @@ namespace SatsuMemo {
 
         /// <summary>
         /// Everything is written to Settings.Default before the auto-delete step runs. If that step
-        /// is cancelled, the method returns before Save(), so the new values stay only in memory
-        /// until a later close reaches Save().
+        /// is cancelled, the window stays open and the method returns before Save(), so the new
+        /// values stay only in memory until a later close reaches Save(); a forced exit still saves.
         /// </summary>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e) {
             Common.IgnoreError(() => {
@@ -125,8 +125,11 @@ namespace SatsuMemo {
                     // キャンセルされた場合
                     if (!mForceExit) {
                         e.Cancel = true;
+                        // The window stays open, so it goes on with its idle work. A forced exit
+                        // goes on to Save() below.
+                        Application.Idle += Application_Idle;
+                        return;
                     }
-                    return;
                 }
 
                 //--- 保存   
@@ -542,6 +545,7 @@ namespace SatsuMemo {
                 // 複数選択の場合は落とされたファイル名をどうしても良いものとして一気に保存する
                 if (DialogResult.OK == folderBrowserDialog1.ShowDialog(this)) {
                     string folder = folderBrowserDialog1.SelectedPath;
+                    SaveShapeObjects(mCurrentCaptureID);
 
                     ForeachSelectedCaptureItem( item => {
                         // The name uses hundredths of a second. If that file already exists, the
@@ -580,6 +584,7 @@ namespace SatsuMemo {
 
             var frm = new dlgOption();
             frm.ShowDialog(this);
+            frm.Dispose();
 
         }
 
