@@ -407,7 +407,10 @@ namespace SatsuMemo
         {
             Common.GAUserAction(Common.ScreenName.SCR_OPTION, Common.FunctionName.FUNC_AuthEvernote, Common.UIName.UI_LINK_ITEM);
             string reason;
-            LoginEvernote(out reason);
+            if (!LoginEvernote(out reason) && reason.Length > 0)
+            {
+                MessageBox.Show(this, reason, ProductName);
+            }
         }
 
         private void btnSmacomRefer_Click(object sender, EventArgs e)
@@ -531,9 +534,9 @@ namespace SatsuMemo
                 Properties.Settings.Default.YoutubeAccessToken = credential.Token.AccessToken;
                 Properties.Settings.Default.Save();
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(this, ex.Message, ProductName);
             }
 
             // Runs whether authorization succeeded or threw, so the labels always reflect the

@@ -355,6 +355,7 @@ namespace SatsuMemo
                     this.contextMenuForList.Items.Remove(i);
                     this.cmOpenSourceURL.ToolTipText = url;
                 }
+                mAddedForAPIClients.Clear();
 
                 var controller = AgentController.GetController("jp.co.bravonix.SatsuMemoAgent");
                 var clients = GetAPIClients(controller);
@@ -714,11 +715,13 @@ namespace SatsuMemo
             if (!AppUtils.HasValidYouTubeToken())
             {
                 MessageBox.Show(this, "YouTubeへの送信が許可されていません。\n設定画面で承認してください。", this.ProductName);
-                var dlg = new dlgOption();
-                dlg.OpenYouTubeTab();
-                if (DialogResult.OK != dlg.ShowDialog(this) || !AppUtils.HasValidYouTubeToken())
+                using (var dlg = new dlgOption())
                 {
-                    return;
+                    dlg.OpenYouTubeTab();
+                    if (DialogResult.OK != dlg.ShowDialog(this) || !AppUtils.HasValidYouTubeToken())
+                    {
+                        return;
+                    }
                 }
             }
             SaveShapeObjects(this.mCurrentCaptureID);

@@ -1060,7 +1060,7 @@ namespace SatsuMemo
             // menuFitAll
             // 
             this.menuFitAll.Name = "menuFitAll";
-            this.menuFitAll.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.ShiftKey) 
+            this.menuFitAll.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.Space)));
             this.menuFitAll.Size = new System.Drawing.Size(161, 22);
             this.menuFitAll.Text = "全体表示";
