@@ -173,14 +173,9 @@ namespace SatsuMemo.Tests
 			Product.Default.AutoDelete = true;
 			Product.Default.ConfirmAutoDelete = true;
 			Product.Default.TotalSizeLimit = 0;
-			var timer = new Timer { Interval = 50 };
 			// Each message box (the confirmation, then the note on the selection) is cancelled.
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.DialogResult = DialogResult.Cancel;
-			};
+			Timer timer = FormTestHelper.AnswerMessageBoxes(DialogResult.Cancel, new List<string>());
 			try {
-				timer.Start();
 				using (frmMain form = Open(root, 2, out ListView list)) {
 					form.Close();
 					Assert.True(form.Visible);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SatsuMemo.Properties;
 using Xunit;
@@ -39,6 +40,24 @@ namespace SatsuMemo.Tests
 			return field?.GetValue(inForm) as T;
 		}
 
+
+		// Answers every message box with inAnswer and keeps their texts.
+		public static Timer AnswerMessageBoxes(DialogResult inAnswer, List<string> outTexts)
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
+					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+					if (text != null && f.DialogResult == DialogResult.None) {
+						outTexts.Add((string)text.GetValue(f));
+						f.DialogResult = inAnswer;
+					}
+				}
+			};
+			timer.Start();
+			return timer;
+		}
 
 		// dlgEncodeMovie starts ffmpeg.exe beside the running program, here the test host.
 		public static void EnsureEncoder()

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SatsuMemoLib;
@@ -256,22 +255,14 @@ namespace SatsuMemo.Tests
 		{
 			CaptureItem item = MakeMovieCapture(FormTestHelper.MakeSaveFolder());
 			File.Delete(Path.Combine(Application.StartupPath, "ffmpeg.exe"));
-			string message = null;
-			var timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
-					message = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-					f.DialogResult = DialogResult.OK;
-				}
-			};
+			var messages = new List<string>();
+			Timer timer = FormTestHelper.AnswerMessageBoxes(DialogResult.OK, messages);
 			try {
-				timer.Start();
 				using (var dlg = new dlgEncodeMovie { CurrentItem = item }) {
 					dlg.Show();
 					Call(dlg, "btnEncode_Click", null, EventArgs.Empty);
-					Assert.True(FormTestHelper.Pump(() => message != null, 20000));
-					Assert.StartsWith("エンコードに失敗しました", message);
+					Assert.True(FormTestHelper.Pump(() => messages.Count > 0, 20000));
+					Assert.StartsWith("エンコードに失敗しました", messages[0]);
 					Assert.Equal(DialogResult.None, dlg.DialogResult);
 					Assert.True(FormTestHelper.Find<Panel>(dlg, "panel1").Enabled);
 				}

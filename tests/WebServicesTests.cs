@@ -44,24 +44,6 @@ namespace SatsuMemo.Tests
 	[Collection("UI")]
 	public class WebServicesTests
 	{
-		// Answers every message box with inAnswer and keeps their texts.
-		static Timer AnswerMessageBoxes(DialogResult inAnswer, List<string> outTexts)
-		{
-			var timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
-					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-					if (text != null && f.DialogResult == DialogResult.None) {
-						outTexts.Add((string)text.GetValue(f));
-						f.DialogResult = inAnswer;
-					}
-				}
-			};
-			timer.Start();
-			return timer;
-		}
-
 		static bool UpdateCheck(frmMain inForm)
 		{
 			return (bool)typeof(frmMain).GetMethod("UpdateCheck", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(inForm, null);
@@ -129,7 +111,7 @@ namespace SatsuMemo.Tests
 			var texts = new List<string>();
 			using (new WebStandIn("--latest-version", "9.1.0.0", "--latest-date", "2026/12/01"))
 			using (frmMain form = FormTestHelper.OpenMainForm(FormTestHelper.MakeSaveFolder()))
-			using (AnswerMessageBoxes(DialogResult.No, texts)) {
+			using (FormTestHelper.AnswerMessageBoxes(DialogResult.No, texts)) {
 				Assert.True(UpdateCheck(form));
 				Assert.Contains("9.1.0.0", texts.Single());
 				Assert.Contains("2026/12/01", texts.Single());
@@ -200,7 +182,7 @@ namespace SatsuMemo.Tests
 			var texts = new List<string>();
 			using (var standIn = new WebStandIn("--smacom-folder", MakePhotos(1), "--smacom-password", "pw"))
 			using (frmMain form = OpenForSMACom(standIn, "wrong", out root))
-			using (AnswerMessageBoxes(DialogResult.OK, texts)) {
+			using (FormTestHelper.AnswerMessageBoxes(DialogResult.OK, texts)) {
 				FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopOne").PerformClick();
 				Assert.True(FormTestHelper.Pump(() => texts.Count == 1));
 				Assert.Contains("パスワード", texts[0]);
