@@ -1,7 +1,7 @@
 // Stand-in for the Debenu Quick PDF Library 10.16 (DLL edition), a commercial library that is
-// not to be had here. Only the members SatsuMemo calls (frmMain.13.cs: export of captures to a
-// PDF, import of a PDF's pages as captures), written from those callers: pages are written
-// through PDFsharp 6.2.4, and rendered to PNG through Debian's pdftoppm (poppler-utils).
+// not to be had here. Only the members SatsuMemo calls (frmMain.OutputAndPDF.cs: export of
+// captures to a PDF, import of a PDF's pages as captures), written from those callers: pages are
+// written through PDFsharp 6.2.4, and rendered to PNG through Debian's pdftoppm (poppler-utils).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
