@@ -55,7 +55,7 @@ namespace SatsuMemo.Tests
 			string root = FormTestHelper.MakeSaveFolder("old");
 			using (frmMain form = FormTestHelper.OpenMainForm(root)) {
 				StartAgent();
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 				FormTestHelper.Find<ToolStripMenuItem>(form, "menuCaptureDesktop").PerformClick();
 				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 2 && list.FocusedItem?.Text == "デスクトップ", 15000));
 				Assert.True(list.SelectedIndices.Contains(list.FocusedItem.Index));

@@ -16,7 +16,7 @@ namespace SatsuMemo.Tests
 		private static frmMain Open(string inRoot, int inCount, out ListView outList)
 		{
 			frmMain form = FormTestHelper.OpenMainForm(inRoot);
-			ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+			ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 			Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == inCount));
 			outList = list;
 			return form;
@@ -62,9 +62,9 @@ namespace SatsuMemo.Tests
 			string root = FormTestHelper.MakeSaveFolder("old");
 			using (frmMain form = Open(root, 1, out ListView list)) {
 				CaptureItem item = Select(list, "old");
-				Call(form, "listView1_AfterLabelEdit", list, new LabelEditEventArgs(0, "new"));
+				Call(form, "listCaptures_AfterLabelEdit", list, new LabelEditEventArgs(0, "new"));
 				Assert.Equal("new", new CaptureItem(item.Folder).Title);
-				Call(form, "listView1_AfterLabelEdit", list, new LabelEditEventArgs(0, ""));
+				Call(form, "listCaptures_AfterLabelEdit", list, new LabelEditEventArgs(0, ""));
 				Assert.Equal("new", new CaptureItem(item.Folder).Title);
 				form.Close();
 			}
@@ -136,7 +136,7 @@ namespace SatsuMemo.Tests
 
 				ListViewItem row = list.FocusedItem;
 				row.Checked = false;
-				Call(form, "listView1_ItemChecked", list, new ItemCheckedEventArgs(row));
+				Call(form, "listCaptures_ItemChecked", list, new ItemCheckedEventArgs(row));
 				Assert.False(new CaptureItem(item.Folder).Locked);
 				form.Close();
 			}
@@ -210,9 +210,9 @@ namespace SatsuMemo.Tests
 			using (frmMain form = Open(root, 1, out ListView list)) {
 				DataObject data = new DataObject(DataFormats.FileDrop, new[] { image, text });
 				DragEventArgs drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-				Call(form, "listView1_DragEnter", list, drag);
+				Call(form, "listCaptures_DragEnter", list, drag);
 				Assert.Equal(DragDropEffects.Copy, drag.Effect);
-				Call(form, "listView1_DragDrop", list, drag);
+				Call(form, "listCaptures_DragDrop", list, drag);
 
 				Assert.Equal(2, list.VirtualListSize);
 				Assert.Equal("screen shot", list.FocusedItem.Text);

@@ -90,7 +90,7 @@ namespace SatsuMemo.Tests
 		//一覧で二つ目のキャプチャにフォーカスを移す
 		private void OpenSecondCapture()
 		{
-			ListView list = FormTestHelper.Find<ListView>(mForm, "listView1");
+			ListView list = FormTestHelper.Find<ListView>(mForm, "listCaptures");
 			list.FocusedItem = list.Items[1];
 			list.Items[1].Selected = true;
 			FormTestHelper.Pump(() => false, 200);

@@ -96,7 +96,7 @@ namespace SatsuMemo.Tests
 				item.SaveInfo();
 			}
 			using (frmMain form = FormTestHelper.OpenMainForm(root)) {
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 2));
 				list.SelectedIndices.Add(0);
 				list.SelectedIndices.Add(1);
@@ -139,7 +139,7 @@ namespace SatsuMemo.Tests
 				Call(f, "btnAuthEvernote_Click");
 				FormTestHelper.Find<Button>(f, "btnCancel").PerformClick();
 			})) {
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
 				list.SelectedIndices.Add(0);
 				Call(form, "menuSavetoEvernote_Click");

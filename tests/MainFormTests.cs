@@ -17,7 +17,7 @@ namespace SatsuMemo.Tests
 		{
 			string root = FormTestHelper.MakeSaveFolder("first", "second");
 			using (frmMain form = FormTestHelper.OpenMainForm(root)) {
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 2));
 				var titles = new List<string> { list.Items[0].Text, list.Items[1].Text };
 				titles.Sort();

@@ -55,7 +55,7 @@ namespace SatsuMemo.Tests
 		private static frmMain OpenOn(CaptureItem inItem, out CustomTrackBar outTrackBar)
 		{
 			frmMain form = FormTestHelper.OpenMainForm(Path.GetDirectoryName(inItem.Folder));
-			CustomTrackBar trackBar = FormTestHelper.Find<CustomTrackBar>(form, "trackBar1");
+			CustomTrackBar trackBar = FormTestHelper.Find<CustomTrackBar>(form, "trackFrame");
 			Assert.True(FormTestHelper.Pump(() => trackBar.Maximum == 9));
 			outTrackBar = trackBar;
 			return form;
@@ -103,9 +103,9 @@ namespace SatsuMemo.Tests
 			CaptureItem longer = MakeMovieCapture(root), shorter = MakeMovieCapture(root);
 			foreach (string frame in shorter.MovieFiles) if (CaptureItem.GetTimeFromFrameFile(frame) >= 500) File.Delete(frame);
 			using (frmMain form = FormTestHelper.OpenMainForm(root)) {
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 				List<CaptureItem> listed = FormTestHelper.Find<List<CaptureItem>>(form, "mListTarget");
-				CustomTrackBar trackBar = FormTestHelper.Find<CustomTrackBar>(form, "trackBar1");
+				CustomTrackBar trackBar = FormTestHelper.Find<CustomTrackBar>(form, "trackFrame");
 				Func<CaptureItem, ListViewItem> row = item => list.Items[listed.FindIndex(i => i.Folder == item.Folder)];
 				ListViewItem still = list.Items[listed.FindIndex(i => i.Title == "still")];
 				list.SelectedIndices.Clear();

@@ -22,7 +22,7 @@ namespace SatsuMemo.Tests
 		static frmMain OpenWithCapture(string inRoot)
 		{
 			frmMain form = FormTestHelper.OpenMainForm(inRoot);
-			ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+			ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 			Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
 			list.FocusedItem = list.Items[0];
 			return form;

@@ -54,7 +54,7 @@ namespace SatsuMemo.Tests
 		public static frmMain OpenWithSelection(string inRoot, int inCount)
 		{
 			frmMain form = FormTestHelper.OpenMainForm(inRoot);
-			ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+			ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 			FormTestHelper.Pump(() => list.VirtualListSize == inCount);
 			for (int i = 0; i < inCount; i++) list.SelectedIndices.Add(i);
 			return form;
@@ -146,7 +146,7 @@ namespace SatsuMemo.Tests
 			string root = FormTestHelper.MakeSaveFolder("a");
 			OutputTestHelper.AddObjects(Directory.GetDirectories(root)[0], new Rectangle(30, -10, 40, 20));
 			using (frmMain form = OutputTestHelper.OpenWithSelection(root, 1)) {
-				FormTestHelper.Find<ListView>(form, "listView1").Focus();
+				FormTestHelper.Find<ListView>(form, "listCaptures").Focus();
 				FormTestHelper.Find<ToolStripMenuItem>(form, "menuSaveToClipboard").PerformClick();
 				string path = Clipboard.GetText();
 				// Mono's X clipboard carries no bitmap: the image is read back through the path.
@@ -163,7 +163,7 @@ namespace SatsuMemo.Tests
 			OutputTestHelper.AddObjects(Directory.GetDirectories(root)[0], new Rectangle(30, -10, 40, 20));
 			string target = Path.Combine(root, "out.img");
 			using (frmMain form = OutputTestHelper.OpenWithSelection(root, 1)) {
-				SaveFileDialog dialog = FormTestHelper.Find<SaveFileDialog>(form, "saveFileDialog1");
+				SaveFileDialog dialog = FormTestHelper.Find<SaveFileDialog>(form, "saveImageFileDialog");
 				dialog.FileName = target;
 				using (OutputTestHelper.AnswerDialog(false)) OutputTestHelper.Invoke(form, "menuSavetoDisk_Click");
 				Assert.False(File.Exists(target));
@@ -239,14 +239,14 @@ namespace SatsuMemo.Tests
 				// The user holds the button down, and once the drag has begun moves over the other
 				// window and lets go there.
 				var dragging = new System.Threading.ManualResetEvent(false);
-				FormTestHelper.Find<ListView>(form, "listView1").QueryContinueDrag += (s, e) => dragging.Set();
+				FormTestHelper.Find<ListView>(form, "listCaptures").QueryContinueDrag += (s, e) => dragging.Set();
 				Process.Start("xdotool", "mousemove 420 320 mousedown 1").WaitForExit();
 				var user = new System.Threading.Thread(() => {
 					dragging.WaitOne(10000);
 					Process.Start("sh", "-c \"xdotool mousemove 450 350; sleep 0.3; xdotool mousemove 480 380; sleep 0.3; xdotool mouseup 1\"").WaitForExit();
 				});
 				user.Start();
-				typeof(frmMain).GetMethod("listView1_ItemDrag", BindingFlags.NonPublic | BindingFlags.Instance)
+				typeof(frmMain).GetMethod("listCaptures_ItemDrag", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(form, new object[] { form, new ItemDragEventArgs(MouseButtons.Left) });
 				user.Join();
 				FormTestHelper.Pump(() => dropped != null, 2000);
@@ -274,7 +274,7 @@ namespace SatsuMemo.Tests
 
 				FormTestHelper.Find<OpenFileDialog>(form, "openImportFileDialog").FileName = pdf;
 				using (OutputTestHelper.AnswerDialog()) OutputTestHelper.Invoke(form, "menuImportFromFile_Click");
-				Assert.Equal(4, FormTestHelper.Find<ListView>(form, "listView1").VirtualListSize);
+				Assert.Equal(4, FormTestHelper.Find<ListView>(form, "listCaptures").VirtualListSize);
 				var pages = Directory.GetDirectories(root).Except(folders).Select(f => new CaptureItem(f)).OrderBy(c => c.Title).ToList();
 				Assert.Equal(new[] { Path.GetFileName(pdf) + " - 1", Path.GetFileName(pdf) + " - 2" }, pages.Select(c => c.Title));
 				Assert.Equal(new[] { new Size(40, 20), new Size(64, 48) }, pages.Select(c => c.Image.Size).OrderBy(z => z.Width));

@@ -23,7 +23,7 @@ namespace SatsuMemo.Tests
 		public StyleTests()
 		{
 			mForm = FormTestHelper.OpenMainForm(FormTestHelper.MakeSaveFolder("style"));
-			ListView list = FormTestHelper.Find<ListView>(mForm, "listView1");
+			ListView list = FormTestHelper.Find<ListView>(mForm, "listCaptures");
 			Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
 			list.FocusedItem = list.Items[0];
 			list.Items[0].Selected = true;
@@ -102,7 +102,7 @@ namespace SatsuMemo.Tests
 		{
 			mSelected.Add(mText);
 			mSelected.Add(mLine);
-			Control<ToolStripNumericUpDown>("cmbLineWidth").Text = "12";
+			Control<ToolStripNumericUpDown>("udLineWidth").Text = "12";
 			Assert.Equal(12f, mLine.LineWidth);
 			Assert.Equal(-1f, mText.LineWidth);
 		}

@@ -71,7 +71,7 @@ namespace SatsuMemo.Tests
 			using (frmMain form = FormTestHelper.OpenMainForm(FormTestHelper.MakeSaveFolder("tweet me"))) {
 				Settings.Default.TwitterURL = standIn.Url;
 				Settings.Default.TwitterToken = "";
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
 				list.Items[0].Selected = true;
 				int pinDialogs = 0;
@@ -166,7 +166,7 @@ namespace SatsuMemo.Tests
 			string root;
 			using (var standIn = new WebStandIn("--smacom-folder", MakePhotos(7), "--smacom-password", "pw"))
 			using (frmMain form = OpenForSMACom(standIn, "pw", out root)) {
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 				FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopOne").PerformClick();
 				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
 				Assert.Equal(new Size(170, 80), ImportedImageSize(root));
@@ -198,7 +198,7 @@ namespace SatsuMemo.Tests
 			using (var standIn = new WebStandIn("--smacom-folder", MakePhotos(7), "--smacom-password", "pw"))
 			using (frmMain form = OpenForSMACom(standIn, "pw", out root)) {
 				var menu = FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopFive");
-				var slider = FormTestHelper.Find<ToolStripTrackBar>(form, "iiToolStripMenuItem");
+				var slider = FormTestHelper.Find<ToolStripTrackBar>(form, "sliderSMAComPage");
 				typeof(frmMain).GetMethod("menuSMAComTopFive_DropDownOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { menu, EventArgs.Empty });
 				Assert.True(FormTestHelper.Pump(() => menu.DropDownItems.Count == 6));
 				Assert.Equal("IMG_7.png", menu.DropDownItems[0].Text);
@@ -220,7 +220,7 @@ namespace SatsuMemo.Tests
 			using (frmMain form = OpenForSMACom(standIn, "pw", out root)) {
 				var menu = FormTestHelper.Find<ToolStripMenuItem>(form, "menuSMAComTopFive");
 				var button = FormTestHelper.Find<ToolStripMenuItem>(form, "pdmSMAComTopFive");
-				var slider = FormTestHelper.Find<ToolStripTrackBar>(form, "iiToolStripMenuItem");
+				var slider = FormTestHelper.Find<ToolStripTrackBar>(form, "sliderSMAComPage");
 				var widths = new List<int>();
 				foreach (ToolStripMenuItem m in new[] { menu, button, menu }) {
 					m.ShowDropDown();

@@ -76,7 +76,7 @@ namespace SatsuMemo.Tests
 				shown = FormTestHelper.Find<Label>(f, "lblYouTubeName").Text;
 				FormTestHelper.Find<Button>(f, "btnCancel").PerformClick();
 			})) {
-				ListView list = FormTestHelper.Find<ListView>(form, "listView1");
+				ListView list = FormTestHelper.Find<ListView>(form, "listCaptures");
 				Assert.True(FormTestHelper.Pump(() => list.VirtualListSize == 1));
 				list.SelectedIndices.Add(0);
 				EvernoteTests.Call(form, "menuSaveToYouTube_Click");

@@ -23,7 +23,7 @@ namespace SatsuMemo
             this.btnAuthEvernote = new System.Windows.Forms.Button();
             this.lblEvernoteUser = new System.Windows.Forms.Label();
             this.lblEvernoteID = new System.Windows.Forms.Label();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.linkEvernote = new System.Windows.Forms.LinkLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.rbEvernoteDeault = new System.Windows.Forms.RadioButton();
             this.cmbNoteBook = new System.Windows.Forms.ComboBox();
@@ -33,7 +33,7 @@ namespace SatsuMemo
             this.pageYouTube = new System.Windows.Forms.TabPage();
             this.lblYouTubeName = new System.Windows.Forms.Label();
             this.btnAuthYouTube = new System.Windows.Forms.Button();
-            this.linkLabel5 = new System.Windows.Forms.LinkLabel();
+            this.linkYouTube = new System.Windows.Forms.LinkLabel();
             this.label8 = new System.Windows.Forms.Label();
             this.pageSMACom = new System.Windows.Forms.TabPage();
             this.linkSMACom = new System.Windows.Forms.LinkLabel();
@@ -133,7 +133,7 @@ namespace SatsuMemo
             this.pageEvernote.Controls.Add(this.btnAuthEvernote);
             this.pageEvernote.Controls.Add(this.lblEvernoteUser);
             this.pageEvernote.Controls.Add(this.lblEvernoteID);
-            this.pageEvernote.Controls.Add(this.linkLabel1);
+            this.pageEvernote.Controls.Add(this.linkEvernote);
             this.pageEvernote.Controls.Add(this.groupBox1);
             this.pageEvernote.Controls.Add(this.label1);
             this.pageEvernote.Controls.Add(this.label2);
@@ -173,16 +173,16 @@ namespace SatsuMemo
             this.lblEvernoteID.TabIndex = 26;
             this.lblEvernoteID.Text = "-------";
             // 
-            // linkLabel1
+            // linkEvernote
             // 
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(9, 185);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(117, 12);
-            this.linkLabel1.TabIndex = 25;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "Evernoteのページを開く";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.linkEvernote.AutoSize = true;
+            this.linkEvernote.Location = new System.Drawing.Point(9, 185);
+            this.linkEvernote.Name = "linkEvernote";
+            this.linkEvernote.Size = new System.Drawing.Size(117, 12);
+            this.linkEvernote.TabIndex = 25;
+            this.linkEvernote.TabStop = true;
+            this.linkEvernote.Text = "Evernoteのページを開く";
+            this.linkEvernote.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkEvernote_LinkClicked);
             // 
             // groupBox1
             // 
@@ -251,7 +251,7 @@ namespace SatsuMemo
             // 
             this.pageYouTube.Controls.Add(this.lblYouTubeName);
             this.pageYouTube.Controls.Add(this.btnAuthYouTube);
-            this.pageYouTube.Controls.Add(this.linkLabel5);
+            this.pageYouTube.Controls.Add(this.linkYouTube);
             this.pageYouTube.Controls.Add(this.label8);
             this.pageYouTube.Location = new System.Drawing.Point(4, 22);
             this.pageYouTube.Name = "pageYouTube";
@@ -265,7 +265,7 @@ namespace SatsuMemo
             // 
             this.lblYouTubeName.AutoSize = true;
             this.lblYouTubeName.Location = new System.Drawing.Point(157, 15);
-            this.lblYouTubeName.Name = "labelYouTubeName";
+            this.lblYouTubeName.Name = "lblYouTubeName";
             this.lblYouTubeName.Size = new System.Drawing.Size(47, 12);
             this.lblYouTubeName.TabIndex = 33;
             this.lblYouTubeName.Text = "-------";
@@ -280,16 +280,16 @@ namespace SatsuMemo
             this.btnAuthYouTube.UseVisualStyleBackColor = true;
             this.btnAuthYouTube.Click += new System.EventHandler(this.btnAuthYouTube_ClickAsync);
             // 
-            // linkLabel5
+            // linkYouTube
             // 
-            this.linkLabel5.AutoSize = true;
-            this.linkLabel5.Location = new System.Drawing.Point(9, 185);
-            this.linkLabel5.Name = "linkLabel5";
-            this.linkLabel5.Size = new System.Drawing.Size(116, 12);
-            this.linkLabel5.TabIndex = 31;
-            this.linkLabel5.TabStop = true;
-            this.linkLabel5.Text = "YouTubeのページを開く";
-            this.linkLabel5.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel5_LinkClicked);
+            this.linkYouTube.AutoSize = true;
+            this.linkYouTube.Location = new System.Drawing.Point(9, 185);
+            this.linkYouTube.Name = "linkYouTube";
+            this.linkYouTube.Size = new System.Drawing.Size(116, 12);
+            this.linkYouTube.TabIndex = 31;
+            this.linkYouTube.TabStop = true;
+            this.linkYouTube.Text = "YouTubeのページを開く";
+            this.linkYouTube.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkYouTube_LinkClicked);
             // 
             // label8
             // 
@@ -749,7 +749,7 @@ namespace SatsuMemo
         private System.Windows.Forms.RadioButton rbEvernoteOtherNotebook;
         private System.Windows.Forms.RadioButton rbEvernoteDeault;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.LinkLabel linkLabel1;
+        private System.Windows.Forms.LinkLabel linkEvernote;
         private System.Windows.Forms.TabPage pageCustom;
         private System.Windows.Forms.CheckBox chkConfirm;
         private System.Windows.Forms.NumericUpDown nudLimitPicture;
@@ -759,7 +759,7 @@ namespace SatsuMemo
         private System.Windows.Forms.Button btnDeleteNow;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TabPage pageYouTube;
-        private System.Windows.Forms.LinkLabel linkLabel5;
+        private System.Windows.Forms.LinkLabel linkYouTube;
         internal System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.Label label11;

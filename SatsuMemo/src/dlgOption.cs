@@ -366,7 +366,7 @@ namespace SatsuMemo
             this.tabControl1.SelectedTab = this.pageEvernote;
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkEvernote_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Common.GAUserAction(Common.ScreenName.SCR_OPTION, Common.FunctionName.FUNC_EvernoteReference, Common.UIName.UI_LINK_ITEM);
             Process.Start(AppUtils.GetEvernotePageURL());
@@ -387,7 +387,7 @@ namespace SatsuMemo
             UpdateAutoDeleteControls();
         }
 
-        private void linkLabel5_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkYouTube_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Common.GAUserAction(Common.ScreenName.SCR_OPTION, Common.FunctionName.FUNC_YoutubeReference, Common.UIName.UI_LINK_ITEM);
             Process.Start("http://www.youtube.com");

@@ -12,8 +12,8 @@ namespace SatsuMemo
 	{
 		private void menuEditTitle_Click(object sender, EventArgs e)
 		{
-			if (listView1.FocusedItem != null)
-				listView1.FocusedItem.BeginEdit();
+			if (listCaptures.FocusedItem != null)
+				listCaptures.FocusedItem.BeginEdit();
 		}
 
 		private void キャプチャ情報の修正ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -66,10 +66,10 @@ namespace SatsuMemo
 				item.Locked = inLocked;
 				item.SaveInfo();
 			});
-			listView1.Invalidate();
+			listCaptures.Invalidate();
 		}
 
-		private void listView1_ItemChecked(object sender, ItemCheckedEventArgs e)
+		private void listCaptures_ItemChecked(object sender, ItemCheckedEventArgs e)
 		{
 			// 仮想アイテムの作成でもチェックが付くので、変わったときだけ保存する
 			CaptureItem item = GetCaptureItemFromListIndex(e.Item.Index);
@@ -77,7 +77,7 @@ namespace SatsuMemo
 			{
 				item.Locked = e.Item.Checked;
 				item.SaveInfo();
-				listView1.Invalidate();
+				listCaptures.Invalidate();
 			}
 		}
 
@@ -111,13 +111,13 @@ namespace SatsuMemo
 			}
 		}
 
-		private void listView1_DragEnter(object sender, DragEventArgs e)
+		private void listCaptures_DragEnter(object sender, DragEventArgs e)
 		{
 			// 一覧から引き出したキャプチャは取り込まない
 			e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) && !e.Data.GetDataPresent(cSatsumemoDragId) ? DragDropEffects.Copy : DragDropEffects.None;
 		}
 
-		private void listView1_DragDrop(object sender, DragEventArgs e)
+		private void listCaptures_DragDrop(object sender, DragEventArgs e)
 		{
 			ImportFiles((string[])e.Data.GetData(DataFormats.FileDrop));
 		}
@@ -151,15 +151,15 @@ namespace SatsuMemo
 			if (inFolders.Count == 0) return;
 			mCaptures.Reload();
 			RefreshList();
-			listView1.SelectedIndices.Clear();
+			listCaptures.SelectedIndices.Clear();
 			foreach (string folder in inFolders)
 			{
 				int idx = mListTarget.FindIndex(item => item.Folder == folder);
 				if (idx != -1)
 				{
-					listView1.FocusedItem = listView1.Items[idx];
-					listView1.SelectedIndices.Add(idx);
-					listView1.EnsureVisible(idx);
+					listCaptures.FocusedItem = listCaptures.Items[idx];
+					listCaptures.SelectedIndices.Add(idx);
+					listCaptures.EnsureVisible(idx);
 				}
 			}
 		}

@@ -337,7 +337,7 @@ namespace SatsuMemo
 
                 capItem.ReleaseCache();
 
-                listView1.Invalidate();
+                listCaptures.Invalidate();
                 return;
             }
 
@@ -494,15 +494,15 @@ namespace SatsuMemo
 
             // VirtualMode is switched on after VirtualListSize is set. ClearList does the reverse,
             // setting the size to 0 before it leaves virtual mode.
-            listView1.VirtualListSize = mListTarget.Count;
-            listView1.VirtualMode = true;
+            listCaptures.VirtualListSize = mListTarget.Count;
+            listCaptures.VirtualMode = true;
         }
 
         void ClearList()
         {
             // 元のデータを全部捨てる
-            listView1.VirtualListSize = 0;
-            listView1.VirtualMode = false;
+            listCaptures.VirtualListSize = 0;
+            listCaptures.VirtualMode = false;
 
             mListTarget.Clear();
         }
@@ -561,24 +561,24 @@ namespace SatsuMemo
 
                 string imageName = Path.GetFileNameWithoutExtension(capItem.ImageFileName);
                 // 大きい画像を生成
-                if (listView1.View != View.Details
-                    && !listView1.LargeImageList.Images.ContainsKey(imageName)
+                if (listCaptures.View != View.Details
+                    && !listCaptures.LargeImageList.Images.ContainsKey(imageName)
                     && capItem.Thumbnail != null)
                 {
                     // イメージリストに登録する
-                    listView1.LargeImageList.Images.Add(imageName, MakeThumbnail(capItem.Thumbnail, listView1.LargeImageList.ImageSize));
+                    listCaptures.LargeImageList.Images.Add(imageName, MakeThumbnail(capItem.Thumbnail, listCaptures.LargeImageList.ImageSize));
                 }
                 // 小さい画像を生成
-                if (!listView1.SmallImageList.Images.ContainsKey(imageName) && capItem.Thumbnail != null)
+                if (!listCaptures.SmallImageList.Images.ContainsKey(imageName) && capItem.Thumbnail != null)
                 {
-                    listView1.SmallImageList.Images.Add(imageName, MakeThumbnail(capItem.Thumbnail, listView1.SmallImageList.ImageSize));
+                    listCaptures.SmallImageList.Images.Add(imageName, MakeThumbnail(capItem.Thumbnail, listCaptures.SmallImageList.ImageSize));
                 }
 
                 // イメージの再読込を防止
                 capItem.Thumbnail = null;
                 // The index is looked up in LargeImageList, but small thumbnails are added under
                 // the same key. It is -1 when no thumbnail was ever available.
-                e.Item.ImageIndex = listView1.LargeImageList.Images.IndexOfKey(imageName);
+                e.Item.ImageIndex = listCaptures.LargeImageList.Images.IndexOfKey(imageName);
 
                 e.Item.Text = capItem.Title;
                 e.Item.Checked = capItem.Locked;
@@ -687,7 +687,7 @@ namespace SatsuMemo
         {
             get
             {
-                return listView1.SelectedIndices.Count > 0;
+                return listCaptures.SelectedIndices.Count > 0;
             }
         }
 
@@ -723,7 +723,7 @@ namespace SatsuMemo
             // selection does not disturb the loop over SelectedIndices. An index outside both
             // lists adds null.
             List<CaptureItem> selectedItems = new List<CaptureItem>();
-            foreach (int index in listView1.SelectedIndices)
+            foreach (int index in listCaptures.SelectedIndices)
             {
                 selectedItems.Add(GetCaptureItemFromListIndex(index));
             }
@@ -859,14 +859,14 @@ namespace SatsuMemo
         {
             get
             {
-                if (listView1.View == View.Details)
+                if (listCaptures.View == View.Details)
                 {
                     // 0 means Details view, and the setter takes 0 to switch back to Details.
                     return 0;
                 }
                 else
                 {
-                    return listView1.LargeImageList.ImageSize.Width;
+                    return listCaptures.LargeImageList.ImageSize.Width;
                 }
             }
             set
@@ -880,12 +880,12 @@ namespace SatsuMemo
 
                 // The state image list is detached here and attached again at the end, so the
                 // check marks are never bound while View and LargeImageList are being swapped.
-                listView1.StateImageList = null;
+                listCaptures.StateImageList = null;
 
                 if (value == 0)
                 {
-                    listView1.View = View.Details;
-                    listView1.LargeImageList = imageListSmall;
+                    listCaptures.View = View.Details;
+                    listCaptures.LargeImageList = imageListSmall;
                     ChangeLayout(Orientation.Horizontal);
                 }
                 else
@@ -894,22 +894,22 @@ namespace SatsuMemo
                     // and no large thumbnails are built.
                     if (imageListSmall.ImageSize.Width == value)
                     {
-                        listView1.LargeImageList = imageListSmall;
+                        listCaptures.LargeImageList = imageListSmall;
                     }
                     else
                     {
-                        listView1.LargeImageList = imageListLarge;
+                        listCaptures.LargeImageList = imageListLarge;
 
                         imageListLarge.ImageSize = new Size(value, value);
                         // The large list is resized and emptied. RetrieveVirtualItem then refills
                         // it by key, at the new size, as items are requested.
                         imageListLarge.Images.Clear();
                     }
-                    listView1.View = View.LargeIcon;
+                    listCaptures.View = View.LargeIcon;
                     ChangeLayout(Orientation.Vertical);
                 }
 
-                listView1.StateImageList = ilCheckMark;
+                listCaptures.StateImageList = ilCheckMark;
             }
         }
 
@@ -926,8 +926,8 @@ namespace SatsuMemo
                     mAutoZoom = value;
                     // Manual scrolling is turned off while auto zoom is on. Turning it on
                     // recomputes the zoom right away.
-                    hScrollBar1.Enabled = ! value;
-                    vScrollBar1.Enabled = ! value;
+                    hScrollEditor.Enabled = ! value;
+                    vScrollEditor.Enabled = ! value;
                     if (mAutoZoom)
                     {
                         UpdateAutoZoom();

@@ -214,11 +214,11 @@ namespace SatsuMemo {
 
                     // Candidates no longer in the filtered list return -1 from IndexOf. The null
                     // check on the lookup keeps such positions out of the selection.
-                    this.listView1.SelectedIndices.Clear();    // キャンセルされた場合はリストで対象を表示する
+                    this.listCaptures.SelectedIndices.Clear();    // キャンセルされた場合はリストで対象を表示する
                     deleteCandidates.ForEach(item => {
                         var pos = mListTarget.IndexOf(item);
                         if (GetCaptureItemFromListIndex(pos) != null) {
-                            this.listView1.SelectedIndices.Add(pos);
+                            this.listCaptures.SelectedIndices.Add(pos);
                         }
                     });
 
@@ -287,7 +287,7 @@ namespace SatsuMemo {
             mail.SendMail();
         }
 
-        private void fileSystemWatcher1_Changed(object sender, FileSystemEventArgs e)
+        private void saveFolderWatcher_Changed(object sender, FileSystemEventArgs e)
         {
             // Only content changes are handled here. When the changed path is a capture's folder,
             // the cached thumbnails for that capture are dropped and the list is repainted; any
@@ -305,7 +305,7 @@ namespace SatsuMemo {
                         imageListLarge.Images.RemoveByKey(key);
                         imageListSmall.Images.RemoveByKey(key);
 
-                        this.listView1.Invalidate();
+                        this.listCaptures.Invalidate();
 
                         deleted = true;
                         break;
@@ -317,15 +317,15 @@ namespace SatsuMemo {
             }
         }
 
-        private void fileSystemWatcher1_Created(object sender, FileSystemEventArgs e) {
+        private void saveFolderWatcher_Created(object sender, FileSystemEventArgs e) {
             mNeedUpdateList = true;
         }
 
-        private void fileSystemWatcher1_Deleted(object sender, FileSystemEventArgs e) {
+        private void saveFolderWatcher_Deleted(object sender, FileSystemEventArgs e) {
             mNeedUpdateList = true;
         }
 
-        private void listView1_SelectedIndexChanged(object sender, EventArgs e) {
+        private void listCaptures_SelectedIndexChanged(object sender, EventArgs e) {
             var focusedID = GetFocusedItemId();
             if (focusedID != mCurrentCaptureID) {
                 ChangeEditCapture(focusedID);
@@ -338,24 +338,24 @@ namespace SatsuMemo {
         private void 小アイコンToolStripMenuItem_Click(object sender, EventArgs e) {
             Common.GAUserAction(sender, Common.ScreenName.frmMain, Common.FunctionName.cmSizeSmall);
             this.ViewIconSize = 32;
-            if (listView1.FocusedItem != null) {
-                listView1.FocusedItem.EnsureVisible();
+            if (listCaptures.FocusedItem != null) {
+                listCaptures.FocusedItem.EnsureVisible();
             }
         }
 
         private void 大アイコンToolStripMenuItem_Click(object sender, EventArgs e) {
             Common.GAUserAction(sender, Common.ScreenName.frmMain, Common.FunctionName.cmSizeMedium);
             this.ViewIconSize = 128;
-            if (listView1.FocusedItem != null) {
-                listView1.FocusedItem.EnsureVisible();
+            if (listCaptures.FocusedItem != null) {
+                listCaptures.FocusedItem.EnsureVisible();
             }
         }
 
         private void 特大アイコンToolStripMenuItem_Click(object sender, EventArgs e) {
             Common.GAUserAction(sender, Common.ScreenName.frmMain, Common.FunctionName.cmSizeLarge);
             this.ViewIconSize = 256;
-            if (listView1.FocusedItem != null) {
-                listView1.FocusedItem.EnsureVisible();
+            if (listCaptures.FocusedItem != null) {
+                listCaptures.FocusedItem.EnsureVisible();
             }
         }
 
@@ -365,8 +365,8 @@ namespace SatsuMemo {
             // A size of 0 selects the detail layout, while the other menu items use 32, 128 and
             // 256.
             this.ViewIconSize = 0;
-            if (listView1.FocusedItem != null) {
-                listView1.FocusedItem.EnsureVisible();
+            if (listCaptures.FocusedItem != null) {
+                listCaptures.FocusedItem.EnsureVisible();
             }
         }
 
@@ -412,7 +412,7 @@ namespace SatsuMemo {
                 textEditor.SelectedText = string.Empty;
             }
             else if (IsListMode) {
-                if (listView1.Focused && IsListSelected) {
+                if (listCaptures.Focused && IsListSelected) {
                     if (DialogResult.Yes == MessageBox.Show(this, "選択したキャプチャイメージを削除します。よろしいですか？", Application.ProductName, MessageBoxButtons.YesNo)) {
 
                         // The selected items are collected before anything is removed, because
@@ -427,14 +427,14 @@ namespace SatsuMemo {
 
                                 // The virtual size must follow mListTarget after each removal, or
                                 // the view could ask for an index past the end of the list.
-                                if (listView1.VirtualListSize != mListTarget.Count) {
-                                    listView1.VirtualListSize = mListTarget.Count;
+                                if (listCaptures.VirtualListSize != mListTarget.Count) {
+                                    listCaptures.VirtualListSize = mListTarget.Count;
                                 }
                             });
                         });
                         // １件も残ってない場合はトラックバーと動画ファイルをクリアする
                         if (mCaptures.Length == 0) {
-                            this.trackBar1.Value = 0;
+                            this.trackFrame.Value = 0;
                             mMovieFiles = null;
                         }
                     }
@@ -541,7 +541,7 @@ namespace SatsuMemo {
             Common.GAUserAction(sender, Common.ScreenName.frmMain, Common.FunctionName.txtMenuSaveToDisk);
             // With more than one capture selected, the user picks a folder instead of a file name,
             // and names are generated from the current time.
-            if (listView1.SelectedIndices.Count > 1) {
+            if (listCaptures.SelectedIndices.Count > 1) {
                 // 複数選択の場合は落とされたファイル名をどうしても良いものとして一気に保存する
                 if (DialogResult.OK == folderBrowserDialog1.ShowDialog(this)) {
                     string folder = folderBrowserDialog1.SelectedPath;
@@ -563,16 +563,16 @@ namespace SatsuMemo {
                 // FilterIndex is 1-based, and this array must follow the same order as the save
                 // dialog's filter list.
                 var formatList = new ImageFormat[] { ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Tiff, ImageFormat.Bmp };
-                if (DialogResult.OK == saveFileDialog1.ShowDialog(this)) {
+                if (DialogResult.OK == saveImageFileDialog.ShowDialog(this)) {
 
                     SaveShapeObjects(mCurrentCaptureID);
-                    Properties.Settings.Default.SaveFileType = saveFileDialog1.FilterIndex;
+                    Properties.Settings.Default.SaveFileType = saveImageFileDialog.FilterIndex;
                     Properties.Settings.Default.Save();
 
                     // With a single selection this loop runs once, writing to the chosen file in
                     // the format matching the chosen filter.
                     ForeachSelectedCaptureItem( item => {
-                        item.ComposedImage.Save(saveFileDialog1.FileName, formatList[saveFileDialog1.FilterIndex - 1]);
+                        item.ComposedImage.Save(saveImageFileDialog.FileName, formatList[saveImageFileDialog.FilterIndex - 1]);
                         NotifyMessage("保存しました");
                     });
                 }

@@ -205,10 +205,10 @@ namespace SatsuMemo
             }
             else if (IsListMode)
             {
-                listView1.SelectedIndices.Clear();
-                for (var i = 0; i < listView1.VirtualListSize; ++i)
+                listCaptures.SelectedIndices.Clear();
+                for (var i = 0; i < listCaptures.VirtualListSize; ++i)
                 {
-                    listView1.SelectedIndices.Add(i);
+                    listCaptures.SelectedIndices.Add(i);
                 }
             }
         }
@@ -570,7 +570,7 @@ namespace SatsuMemo
         #region
 
         //SatuMemo 3.0.0.0 対応：トリミング機能追加
-        private void trackBar1_Scroll(object sender, EventArgs e)
+        private void trackFrame_Scroll(object sender, EventArgs e)
         {
             // A scroll during playback restarts preview from the new frame, so audio and timer
             // follow the slider. This only happens for a movie with an audio file and a running
@@ -588,7 +588,7 @@ namespace SatsuMemo
         {
             // The end check runs before the scan, so once the last frame is reached the timer and
             // audio stop rather than ticking on.
-            if (IsEndFrameOfPreview(trackBar1.Value))
+            if (IsEndFrameOfPreview(trackFrame.Value))
             {
                 StopPreview();
                 return;
@@ -597,11 +597,11 @@ namespace SatsuMemo
             // Elapsed play time in ms is the offset of the start frame plus wall-clock time since
             // PlayPreview. Example: a start offset of 2.5 s and 400 ms elapsed gives 2900.
             var time = (long)(mPlayStartOffset + (DateTime.Now - mPlayStartTime)).TotalMilliseconds;
-            int i = trackBar1.Value;
+            int i = trackFrame.Value;
             // Scans forward from the current frame for the last frame whose timestamp is not past
             // the elapsed time. On an exact match it stops there. On the first later frame it
             // steps back one. Running off the end leaves i at Maximum.
-            for (; i < trackBar1.Maximum; i++)
+            for (; i < trackFrame.Maximum; i++)
             {
                 var busyFrame = CaptureItem.GetTimeFromFrameFile(mMovieFiles[i]);
                 if (busyFrame == time)
@@ -616,9 +616,9 @@ namespace SatsuMemo
             }
             // The slider only ever moves forward here. If the scan stepped back to an earlier
             // frame, or found nothing new, the frame shown stays put.
-            if (i > trackBar1.Value)
+            if (i > trackFrame.Value)
             {
-                trackBar1.Value = i;
+                trackFrame.Value = i;
             }
         }
 
@@ -646,14 +646,14 @@ namespace SatsuMemo
                 {
                     // Playing from the last frame restarts from the first one, because a timer
                     // started at the end would stop on its first tick.
-                    if (IsEndFrameOfPreview(trackBar1.Value))
+                    if (IsEndFrameOfPreview(trackFrame.Value))
                     {
-                        trackBar1.Value = 0;
+                        trackFrame.Value = 0;
                     }
                     // Frame file names carry their capture time in milliseconds, so dividing by
                     // 1000 gives the media player position in seconds.
-                    var temp = CaptureItem.GetTimeFromFrameFile(mMovieFiles[trackBar1.Value]) / 1000d;
-                    // メモ取り開始前にmoviefileが出来、trackBar1.ValueがSatsuMemo.CaptureItem.GetTimeFromFrameFileで
+                    var temp = CaptureItem.GetTimeFromFrameFile(mMovieFiles[trackFrame.Value]) / 1000d;
+                    // メモ取り開始前にmoviefileが出来、trackFrame.ValueがSatsuMemo.CaptureItem.GetTimeFromFrameFileで
                     // 返す以前の値と等しくなる場合があり、プレビュー再生開始から動画再生待機中に無限ループが発生する
                     if (temp < 0) temp = 0;
                     // After clamping, the start position is never negative. The timer offset and
@@ -684,7 +684,7 @@ namespace SatsuMemo
         {
             // Maximum counts as the last frame, so Value >= Maximum means the end was reached.
             // Forward stepping and playback both use this one test.
-            return inFrameNo >= trackBar1.Maximum;
+            return inFrameNo >= trackFrame.Maximum;
         }
 
         //SatuMemo 3.0.0.0 対応：トリミング機能追加
@@ -696,7 +696,7 @@ namespace SatsuMemo
             btnPlayPreview.Image = SatsuMemo.Properties.Resources.PlayHS;
         }
 
-        private void trackBar1_ValueChanged(object sender, EventArgs e)
+        private void trackFrame_ValueChanged(object sender, EventArgs e)
         {
             // The using block disposes the cached frame image, or does nothing if it is null. The
             // field is then cleared so the next paint loads the frame for the new slider value.
@@ -797,10 +797,10 @@ namespace SatsuMemo
             }
             // Stepping forward is blocked once Value reaches Maximum, so pos never goes past the
             // slider range.
-            int pos = trackBar1.Value + 1;
-            if (IsEndFrameOfPreview(trackBar1.Value) == false)
+            int pos = trackFrame.Value + 1;
+            if (IsEndFrameOfPreview(trackFrame.Value) == false)
             {
-                trackBar1.Value = pos;
+                trackFrame.Value = pos;
             }
         }
 
@@ -813,10 +813,10 @@ namespace SatsuMemo
             }
             // A step back from frame 0 would give -1. The pos >= 0 check keeps the slider at 0
             // instead.
-            int pos = trackBar1.Value - 1;
+            int pos = trackFrame.Value - 1;
             if (pos >= 0)
             {
-                trackBar1.Value = pos;
+                trackFrame.Value = pos;
             }
         }
         #endregion
@@ -856,10 +856,10 @@ namespace SatsuMemo
             Common.GAUserAction(sender, Common.ScreenName.ScreenCapture_Main, Common.FunctionName.Menu_SetTrimming_Start);
             // If the new start lies after the current end, the end moves to the last frame so the
             // range stays ordered with start <= end.
-            trackBar1.SelStart = trackBar1.Value;
-            if (trackBar1.SelStart > trackBar1.SelEnd)
+            trackFrame.SelStart = trackFrame.Value;
+            if (trackFrame.SelStart > trackFrame.SelEnd)
             {
-                trackBar1.SelEnd = trackBar1.Maximum;
+                trackFrame.SelEnd = trackFrame.Maximum;
             }
 
             UpdateFrameReangeOfCurrentItem();
@@ -870,10 +870,10 @@ namespace SatsuMemo
             Common.GAUserAction(sender, Common.ScreenName.ScreenCapture_Main, Common.FunctionName.Menu_SetTrimming_End);
             // If the new end lies before the current start, the start resets to frame 0 so the
             // range stays ordered.
-            trackBar1.SelEnd = trackBar1.Value;
-            if (trackBar1.SelStart > trackBar1.SelEnd)
+            trackFrame.SelEnd = trackFrame.Value;
+            if (trackFrame.SelStart > trackFrame.SelEnd)
             {
-                trackBar1.SelStart = 0;
+                trackFrame.SelStart = 0;
             }
             UpdateFrameReangeOfCurrentItem();
         }
@@ -882,8 +882,8 @@ namespace SatsuMemo
         {
             Common.GAUserAction(sender, Common.ScreenName.ScreenCapture_Main, Common.FunctionName.Menu_SetTrimming_Clear);
             // Start and end both at 0 marks the trim range as cleared.
-            trackBar1.SelStart = 0;
-            trackBar1.SelEnd = 0;
+            trackFrame.SelStart = 0;
+            trackFrame.SelEnd = 0;
 
             UpdateFrameReangeOfCurrentItem();
         }
@@ -897,8 +897,8 @@ namespace SatsuMemo
             var item = GetCurrentCaptureItem();
             if (item != null)
             {
-                item.FrameStart = trackBar1.SelStart;
-                item.FrameEnd = trackBar1.SelEnd;
+                item.FrameStart = trackFrame.SelStart;
+                item.FrameEnd = trackFrame.SelEnd;
                 item.SaveInfo();
             }
             pnlRange.Invalidate();

@@ -133,7 +133,7 @@ namespace SatsuMemo
             this.statusCount = new System.Windows.Forms.ToolStripStatusLabel();
             this.trackZoom = new SatsuMemoLib.ToolStripTrackBar();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.listView1 = new SatsuMemoLib.ListViewEx();
+            this.listCaptures = new SatsuMemoLib.ListViewEx();
             this.clmTitle = new System.Windows.Forms.ColumnHeader();
             this.clmAppName = new System.Windows.Forms.ColumnHeader();
             this.clmMemo = new System.Windows.Forms.ColumnHeader();
@@ -178,8 +178,8 @@ namespace SatsuMemo
             this.imageListLarge = new System.Windows.Forms.ImageList(this.components);
             this.imageListSmall = new System.Windows.Forms.ImageList(this.components);
             this.ilCheckMark = new System.Windows.Forms.ImageList(this.components);
-            this.hScrollBar1 = new System.Windows.Forms.HScrollBar();
-            this.vScrollBar1 = new System.Windows.Forms.VScrollBar();
+            this.hScrollEditor = new System.Windows.Forms.HScrollBar();
+            this.vScrollEditor = new System.Windows.Forms.VScrollBar();
             this.pnlObjectEditor = new SatsuMemoLib.PanelEx();
             this.contextMenuForEdit = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cmCutObject = new System.Windows.Forms.ToolStripMenuItem();
@@ -211,7 +211,7 @@ namespace SatsuMemo
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.labelMovieInfo = new System.Windows.Forms.Label();
             this.btnPlayPreview = new System.Windows.Forms.Button();
-            this.trackBar1 = new SatsuMemoLib.CustomTrackBar();
+            this.trackFrame = new SatsuMemoLib.CustomTrackBar();
             this.contextMenuForSeekBar = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cmSetStartFrame = new System.Windows.Forms.ToolStripMenuItem();
             this.cmSetEndFrame = new System.Windows.Forms.ToolStripMenuItem();
@@ -229,11 +229,11 @@ namespace SatsuMemo
             this.btnSmartPhone = new System.Windows.Forms.ToolStripDropDownButton();
             this.pdmSMAComTopOne = new System.Windows.Forms.ToolStripMenuItem();
             this.pdmSMAComTopFive = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
+            this.pdmSMAComBusy = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.pdmSepSMAComSettings = new System.Windows.Forms.ToolStripSeparator();
             this.pdmSMAComOption = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolOCR = new System.Windows.Forms.ToolStripButton();
+            this.btnOCR = new System.Windows.Forms.ToolStripButton();
             this.toolShape = new System.Windows.Forms.ToolStrip();
             this.btnSelect = new System.Windows.Forms.ToolStripButton();
             this.btnDragScroll = new System.Windows.Forms.ToolStripButton();
@@ -274,7 +274,7 @@ namespace SatsuMemo
             this.toolMenuSolid = new System.Windows.Forms.ToolStripMenuItem();
             this.btnBackColor = new System.Windows.Forms.ToolStripSplitButton();
             this.sliderBackAlpha = new SatsuMemoLib.ToolStripTrackBar();
-            this.cmbLineWidth = new SatsuMemoLib.ToolStripNumericUpDown();
+            this.udLineWidth = new SatsuMemoLib.ToolStripNumericUpDown();
             this.btnShadow = new System.Windows.Forms.ToolStripButton();
             this.btnShadowMenu = new System.Windows.Forms.ToolStripSplitButton();
             this.menuShadowDistance = new SatsuMemoLib.ToolStripTrackBar();
@@ -299,15 +299,15 @@ namespace SatsuMemo
             this.pdmSearchDate = new System.Windows.Forms.ToolStripMenuItem();
             this.pdmSearchModified = new System.Windows.Forms.ToolStripMenuItem();
             this.btnClearSearchResult = new System.Windows.Forms.ToolStripButton();
-            this.fileSystemWatcher1 = new System.IO.FileSystemWatcher();
-            this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+            this.saveFolderWatcher = new System.IO.FileSystemWatcher();
+            this.saveImageFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.colorDialog1 = new System.Windows.Forms.ColorDialog();
             this.workerListupDeletableTempFiles = new System.ComponentModel.BackgroundWorker();
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.timerPlay = new System.Windows.Forms.Timer(this.components);
             this.openImportFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.savePDFFileDialog = new System.Windows.Forms.SaveFileDialog();
-            this.iiToolStripMenuItem = new SatsuMemoLib.ToolStripTrackBar();
+            this.sliderSMAComPage = new SatsuMemoLib.ToolStripTrackBar();
             sepItem14 = new System.Windows.Forms.ToolStripSeparator();
             sepItem15 = new System.Windows.Forms.ToolStripSeparator();
             sepItem16 = new System.Windows.Forms.ToolStripSeparator();
@@ -343,7 +343,7 @@ namespace SatsuMemo
             ((System.ComponentModel.ISupportInitialize)(this.axWindowsMediaPlayer1)).BeginInit();
             this.pnlMovie.SuspendLayout();
             this.groupBox1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.trackFrame)).BeginInit();
             this.contextMenuForSeekBar.SuspendLayout();
             this.toolSendToApp.SuspendLayout();
             this.toolCapture.SuspendLayout();
@@ -351,7 +351,7 @@ namespace SatsuMemo
             this.toolOutput.SuspendLayout();
             this.toolStyle.SuspendLayout();
             this.toolSearch.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.fileSystemWatcher1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.saveFolderWatcher)).BeginInit();
             this.SuspendLayout();
             // 
             // sepItem14
@@ -1447,7 +1447,7 @@ namespace SatsuMemo
             // trackZoom
             // 
             this.trackZoom.AutoSize = false;
-            this.trackZoom.Name = "ToolStripTrackBarC";
+            this.trackZoom.Name = "trackZoom";
             this.trackZoom.Size = new System.Drawing.Size(104, 22);
             this.trackZoom.Text = "toolStripTrackBar1";
             // 
@@ -1462,13 +1462,13 @@ namespace SatsuMemo
             // 
             // splitContainer1.Panel1
             // 
-            this.splitContainer1.Panel1.Controls.Add(this.listView1);
+            this.splitContainer1.Panel1.Controls.Add(this.listCaptures);
             this.splitContainer1.Panel1MinSize = 50;
             // 
             // splitContainer1.Panel2
             // 
-            this.splitContainer1.Panel2.Controls.Add(this.hScrollBar1);
-            this.splitContainer1.Panel2.Controls.Add(this.vScrollBar1);
+            this.splitContainer1.Panel2.Controls.Add(this.hScrollEditor);
+            this.splitContainer1.Panel2.Controls.Add(this.vScrollEditor);
             this.splitContainer1.Panel2.Controls.Add(this.pnlObjectEditor);
             this.splitContainer1.Panel2MinSize = 50;
             this.splitContainer1.Size = new System.Drawing.Size(633, 224);
@@ -1476,16 +1476,16 @@ namespace SatsuMemo
             this.splitContainer1.TabIndex = 6;
             this.splitContainer1.DoubleClick += new System.EventHandler(this.splitContainer1_DoubleClick);
             // 
-            // listView1
+            // listCaptures
             // 
-            this.listView1.AllowColumnReorder = true;
-            this.listView1.AllowDrop = true;
-            this.listView1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.listCaptures.AllowColumnReorder = true;
+            this.listCaptures.AllowDrop = true;
+            this.listCaptures.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.listView1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(44)))), ((int)(((byte)(44)))), ((int)(((byte)(44)))));
-            this.listView1.CheckBoxes = true;
-            this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.listCaptures.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(44)))), ((int)(((byte)(44)))), ((int)(((byte)(44)))));
+            this.listCaptures.CheckBoxes = true;
+            this.listCaptures.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.clmTitle,
             this.clmAppName,
             this.clmMemo,
@@ -1495,32 +1495,32 @@ namespace SatsuMemo
             this.clmTextCapture,
             this.clmURL,
             this.clmModified});
-            this.listView1.ContextMenuStrip = this.contextMenuForList;
-            this.listView1.ForeColor = System.Drawing.SystemColors.ControlLightLight;
-            this.listView1.FullRowSelect = true;
-            this.listView1.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-            this.listView1.HideSelection = false;
-            this.listView1.LabelEdit = true;
-            this.listView1.LargeImageList = this.imageListLarge;
-            this.listView1.Location = new System.Drawing.Point(3, 6);
-            this.listView1.Name = "listView1";
-            this.listView1.OwnerDraw = true;
-            this.listView1.Size = new System.Drawing.Size(111, 215);
-            this.listView1.SmallImageList = this.imageListSmall;
-            this.listView1.StateImageList = this.ilCheckMark;
-            this.listView1.TabIndex = 4;
-            this.listView1.UseCompatibleStateImageBehavior = false;
-            this.listView1.VirtualMode = true;
-            this.listView1.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.listView1_AfterLabelEdit);
-            this.listView1.DrawColumnHeader += new System.Windows.Forms.DrawListViewColumnHeaderEventHandler(this.listView1_DrawColumnHeader);
-            this.listView1.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.listView1_DrawItem);
-            this.listView1.DrawSubItem += new System.Windows.Forms.DrawListViewSubItemEventHandler(this.listView1_DrawSubItem);
-            this.listView1.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.listView1_ItemChecked);
-            this.listView1.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.listView1_ItemDrag);
-            this.listView1.RetrieveVirtualItem += new System.Windows.Forms.RetrieveVirtualItemEventHandler(this.listView1_RetrieveVirtualItem);
-            this.listView1.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
-            this.listView1.DragDrop += new System.Windows.Forms.DragEventHandler(this.listView1_DragDrop);
-            this.listView1.DragEnter += new System.Windows.Forms.DragEventHandler(this.listView1_DragEnter);
+            this.listCaptures.ContextMenuStrip = this.contextMenuForList;
+            this.listCaptures.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.listCaptures.FullRowSelect = true;
+            this.listCaptures.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+            this.listCaptures.HideSelection = false;
+            this.listCaptures.LabelEdit = true;
+            this.listCaptures.LargeImageList = this.imageListLarge;
+            this.listCaptures.Location = new System.Drawing.Point(3, 6);
+            this.listCaptures.Name = "listCaptures";
+            this.listCaptures.OwnerDraw = true;
+            this.listCaptures.Size = new System.Drawing.Size(111, 215);
+            this.listCaptures.SmallImageList = this.imageListSmall;
+            this.listCaptures.StateImageList = this.ilCheckMark;
+            this.listCaptures.TabIndex = 4;
+            this.listCaptures.UseCompatibleStateImageBehavior = false;
+            this.listCaptures.VirtualMode = true;
+            this.listCaptures.AfterLabelEdit += new System.Windows.Forms.LabelEditEventHandler(this.listCaptures_AfterLabelEdit);
+            this.listCaptures.DrawColumnHeader += new System.Windows.Forms.DrawListViewColumnHeaderEventHandler(this.listCaptures_DrawColumnHeader);
+            this.listCaptures.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.listCaptures_DrawItem);
+            this.listCaptures.DrawSubItem += new System.Windows.Forms.DrawListViewSubItemEventHandler(this.listCaptures_DrawSubItem);
+            this.listCaptures.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.listCaptures_ItemChecked);
+            this.listCaptures.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.listCaptures_ItemDrag);
+            this.listCaptures.RetrieveVirtualItem += new System.Windows.Forms.RetrieveVirtualItemEventHandler(this.listCaptures_RetrieveVirtualItem);
+            this.listCaptures.SelectedIndexChanged += new System.EventHandler(this.listCaptures_SelectedIndexChanged);
+            this.listCaptures.DragDrop += new System.Windows.Forms.DragEventHandler(this.listCaptures_DragDrop);
+            this.listCaptures.DragEnter += new System.Windows.Forms.DragEventHandler(this.listCaptures_DragEnter);
             // 
             // clmTitle
             // 
@@ -1595,7 +1595,7 @@ namespace SatsuMemo
             this.cmDuplicateCapture,
             this.cmDeleteCapture,
             this.cmAutoDelete});
-            this.contextMenuForList.Name = "contextMenuStrip1";
+            this.contextMenuForList.Name = "contextMenuForList";
             this.contextMenuForList.Size = new System.Drawing.Size(261, 490);
             this.contextMenuForList.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuForList_Opening);
             // 
@@ -1858,29 +1858,29 @@ namespace SatsuMemo
             this.ilCheckMark.ImageSize = new System.Drawing.Size(16, 16);
             this.ilCheckMark.TransparentColor = System.Drawing.Color.Black;
             // 
-            // hScrollBar1
+            // hScrollEditor
             // 
-            this.hScrollBar1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            this.hScrollEditor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.hScrollBar1.Location = new System.Drawing.Point(7, 204);
-            this.hScrollBar1.Maximum = 110;
-            this.hScrollBar1.Minimum = -100;
-            this.hScrollBar1.Name = "hScrollBar1";
-            this.hScrollBar1.Size = new System.Drawing.Size(483, 17);
-            this.hScrollBar1.TabIndex = 0;
-            this.hScrollBar1.ValueChanged += new System.EventHandler(this.hScrollBar1_ValueChanged);
+            this.hScrollEditor.Location = new System.Drawing.Point(7, 204);
+            this.hScrollEditor.Maximum = 110;
+            this.hScrollEditor.Minimum = -100;
+            this.hScrollEditor.Name = "hScrollEditor";
+            this.hScrollEditor.Size = new System.Drawing.Size(483, 17);
+            this.hScrollEditor.TabIndex = 0;
+            this.hScrollEditor.ValueChanged += new System.EventHandler(this.hScrollEditor_ValueChanged);
             // 
-            // vScrollBar1
+            // vScrollEditor
             // 
-            this.vScrollBar1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.vScrollEditor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.vScrollBar1.Location = new System.Drawing.Point(493, 3);
-            this.vScrollBar1.Maximum = 110;
-            this.vScrollBar1.Minimum = -100;
-            this.vScrollBar1.Name = "vScrollBar1";
-            this.vScrollBar1.Size = new System.Drawing.Size(17, 199);
-            this.vScrollBar1.TabIndex = 1;
-            this.vScrollBar1.ValueChanged += new System.EventHandler(this.vScrollBar1_ValueChanged);
+            this.vScrollEditor.Location = new System.Drawing.Point(493, 3);
+            this.vScrollEditor.Maximum = 110;
+            this.vScrollEditor.Minimum = -100;
+            this.vScrollEditor.Name = "vScrollEditor";
+            this.vScrollEditor.Size = new System.Drawing.Size(17, 199);
+            this.vScrollEditor.TabIndex = 1;
+            this.vScrollEditor.ValueChanged += new System.EventHandler(this.vScrollEditor_ValueChanged);
             // 
             // pnlObjectEditor
             // 
@@ -1912,7 +1912,7 @@ namespace SatsuMemo
             this.pnlObjectEditor.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pnlObjectEditor_MouseMove);
             this.pnlObjectEditor.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlObjectEditor_MouseUp);
             this.pnlObjectEditor.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.pnlObjectEditor_PreviewKeyDown);
-            this.pnlObjectEditor.Resize += new System.EventHandler(this.panel1_Resize);
+            this.pnlObjectEditor.Resize += new System.EventHandler(this.pnlObjectEditor_Resize);
             // 
             // contextMenuForEdit
             // 
@@ -2115,7 +2115,7 @@ namespace SatsuMemo
             this.pnlMovie.Controls.Add(this.btnSnapShot);
             this.pnlMovie.Controls.Add(this.groupBox1);
             this.pnlMovie.Controls.Add(this.btnPlayPreview);
-            this.pnlMovie.Controls.Add(this.trackBar1);
+            this.pnlMovie.Controls.Add(this.trackFrame);
             this.pnlMovie.ForeColor = System.Drawing.SystemColors.ControlLightLight;
             this.pnlMovie.Location = new System.Drawing.Point(13, 139);
             this.pnlMovie.Name = "pnlMovie";
@@ -2173,25 +2173,25 @@ namespace SatsuMemo
             this.btnPlayPreview.UseVisualStyleBackColor = true;
             this.btnPlayPreview.Click += new System.EventHandler(this.btnPlayPreview_Click);
             // 
-            // trackBar1
+            // trackFrame
             // 
-            this.trackBar1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.trackFrame.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.trackBar1.AutoSize = false;
-            this.trackBar1.ContextMenuStrip = this.contextMenuForSeekBar;
-            this.trackBar1.Location = new System.Drawing.Point(221, 16);
-            this.trackBar1.Maximum = 1090;
-            this.trackBar1.Name = "trackBar1";
-            this.trackBar1.SelEnd = 0;
-            this.trackBar1.SelStart = 0;
-            this.trackBar1.Size = new System.Drawing.Size(66, 25);
-            this.trackBar1.TabIndex = 0;
-            this.trackBar1.ThumbLength = 0;
-            this.trackBar1.TickFrequency = 999999;
-            this.trackBar1.TickStyle = System.Windows.Forms.TickStyle.Both;
-            this.trackBar1.UseSelRange = true;
-            this.trackBar1.Scroll += new System.EventHandler(this.trackBar1_Scroll);
-            this.trackBar1.ValueChanged += new System.EventHandler(this.trackBar1_ValueChanged);
+            this.trackFrame.AutoSize = false;
+            this.trackFrame.ContextMenuStrip = this.contextMenuForSeekBar;
+            this.trackFrame.Location = new System.Drawing.Point(221, 16);
+            this.trackFrame.Maximum = 1090;
+            this.trackFrame.Name = "trackFrame";
+            this.trackFrame.SelEnd = 0;
+            this.trackFrame.SelStart = 0;
+            this.trackFrame.Size = new System.Drawing.Size(66, 25);
+            this.trackFrame.TabIndex = 0;
+            this.trackFrame.ThumbLength = 0;
+            this.trackFrame.TickFrequency = 999999;
+            this.trackFrame.TickStyle = System.Windows.Forms.TickStyle.Both;
+            this.trackFrame.UseSelRange = true;
+            this.trackFrame.Scroll += new System.EventHandler(this.trackFrame_Scroll);
+            this.trackFrame.ValueChanged += new System.EventHandler(this.trackFrame_ValueChanged);
             // 
             // contextMenuForSeekBar
             // 
@@ -2280,7 +2280,7 @@ namespace SatsuMemo
             this.toolCapture.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.btnCapture,
             this.btnSmartPhone,
-            this.toolOCR});
+            this.btnOCR});
             this.toolCapture.Location = new System.Drawing.Point(13, 20);
             this.toolCapture.Name = "toolCapture";
             this.toolCapture.Padding = new System.Windows.Forms.Padding(0);
@@ -2359,7 +2359,7 @@ namespace SatsuMemo
             // pdmSMAComTopFive
             // 
             this.pdmSMAComTopFive.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem8});
+            this.pdmSMAComBusy});
             this.pdmSMAComTopFive.Font = new System.Drawing.Font("メイリオ", 10F);
             this.pdmSMAComTopFive.Name = "pdmSMAComTopFive";
             this.pdmSMAComTopFive.Size = new System.Drawing.Size(349, 26);
@@ -2367,11 +2367,11 @@ namespace SatsuMemo
             this.pdmSMAComTopFive.DropDownClosed += new System.EventHandler(this.pdmSMAComTopFive_DropDownClosed);
             this.pdmSMAComTopFive.DropDownOpening += new System.EventHandler(this.pdmSMAComTopFive_DropDownOpening);
             // 
-            // toolStripMenuItem8
+            // pdmSMAComBusy
             // 
-            this.toolStripMenuItem8.Name = "toolStripMenuItem8";
-            this.toolStripMenuItem8.Size = new System.Drawing.Size(137, 26);
-            this.toolStripMenuItem8.Text = "通信中...";
+            this.pdmSMAComBusy.Name = "pdmSMAComBusy";
+            this.pdmSMAComBusy.Size = new System.Drawing.Size(137, 26);
+            this.pdmSMAComBusy.Text = "通信中...";
             // 
             // toolStripSeparator5
             // 
@@ -2391,16 +2391,16 @@ namespace SatsuMemo
             this.pdmSMAComOption.Text = "接続設定(&S)...";
             this.pdmSMAComOption.Click += new System.EventHandler(this.menuSMAComOption_Click);
             // 
-            // toolOCR
+            // btnOCR
             // 
-            this.toolOCR.Font = new System.Drawing.Font("メイリオ", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.toolOCR.Image = global::SatsuMemo.Properties.Resources.OCR;
-            this.toolOCR.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.toolOCR.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolOCR.Name = "toolOCR";
-            this.toolOCR.Size = new System.Drawing.Size(102, 28);
-            this.toolOCR.Text = "文字解析";
-            this.toolOCR.Click += new System.EventHandler(this.toolOCR_Click);
+            this.btnOCR.Font = new System.Drawing.Font("メイリオ", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.btnOCR.Image = global::SatsuMemo.Properties.Resources.OCR;
+            this.btnOCR.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.btnOCR.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnOCR.Name = "btnOCR";
+            this.btnOCR.Size = new System.Drawing.Size(102, 28);
+            this.btnOCR.Text = "文字解析";
+            this.btnOCR.Click += new System.EventHandler(this.btnOCR_Click);
             // 
             // toolShape
             // 
@@ -2742,7 +2742,7 @@ namespace SatsuMemo
             this.btnForeColor,
             this.btnBackColor,
             sepItem13,
-            this.cmbLineWidth,
+            this.udLineWidth,
             sepItem19,
             this.btnShadow,
             this.btnShadowMenu,
@@ -2866,17 +2866,17 @@ namespace SatsuMemo
             // sliderBackAlpha
             // 
             this.sliderBackAlpha.AutoSize = false;
-            this.sliderBackAlpha.Name = "ToolStripTrackBarC";
+            this.sliderBackAlpha.Name = "sliderBackAlpha";
             this.sliderBackAlpha.Size = new System.Drawing.Size(104, 24);
             this.sliderBackAlpha.Text = "toolStripTrackBar2";
             // 
-            // cmbLineWidth
+            // udLineWidth
             // 
-            this.cmbLineWidth.Name = "cmbLineWidth";
-            this.cmbLineWidth.Size = new System.Drawing.Size(41, 28);
-            this.cmbLineWidth.Text = "1";
-            this.cmbLineWidth.ToolTipText = "線の太さ";
-            this.cmbLineWidth.TextChanged += new System.EventHandler(this.toolStripComboBox1_TextChanged);
+            this.udLineWidth.Name = "udLineWidth";
+            this.udLineWidth.Size = new System.Drawing.Size(41, 28);
+            this.udLineWidth.Text = "1";
+            this.udLineWidth.ToolTipText = "線の太さ";
+            this.udLineWidth.TextChanged += new System.EventHandler(this.toolStripComboBox1_TextChanged);
             // 
             // btnShadow
             // 
@@ -2904,7 +2904,7 @@ namespace SatsuMemo
             // 
             // menuShadowDistance
             // 
-            this.menuShadowDistance.Name = "ToolStripTrackBarC";
+            this.menuShadowDistance.Name = "menuShadowDistance";
             this.menuShadowDistance.Size = new System.Drawing.Size(104, 24);
             this.menuShadowDistance.Text = "toolStripTrackBar1";
             // 
@@ -2947,7 +2947,7 @@ namespace SatsuMemo
             // 
             // menuOutlineWidth
             // 
-            this.menuOutlineWidth.Name = "ToolStripTrackBarC";
+            this.menuOutlineWidth.Name = "menuOutlineWidth";
             this.menuOutlineWidth.Size = new System.Drawing.Size(104, 24);
             this.menuOutlineWidth.Text = "toolStripTrackBar1";
             // 
@@ -3099,18 +3099,18 @@ namespace SatsuMemo
             this.btnClearSearchResult.Text = "クリア";
             this.btnClearSearchResult.Click += new System.EventHandler(this.btnClearSearchResult_Click);
             // 
-            // fileSystemWatcher1
+            // saveFolderWatcher
             // 
-            this.fileSystemWatcher1.EnableRaisingEvents = true;
-            this.fileSystemWatcher1.SynchronizingObject = this;
-            this.fileSystemWatcher1.Changed += new System.IO.FileSystemEventHandler(this.fileSystemWatcher1_Changed);
-            this.fileSystemWatcher1.Created += new System.IO.FileSystemEventHandler(this.fileSystemWatcher1_Created);
-            this.fileSystemWatcher1.Deleted += new System.IO.FileSystemEventHandler(this.fileSystemWatcher1_Deleted);
+            this.saveFolderWatcher.EnableRaisingEvents = true;
+            this.saveFolderWatcher.SynchronizingObject = this;
+            this.saveFolderWatcher.Changed += new System.IO.FileSystemEventHandler(this.saveFolderWatcher_Changed);
+            this.saveFolderWatcher.Created += new System.IO.FileSystemEventHandler(this.saveFolderWatcher_Created);
+            this.saveFolderWatcher.Deleted += new System.IO.FileSystemEventHandler(this.saveFolderWatcher_Deleted);
             // 
-            // saveFileDialog1
+            // saveImageFileDialog
             // 
-            this.saveFileDialog1.Filter = "PNG形式(*.png)|*.png|JPEG形式(*.jpg)|*.jpg|GIF形式(*.gif)|*.gif|TIFF形式(*.tif)|*.tif|ビットマップ形式(*.bmp)|*.bmp";
-            this.saveFileDialog1.FilterIndex = global::SatsuMemo.Properties.Settings.Default.SaveFileType;
+            this.saveImageFileDialog.Filter = "PNG形式(*.png)|*.png|JPEG形式(*.jpg)|*.jpg|GIF形式(*.gif)|*.gif|TIFF形式(*.tif)|*.tif|ビットマップ形式(*.bmp)|*.bmp";
+            this.saveImageFileDialog.FilterIndex = global::SatsuMemo.Properties.Settings.Default.SaveFileType;
             // 
             // workerListupDeletableTempFiles
             // 
@@ -3132,11 +3132,11 @@ namespace SatsuMemo
             this.savePDFFileDialog.DefaultExt = "pdf";
             this.savePDFFileDialog.Filter = "PDF形式(*.pdf)|*.pdf";
             // 
-            // iiToolStripMenuItem
+            // sliderSMAComPage
             // 
-            this.iiToolStripMenuItem.Name = "ToolStripTrackBarC";
-            this.iiToolStripMenuItem.Overflow = System.Windows.Forms.ToolStripItemOverflow.Always;
-            this.iiToolStripMenuItem.Size = new System.Drawing.Size(389, 6);
+            this.sliderSMAComPage.Name = "sliderSMAComPage";
+            this.sliderSMAComPage.Overflow = System.Windows.Forms.ToolStripItemOverflow.Always;
+            this.sliderSMAComPage.Size = new System.Drawing.Size(389, 6);
             // 
             // frmMain
             // 
@@ -3185,7 +3185,7 @@ namespace SatsuMemo
             ((System.ComponentModel.ISupportInitialize)(this.axWindowsMediaPlayer1)).EndInit();
             this.pnlMovie.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.trackFrame)).EndInit();
             this.contextMenuForSeekBar.ResumeLayout(false);
             this.toolSendToApp.ResumeLayout(false);
             this.toolSendToApp.PerformLayout();
@@ -3199,7 +3199,7 @@ namespace SatsuMemo
             this.toolStyle.PerformLayout();
             this.toolSearch.ResumeLayout(false);
             this.toolSearch.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.fileSystemWatcher1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.saveFolderWatcher)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -3222,7 +3222,7 @@ namespace SatsuMemo
 		private System.Windows.Forms.ToolStripMenuItem pdmSearchModified;
 		private System.Windows.Forms.ToolStripLabel toolStripLabel1;
 
-		private SatsuMemoLib.ListViewEx listView1;
+		private SatsuMemoLib.ListViewEx listCaptures;
 		private System.Windows.Forms.ColumnHeader clmAppName;
 		private System.Windows.Forms.ColumnHeader clmTitle;
 		private System.Windows.Forms.ColumnHeader clmMemo;
@@ -3233,7 +3233,7 @@ namespace SatsuMemo
 		private System.Windows.Forms.ColumnHeader clmURL;
 		private System.Windows.Forms.ColumnHeader clmModified;
 
-		private System.IO.FileSystemWatcher fileSystemWatcher1;
+		private System.IO.FileSystemWatcher saveFolderWatcher;
 		private System.Windows.Forms.ImageList imageListSmall;
 		private System.Windows.Forms.ImageList imageListLarge;
 		private System.Windows.Forms.ContextMenuStrip contextMenuForList;
@@ -3341,12 +3341,12 @@ namespace SatsuMemo
 		private System.Windows.Forms.ToolStripStatusLabel statusCount;
 		private System.Windows.Forms.SplitContainer splitContainer1;
 		private System.Windows.Forms.ColorDialog colorDialog1;
-		private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+		private System.Windows.Forms.SaveFileDialog saveImageFileDialog;
 		private System.ComponentModel.BackgroundWorker workerListupDeletableTempFiles;
 
 		private SatsuMemoLib.PanelEx pnlObjectEditor;
-		private System.Windows.Forms.HScrollBar hScrollBar1;
-		private System.Windows.Forms.VScrollBar vScrollBar1;
+		private System.Windows.Forms.HScrollBar hScrollEditor;
+		private System.Windows.Forms.VScrollBar vScrollEditor;
 		private System.Windows.Forms.ToolStrip toolOutput;
 		private System.Windows.Forms.ToolStripButton btnSaveToClipboard;
 		private System.Windows.Forms.ToolStripButton btnSendMail;
@@ -3402,7 +3402,7 @@ namespace SatsuMemo
 		private System.Windows.Forms.Label labelMovieInfo;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.Button btnPlayPreview;
-		private SatsuMemoLib.CustomTrackBar trackBar1;
+		private SatsuMemoLib.CustomTrackBar trackFrame;
 		private System.Windows.Forms.ContextMenuStrip contextMenuForSeekBar;
 		private System.Windows.Forms.ToolStripMenuItem cmSetStartFrame;
 		private System.Windows.Forms.ToolStripMenuItem cmSetEndFrame;
@@ -3439,7 +3439,7 @@ namespace SatsuMemo
 		private System.Windows.Forms.ToolStripDropDownButton btnSmartPhone;
 		private System.Windows.Forms.ToolStripSeparator pdmSepSMAComSettings;
 		private System.Windows.Forms.ToolStripMenuItem 通信中ToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem8;
+		private System.Windows.Forms.ToolStripMenuItem pdmSMAComBusy;
 		private System.Windows.Forms.ToolStripMenuItem cmDeleteCapture;
 		private System.Windows.Forms.ToolStripMenuItem cmDuplicateCapture;
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
@@ -3457,8 +3457,8 @@ namespace SatsuMemo
 		private System.Windows.Forms.ToolStripMenuItem menuRedo;
 		private System.Windows.Forms.ToolStripMenuItem pdmEllipse;
 		private System.Windows.Forms.OpenFileDialog openImportFileDialog;
-		private SatsuMemoLib.ToolStripNumericUpDown cmbLineWidth;
-		private System.Windows.Forms.ToolStripButton toolOCR;
+		private SatsuMemoLib.ToolStripNumericUpDown udLineWidth;
+		private System.Windows.Forms.ToolStripButton btnOCR;
 		private System.Windows.Forms.ToolStripMenuItem cmOCR;
 		private System.Windows.Forms.ToolStripButton btnText;
 		private System.Windows.Forms.ToolStripComboBox cmbFontSize;
@@ -3473,7 +3473,7 @@ namespace SatsuMemo
 		private System.Windows.Forms.ToolStripButton btnShadow;
 		private System.Windows.Forms.ToolStripSplitButton btnShadowMenu;
 		private SatsuMemoLib.ToolStripTrackBar menuShadowDistance;
-		private SatsuMemoLib.ToolStripTrackBar iiToolStripMenuItem;
+		private SatsuMemoLib.ToolStripTrackBar sliderSMAComPage;
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem9;
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem10;

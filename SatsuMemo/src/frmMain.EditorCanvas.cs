@@ -18,7 +18,7 @@ namespace SatsuMemo
 		//一覧のフォーカスが選択を変えずに移っていたら、選択が変わったときと同じく編集もそこに移す。編集するキャプチャを返す
 		private CaptureItem FollowFocusedCapture()
 		{
-			if (GetFocusedItemId() != mCurrentCaptureID) listView1_SelectedIndexChanged(listView1, EventArgs.Empty);
+			if (GetFocusedItemId() != mCurrentCaptureID) listCaptures_SelectedIndexChanged(listCaptures, EventArgs.Empty);
 			return GetCurrentCaptureItem();
 		}
 
@@ -31,9 +31,9 @@ namespace SatsuMemo
 			//動画は今のフレームを表示する
 			if (HasMovieFiles(item))
 			{
-				if (mCurrentFrameImage == null) mCurrentFrameImage = CaptureItem.LoadImageFile(mMovieFiles[trackBar1.Value]);
+				if (mCurrentFrameImage == null) mCurrentFrameImage = CaptureItem.LoadImageFile(mMovieFiles[trackFrame.Value]);
 				image = mCurrentFrameImage;
-				time = GetTimeFromFrameIndex(trackBar1.Value);
+				time = GetTimeFromFrameIndex(trackFrame.Value);
 			}
 			image = GetEditorBackground(item, image);
 			if (mNeedResetMask)
@@ -148,18 +148,18 @@ namespace SatsuMemo
 			}
 		}
 
-		private void panel1_Resize(object sender, EventArgs e)
+		private void pnlObjectEditor_Resize(object sender, EventArgs e)
 		{
 			if (AutoZoom) UpdateAutoZoom();
 			pnlObjectEditor.Invalidate();
 		}
 
-		private void hScrollBar1_ValueChanged(object sender, EventArgs e)
+		private void hScrollEditor_ValueChanged(object sender, EventArgs e)
 		{
 			pnlObjectEditor.Invalidate();
 		}
 
-		private void vScrollBar1_ValueChanged(object sender, EventArgs e)
+		private void vScrollEditor_ValueChanged(object sender, EventArgs e)
 		{
 			pnlObjectEditor.Invalidate();
 		}
@@ -393,14 +393,14 @@ namespace SatsuMemo
 				OnDown = (mtx, e) =>
 				{
 					start = e.Location;
-					startH = hScrollBar1.Value;
-					startV = vScrollBar1.Value;
+					startH = hScrollEditor.Value;
+					startV = vScrollEditor.Value;
 				},
 				OnMove = (mtx, e) =>
 				{
 					Size size = GetCurrentCaptureItem().Image.Size;
-					ScrollByDrag(hScrollBar1, startH, e.X - start.X, pnlObjectEditor.Width + size.Width * Zoom - 32);
-					ScrollByDrag(vScrollBar1, startV, e.Y - start.Y, pnlObjectEditor.Height + size.Height * Zoom - 32);
+					ScrollByDrag(hScrollEditor, startH, e.X - start.X, pnlObjectEditor.Width + size.Width * Zoom - 32);
+					ScrollByDrag(vScrollEditor, startV, e.Y - start.Y, pnlObjectEditor.Height + size.Height * Zoom - 32);
 				}
 			};
 		}

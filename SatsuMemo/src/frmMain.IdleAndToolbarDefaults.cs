@@ -54,22 +54,22 @@ namespace SatsuMemo
 			}
 		}
 
-		private void listView1_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
+		private void listCaptures_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
 		{
 			RetrieveVirtualItem(e);
 		}
 
-		private void listView1_DrawItem(object sender, DrawListViewItemEventArgs e)
+		private void listCaptures_DrawItem(object sender, DrawListViewItemEventArgs e)
 		{
 			DrawItem(e);
 		}
 
-		private void listView1_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
+		private void listCaptures_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
 		{
 			e.DrawDefault = true;
 		}
 
-		private void listView1_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
+		private void listCaptures_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
 		{
 			e.DrawDefault = true;
 		}
@@ -98,7 +98,7 @@ namespace SatsuMemo
 		void DefaultPropertiesToToolbar()
 		{
 			FontToToolBar(mDefaultFont);
-			UpdateUIState(cmbLineWidth, () => cmbLineWidth.Text = mDefaultLineWidth.ToString());
+			UpdateUIState(udLineWidth, () => udLineWidth.Text = mDefaultLineWidth.ToString());
 			btnForeColor.ForeColor = mDefaultForeColor;
 			BackColorToControl(mDefaultBackColor);
 			UpdateUIState(btnShadow, () => btnShadow.Checked = mDefaultShadow);

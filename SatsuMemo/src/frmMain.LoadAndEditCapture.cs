@@ -32,14 +32,14 @@ namespace SatsuMemo
             // scrollbar range is zero the division yields infinity or NaN, so the bars must keep a
             // non-empty range.
             float dx = (pnlObjectEditor.Width + inImageSize.Width * this.Zoom - 32)
-                / (float)(hScrollBar1.Maximum - hScrollBar1.Minimum - hScrollBar1.LargeChange);
+                / (float)(hScrollEditor.Maximum - hScrollEditor.Minimum - hScrollEditor.LargeChange);
             // sx is the thumb offset from the centre of its range, so a scroll value of 0 with a
             // range centred on zero leaves the image centred. Example: Minimum -100, Maximum 110,
             // LargeChange 10 gives a centre of 0, and Value 20 gives sx = 20.
-            float sx = (float)hScrollBar1.Value - ((float)(hScrollBar1.Maximum + hScrollBar1.Minimum - hScrollBar1.LargeChange) / 2f);
+            float sx = (float)hScrollEditor.Value - ((float)(hScrollEditor.Maximum + hScrollEditor.Minimum - hScrollEditor.LargeChange) / 2f);
             float dy = (pnlObjectEditor.Height + inImageSize.Height * this.Zoom - 32)
-                / (float)(vScrollBar1.Maximum - vScrollBar1.Minimum - vScrollBar1.LargeChange);
-            float sy = ((float)vScrollBar1.Value - ((float)(vScrollBar1.Maximum + vScrollBar1.Minimum - vScrollBar1.LargeChange) / 2f));
+                / (float)(vScrollEditor.Maximum - vScrollEditor.Minimum - vScrollEditor.LargeChange);
+            float sy = ((float)vScrollEditor.Value - ((float)(vScrollEditor.Maximum + vScrollEditor.Minimum - vScrollEditor.LargeChange) / 2f));
 
             // Applied last, in device pixels, so scrolling shifts the already scaled and centred
             // image and does not depend on the zoom.
@@ -69,8 +69,8 @@ namespace SatsuMemo
 
                 // The scroll values are reset to 0 so the fitted image is shown centred; see the
                 // sx and sy offsets in GetImageToPaintMatrix.
-                this.hScrollBar1.Value = 0;
-                this.vScrollBar1.Value = 0;
+                this.hScrollEditor.Value = 0;
+                this.vScrollEditor.Value = 0;
             }
         }
         /// <summary>
@@ -79,9 +79,9 @@ namespace SatsuMemo
         private CaptureItem GetCurrentCaptureItem()
         {
             CaptureItem result = null;
-            if (listView1.FocusedItem != null)
+            if (listCaptures.FocusedItem != null)
             {
-                int captureIndex = listView1.FocusedItem.Index;
+                int captureIndex = listCaptures.FocusedItem.Index;
                 result = GetCaptureItemFromListIndex(captureIndex);
             }
             return result;
@@ -149,7 +149,7 @@ namespace SatsuMemo
             // Preview playback and the current frame are released before the save, so the outgoing
             // capture is no longer displayed while its shapes are stored.
             StopPreview();
-            trackBar1.Value = 0;
+            trackFrame.Value = 0;
 
             // Disposes the old frame image, whatever it is. A using block on null is allowed in
             // C#.
@@ -220,23 +220,23 @@ namespace SatsuMemo
                     pnlObjectEditor.Height = splitContainer1.Panel2.Height
                         - (int)pnlObjectEditor.Tag - movieHeight;
                     //スクロールバーも短くする。
-                    vScrollBar1.Height = splitContainer1.Panel2.Height - (int)vScrollBar1.Tag - movieHeight;
-                    hScrollBar1.Top = splitContainer1.Panel2.Height - (int)hScrollBar1.Tag - movieHeight;
+                    vScrollEditor.Height = splitContainer1.Panel2.Height - (int)vScrollEditor.Tag - movieHeight;
+                    hScrollEditor.Top = splitContainer1.Panel2.Height - (int)hScrollEditor.Tag - movieHeight;
                     //移動パネルを編集用パネル内から、編集用パネルの表示しているコンテナへ移動。
                     pnlMovie.Parent = pnlObjectEditor.Parent;
                     //移動パネルのレイアウト設定。
                     pnlMovie.Left = pnlObjectEditor.Left;
                     pnlMovie.Width = pnlObjectEditor.Width;
-                    pnlMovie.Top = hScrollBar1.Bounds.Bottom;
+                    pnlMovie.Top = hScrollEditor.Bounds.Bottom;
                     pnlMovie.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
                     //移動バーを先頭画像に設定。
-                    trackBar1.Minimum = 0;
+                    trackFrame.Minimum = 0;
                     // The track bar has one step per frame file. With no frames, Maximum becomes
                     // -1.
-                    trackBar1.Maximum = mMovieFiles.Length - 1;
-                    trackBar1.Value = 0;
-                    trackBar1.SelStart = captureItem.FrameStart;
-                    trackBar1.SelEnd = captureItem.FrameEnd;
+                    trackFrame.Maximum = mMovieFiles.Length - 1;
+                    trackFrame.Value = 0;
+                    trackFrame.SelStart = captureItem.FrameStart;
+                    trackFrame.SelEnd = captureItem.FrameEnd;
                     double totalSec = 0;
                     if (mMovieFiles.Length != 0)
                     {
@@ -266,8 +266,8 @@ namespace SatsuMemo
                 {
                     pnlObjectEditor.Height = splitContainer1.Panel2.Height
                         - (int)pnlObjectEditor.Tag;
-                    vScrollBar1.Height = splitContainer1.Panel2.Height - (int)vScrollBar1.Tag;
-                    hScrollBar1.Top = splitContainer1.Panel2.Height - (int)hScrollBar1.Tag;
+                    vScrollEditor.Height = splitContainer1.Panel2.Height - (int)vScrollEditor.Tag;
+                    hScrollEditor.Top = splitContainer1.Panel2.Height - (int)hScrollEditor.Tag;
                     pnlMovie.Visible = false;
                 }
 
@@ -347,8 +347,8 @@ namespace SatsuMemo
                 axWindowsMediaPlayer1.settings.autoStart = false;
                 //設定用データタグを作る。
                 pnlObjectEditor.Tag = splitContainer1.Panel2.Height - pnlObjectEditor.Height;
-                vScrollBar1.Tag = splitContainer1.Panel2.Height - vScrollBar1.Height;
-                hScrollBar1.Tag = splitContainer1.Panel2.Height - hScrollBar1.Top;
+                vScrollEditor.Tag = splitContainer1.Panel2.Height - vScrollEditor.Height;
+                hScrollEditor.Tag = splitContainer1.Panel2.Height - hScrollEditor.Top;
 
                 this.Activated += this.frmMain_Activated;
 
@@ -461,7 +461,7 @@ namespace SatsuMemo
                 ReplaceMenuItemString(menuVersion);
 
                 SetupFontMenu();
-                listView1.BackColor = ClientColor1;
+                listCaptures.BackColor = ClientColor1;
 
                 Application.Idle += new EventHandler(Application_Idle);
 
@@ -694,7 +694,7 @@ namespace SatsuMemo
             // raised. The watcher path is only set to a folder that exists.
             if (Directory.Exists(baseFolder) == true)
             {
-                fileSystemWatcher1.Path = baseFolder;
+                saveFolderWatcher.Path = baseFolder;
             }
         }
         private void pnlObjectEditor_MouseWheel(object sender, MouseEventArgs e)
@@ -712,10 +712,10 @@ namespace SatsuMemo
                 }
                 else
                 {
-                    ScrollBar sender1 = vScrollBar1;
+                    ScrollBar sender1 = vScrollEditor;
                     if (Control.ModifierKeys == Keys.Shift)
                     {
-                        sender1 = hScrollBar1;
+                        sender1 = hScrollEditor;
                     }
                     // Each 120 notch moves the scroll value by 2, clamped so the Value setter
                     // cannot throw.
@@ -750,7 +750,7 @@ namespace SatsuMemo
                     string key = System.IO.Path.GetFileNameWithoutExtension(captureItem.ImageFileName);
                     imageListLarge.Images.RemoveByKey(key);
                     imageListSmall.Images.RemoveByKey(key);
-                    listView1.Invalidate();
+                    listCaptures.Invalidate();
                 }
             }
         }

@@ -25,7 +25,7 @@ namespace SatsuMemo
 			{
 				if (GetTimeFromFrameIndex(i) >= obj.DisplayStartTime)
 				{
-					trackBar1.Value = i;
+					trackFrame.Value = i;
 					break;
 				}
 			}
@@ -36,7 +36,7 @@ namespace SatsuMemo
 			//この場面から表示する。終了がこの場面より前なら終了を解除する
 			if (mSelected.Count > 0 && mMovieFiles != null && mMovieFiles.Length > 0)
 			{
-				long time = GetTimeFromFrameIndex(trackBar1.Value);
+				long time = GetTimeFromFrameIndex(trackFrame.Value);
 				PushToUndoListAndClearRedoList();
 				mSelected.ForEach(obj =>
 				{
@@ -55,7 +55,7 @@ namespace SatsuMemo
 			//この場面まで表示する。開始がこの場面より後なら開始を解除する
 			if (mSelected.Count > 0 && mMovieFiles != null && mMovieFiles.Length > 0)
 			{
-				long time = GetTimeFromFrameIndex(trackBar1.Value);
+				long time = GetTimeFromFrameIndex(trackFrame.Value);
 				PushToUndoListAndClearRedoList();
 				mSelected.ForEach(obj =>
 				{
@@ -82,10 +82,10 @@ namespace SatsuMemo
 		private void pnlRange_Paint(object sender, PaintEventArgs e)
 		{
 			//トラックバーの選択範囲の下に、同じ位置で範囲を描く
-			if (trackBar1.SelEnd > trackBar1.SelStart)
+			if (trackFrame.SelEnd > trackFrame.SelStart)
 			{
-				var bounds = trackBar1.GetSelRangeBounds();
-				e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds.X + trackBar1.Left - pnlRange.Left, 0, bounds.Width, pnlRange.Height);
+				var bounds = trackFrame.GetSelRangeBounds();
+				e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds.X + trackFrame.Left - pnlRange.Left, 0, bounds.Width, pnlRange.Height);
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace SatsuMemo
 			SaveShapeObjects(mCurrentCaptureID);
 			var info = new Dictionary<string, string>(item.Info);
 			info.Remove(CaptureItem.InfoKey.Date);
-			using (Image image = item.CreateComposedFrame(mMovieFiles[trackBar1.Value], GetTimeFromFrameIndex(trackBar1.Value)))
+			using (Image image = item.CreateComposedFrame(mMovieFiles[trackFrame.Value], GetTimeFromFrameIndex(trackFrame.Value)))
 			{
 				var snapshot = CaptureItem.CreateNew(mCaptures.RootFolder, image, info);
 				NotifyCaptureResult(snapshot.Folder);

@@ -13,7 +13,7 @@ namespace SatsuMemo
 	{
 		private void cmOCR_Click(object sender, EventArgs e)
 		{
-			toolOCR_Click(sender, e);
+			btnOCR_Click(sender, e);
 		}
 
 		/// <summary>

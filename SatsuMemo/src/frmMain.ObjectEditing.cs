@@ -797,7 +797,7 @@ namespace SatsuMemo {
             List<String> selectedFolder = new List<String>();
             // The selection is remembered by folder, because list indices can change during the
             // action.
-            foreach (int indexInView in this.listView1.SelectedIndices) {
+            foreach (int indexInView in this.listCaptures.SelectedIndices) {
             	CaptureItem targetItem = this.GetCaptureItemFromListIndex(indexInView);
                 selectedFolder.Add(targetItem.Folder);
             }
@@ -807,7 +807,7 @@ namespace SatsuMemo {
             foreach (String folder in selectedFolder) {
                 int idx = mListTarget.FindIndex(item  => item.Folder == folder );
                 if (idx != -1) {
-                    this.listView1.SelectedIndices.Add(idx);
+                    this.listCaptures.SelectedIndices.Add(idx);
                 }
             }
 
@@ -818,16 +818,16 @@ namespace SatsuMemo {
             }
 
             if (iw != -1) {
-                this.listView1.FocusedItem = this.listView1.Items[iw];
-                this.listView1.EnsureVisible(iw);
+                this.listCaptures.FocusedItem = this.listCaptures.Items[iw];
+                this.listCaptures.EnsureVisible(iw);
             }
 
             if ( mFirstTimeToList ) {
                 mFirstTimeToList = false;
                 // On the first listing, the editor is opened on the saved capture.
                 this.ChangeEditCapture(forcusedFolder);
-                if(this.listView1.FocusedItem != null) {
-                    this.listView1.FocusedItem.Selected = true;
+                if(this.listCaptures.FocusedItem != null) {
+                    this.listCaptures.FocusedItem.Selected = true;
                 }
             }
 

@@ -62,7 +62,7 @@ namespace SatsuMemo
 		}
 
 		//選択したキャプチャを出力ファイルとしてドラッグする
-		private void listView1_ItemDrag(object sender, ItemDragEventArgs e)
+		private void listCaptures_ItemDrag(object sender, ItemDragEventArgs e)
 		{
 			SaveShapeObjects(mCurrentCaptureID);
 			var files = new List<string>();
@@ -73,7 +73,7 @@ namespace SatsuMemo
 			});
 			var data = new DataObject(DataFormats.FileDrop, files.ToArray());
 			data.SetData(cSatsumemoDragId, true);
-			listView1.DoDragDrop(data, DragDropEffects.Copy);
+			listCaptures.DoDragDrop(data, DragDropEffects.Copy);
 		}
 
 		//選択したキャプチャを1つ1ページでPDFに保存する

@@ -65,7 +65,7 @@ namespace SatsuMemo
 		//一覧の SMAComTopFilvePage ページ目（5枚ずつ）を取りに行く。取る間は「通信中...」を出す
 		private void StartSMAComListing(ToolStripMenuItem inMenu)
 		{
-			ToolStripItem busy = inMenu == menuSMAComTopFive ? 通信中ToolStripMenuItem : toolStripMenuItem8;
+			ToolStripItem busy = inMenu == menuSMAComTopFive ? 通信中ToolStripMenuItem : pdmSMAComBusy;
 			busy.Text = "通信中...";
 			ClearSMAComItems(inMenu);
 			inMenu.DropDownItems.Insert(0, busy);
@@ -95,7 +95,7 @@ namespace SatsuMemo
 					BeginInvoke((MethodInvoker)(() =>
 					{
 						busy.Text = SMAComUtils.GetErrorMessage(ex);
-						iiToolStripMenuItem.Owner?.Items.Remove(iiToolStripMenuItem);
+						sliderSMAComPage.Owner?.Items.Remove(sliderSMAComPage);
 					}));
 				}
 			});
@@ -109,7 +109,7 @@ namespace SatsuMemo
 			mSMAComImageList = inNames;
 			SMAComTopFilvePageCount = (inTotal + 4) / 5;
 			//スライダは複数ページの一覧にだけ付ける（ページ送りはスライダから始まるので、結果が出るまでは外さない）
-			if (inNames.Count == 0 || SMAComTopFilvePageCount <= 1) iiToolStripMenuItem.Owner?.Items.Remove(iiToolStripMenuItem);
+			if (inNames.Count == 0 || SMAComTopFilvePageCount <= 1) sliderSMAComPage.Owner?.Items.Remove(sliderSMAComPage);
 			if (inNames.Count == 0)
 			{
 				inBusyItem.Text = "写真がありません";
@@ -124,7 +124,7 @@ namespace SatsuMemo
 			}
 			if (SMAComTopFilvePageCount > 1)
 			{
-				TrackBar bar = iiToolStripMenuItem.NumericUpDown;
+				TrackBar bar = sliderSMAComPage.NumericUpDown;
 				bar.ValueChanged -= SMAComPage_ValueChanged;
 				bar.Maximum = SMAComTopFilvePageCount - 1;
 				bar.Value = SMAComTopFilvePage - 1;
@@ -132,15 +132,15 @@ namespace SatsuMemo
 				//高さは本体に付ける（項目に付けると、メニュー幅に広げた幅まで本体に移り、開くたびに広がる）
 				bar.Height = 30;
 				//Mono の Add は前のメニューから外さないので、ほかのメニューにあれば外してから足す
-				if (iiToolStripMenuItem.Owner != inMenu.DropDown) iiToolStripMenuItem.Owner?.Items.Remove(iiToolStripMenuItem);
-				inMenu.DropDownItems.Add(iiToolStripMenuItem);
+				if (sliderSMAComPage.Owner != inMenu.DropDown) sliderSMAComPage.Owner?.Items.Remove(sliderSMAComPage);
+				inMenu.DropDownItems.Add(sliderSMAComPage);
 			}
 		}
 
 		private void SMAComPage_ValueChanged(object sender, EventArgs e)
 		{
-			SMAComTopFilvePage = iiToolStripMenuItem.NumericUpDown.Value + 1;
-			StartSMAComListing((ToolStripMenuItem)iiToolStripMenuItem.OwnerItem);
+			SMAComTopFilvePage = sliderSMAComPage.NumericUpDown.Value + 1;
+			StartSMAComListing((ToolStripMenuItem)sliderSMAComPage.OwnerItem);
 		}
 
 		//ページのスライダ以外を除く
@@ -148,7 +148,7 @@ namespace SatsuMemo
 		{
 			for (int i = inMenu.DropDownItems.Count - 1; i >= 0; i--)
 			{
-				if (inMenu.DropDownItems[i] != iiToolStripMenuItem)
+				if (inMenu.DropDownItems[i] != sliderSMAComPage)
 				{
 					inMenu.DropDownItems.RemoveAt(i);
 				}
@@ -224,10 +224,10 @@ namespace SatsuMemo
 			int index = mListTarget.FindIndex(c => c.Folder == item.Folder);
 			if (index != -1)
 			{
-				listView1.SelectedIndices.Clear();
-				listView1.SelectedIndices.Add(index);
-				listView1.FocusedItem = listView1.Items[index];
-				listView1.EnsureVisible(index);
+				listCaptures.SelectedIndices.Clear();
+				listCaptures.SelectedIndices.Add(index);
+				listCaptures.FocusedItem = listCaptures.Items[index];
+				listCaptures.EnsureVisible(index);
 			}
 		}
 		#endregion

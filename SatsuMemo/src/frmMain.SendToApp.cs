@@ -82,10 +82,10 @@ namespace SatsuMemo
 			int index = mListTarget.FindIndex(item => item.Folder == inCaptureId);
 			if (index != -1)
 			{
-				listView1.SelectedIndices.Clear();
-				listView1.FocusedItem = listView1.Items[index];
-				listView1.SelectedIndices.Add(index);
-				listView1.EnsureVisible(index);
+				listCaptures.SelectedIndices.Clear();
+				listCaptures.FocusedItem = listCaptures.Items[index];
+				listCaptures.SelectedIndices.Add(index);
+				listCaptures.EnsureVisible(index);
 			}
 		}
 	}

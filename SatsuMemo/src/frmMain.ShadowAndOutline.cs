@@ -234,7 +234,7 @@ namespace SatsuMemo
       DrawColorMenuBlock(grp, rect, color);
     }
     #endregion Outline
-    private void toolOCR_Click(object sender, EventArgs e)
+    private void btnOCR_Click(object sender, EventArgs e)
     {
       // Recognition runs and is logged only when CanExecuteOCR allows it; otherwise the click does
       // nothing.

@@ -272,7 +272,7 @@ namespace SatsuMemo
 			string key = Path.GetFileNameWithoutExtension(item.ImageFileName);
 			imageListLarge.Images.RemoveByKey(key);
 			imageListSmall.Images.RemoveByKey(key);
-			listView1.Invalidate();
+			listCaptures.Invalidate();
 			if (AutoZoom)
 			{
 				UpdateAutoZoom();

@@ -55,7 +55,7 @@ namespace SatsuMemo
 					// combo keeps a real value.
 					if (obj.LineWidth != -1)
 					{
-						UpdateUIState(cmbLineWidth, () => cmbLineWidth.Text = obj.LineWidth.ToString());
+						UpdateUIState(udLineWidth, () => udLineWidth.Text = obj.LineWidth.ToString());
 						return true;
 					}
 					return false;
@@ -191,7 +191,7 @@ namespace SatsuMemo
 			{
 				float fLineWidth;
 				// Non-numeric text in the combo falls back to the default width.
-				if (!float.TryParse(cmbLineWidth.Text, out fLineWidth))
+				if (!float.TryParse(udLineWidth.Text, out fLineWidth))
 					fLineWidth = mDefaultLineWidth;
 				return fLineWidth;
 			}
@@ -239,7 +239,7 @@ namespace SatsuMemo
 			}
 		}
 
-		private void listView1_AfterLabelEdit(object sender, LabelEditEventArgs e)
+		private void listCaptures_AfterLabelEdit(object sender, LabelEditEventArgs e)
 		{
 			CaptureItem currentItem = GetCaptureItemFromListIndex(e.Item);
 			// Label is null when the edit is cancelled. Null and empty labels keep the old title.
@@ -364,16 +364,16 @@ namespace SatsuMemo
 				// unit is the number of device pixels per scroll step. The range excludes
 				// LargeChange because that is the span a user can actually scroll. The 32
 				// subtracted here matches the layout's margin.
-				float unitHScroll = (pnlObjectEditor.Width + actualSize.Width * Zoom - 32) / (hScrollBar1.Maximum - hScrollBar1.Minimum - hScrollBar1.LargeChange);
-				float newHScrollValue = hScrollBar1.Value + devPoint.X / unitHScroll + (hScrollBar1.Maximum + hScrollBar1.Minimum - hScrollBar1.LargeChange) / 2f;
+				float unitHScroll = (pnlObjectEditor.Width + actualSize.Width * Zoom - 32) / (hScrollEditor.Maximum - hScrollEditor.Minimum - hScrollEditor.LargeChange);
+				float newHScrollValue = hScrollEditor.Value + devPoint.X / unitHScroll + (hScrollEditor.Maximum + hScrollEditor.Minimum - hScrollEditor.LargeChange) / 2f;
 
-				float unitVScroll = (pnlObjectEditor.Height + actualSize.Height * Zoom - 32) / (vScrollBar1.Maximum - vScrollBar1.Minimum - vScrollBar1.LargeChange);
-				float newVScrollValue = vScrollBar1.Value + devPoint.Y / unitVScroll + (vScrollBar1.Maximum + vScrollBar1.Minimum - vScrollBar1.LargeChange) / 2f;
+				float unitVScroll = (pnlObjectEditor.Height + actualSize.Height * Zoom - 32) / (vScrollEditor.Maximum - vScrollEditor.Minimum - vScrollEditor.LargeChange);
+				float newVScrollValue = vScrollEditor.Value + devPoint.Y / unitVScroll + (vScrollEditor.Maximum + vScrollEditor.Minimum - vScrollEditor.LargeChange) / 2f;
 
 				// The value is clamped to [Minimum, Maximum - LargeChange], the highest value the
 				// bar can reach through user interaction.
-				hScrollBar1.Value = Math.Max(Math.Min((int)newHScrollValue, hScrollBar1.Maximum - hScrollBar1.LargeChange), hScrollBar1.Minimum);
-				vScrollBar1.Value = Math.Max(Math.Min((int)newVScrollValue, vScrollBar1.Maximum - vScrollBar1.LargeChange), vScrollBar1.Minimum);
+				hScrollEditor.Value = Math.Max(Math.Min((int)newHScrollValue, hScrollEditor.Maximum - hScrollEditor.LargeChange), hScrollEditor.Minimum);
+				vScrollEditor.Value = Math.Max(Math.Min((int)newVScrollValue, vScrollEditor.Maximum - vScrollEditor.LargeChange), vScrollEditor.Minimum);
 			}
 		}
 
@@ -399,7 +399,7 @@ namespace SatsuMemo
 
 					imageListLarge.Images.Clear();
 					imageListSmall.Images.Clear();
-					listView1.Invalidate();
+					listCaptures.Invalidate();
 
 					isUpdated = true;
 				}
@@ -467,7 +467,7 @@ namespace SatsuMemo
 			RefreshList();
 			// Called directly so the editor follows whatever selection remains after the list is
 			// rebuilt.
-			listView1_SelectedIndexChanged(this, EventArgs.Empty);
+			listCaptures_SelectedIndexChanged(this, EventArgs.Empty);
 		}
 
 		private void btnClearSearchResult_Click(object sender, EventArgs e)
@@ -476,7 +476,7 @@ namespace SatsuMemo
 
 			mSearchString = string.Empty;
 			RefreshList();
-			listView1_SelectedIndexChanged(this, EventArgs.Empty);
+			listCaptures_SelectedIndexChanged(this, EventArgs.Empty);
 		}
 
 		private void textSearch_KeyPress(object sender, KeyPressEventArgs e)
@@ -565,8 +565,8 @@ namespace SatsuMemo
 		{
 			Common.GAUserAction(Common.ScreenName.MainForm, Common.FunctionName.Rename, Common.UIName.ContextMenu);
 
-			if (listView1.FocusedItem != null)
-				listView1.FocusedItem.BeginEdit();
+			if (listCaptures.FocusedItem != null)
+				listCaptures.FocusedItem.BeginEdit();
 		}
 
 		private void cmEditCaptureInfo_Click(object sender, EventArgs e)
