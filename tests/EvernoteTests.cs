@@ -73,7 +73,7 @@ namespace SatsuMemo.Tests
 			using (Answer<dlgOption>(f =>
 			{
 				preselected = FormTestHelper.Find<ComboBox>(f, "cmbNoteBook").SelectedItem;
-				FormTestHelper.Find<RadioButton>(f, "rbEvernoteDeault").Checked = true;
+				FormTestHelper.Find<RadioButton>(f, "rbEvernoteDefault").Checked = true;
 				FormTestHelper.Find<Button>(f, "btnOK").PerformClick();
 			})) {
 				Assert.Equal(DialogResult.OK, dlg.ShowDialog());

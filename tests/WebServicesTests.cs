@@ -203,7 +203,7 @@ namespace SatsuMemo.Tests
 				Assert.True(FormTestHelper.Pump(() => menu.DropDownItems.Count == 6));
 				Assert.Equal("IMG_7.png", menu.DropDownItems[0].Text);
 				Assert.NotNull(menu.DropDownItems[0].Image);
-				slider.NumericUpDown.Value = 1;
+				slider.TrackBar.Value = 1;
 				Assert.True(FormTestHelper.Pump(() => menu.DropDownItems.Count == 3 && menu.DropDownItems[0].Text == "IMG_2.png"));
 				menu.DropDownItems[1].PerformClick();
 				Assert.True(FormTestHelper.Pump(() => Directory.GetDirectories(root).Length == 1));

@@ -80,7 +80,7 @@ namespace SatsuMemo {
             g.Restore(state);
         }
 
-        public Cursor Coursor {
+        public Cursor Cursor {
             get {
                 switch (HandleKind) {
                     case Kind.TopLeft: case Kind.BottomRight: case Kind.SATopLeft: case Kind.SABottomRight:

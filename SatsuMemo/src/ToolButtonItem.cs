@@ -14,7 +14,7 @@ namespace SatsuMemo
 	//ツールバーの配置情報
 	public struct ToolStripData
 	{
-		public int parantNo;
+		public int parentNo;
 		public Point pos;
 		public ToolStrip strip;
 	}

@@ -23,9 +23,9 @@ namespace SatsuMemo
             public string id;
             public string desc;
 
-            public CodecInfo(string inExt, string inId, string inName)
+            public CodecInfo(string inExt, string inId, string inDesc)
             {
-                ext = inExt; id = inId; desc = inName;
+                ext = inExt; id = inId; desc = inDesc;
             }
         }
         private static List<CodecInfo> mCodecList;
@@ -48,8 +48,8 @@ namespace SatsuMemo
         {
             get
             {
-                var lists = SupportedCodecs.ConvertAll((list) => String.Format("{0}(*.{1})|*.{1}", list.desc, list.ext));
-                return string.Join("|", lists.ToArray());
+                var filters = SupportedCodecs.ConvertAll((info) => String.Format("{0}(*.{1})|*.{1}", info.desc, info.ext));
+                return string.Join("|", filters.ToArray());
             }
         }
         public string EncodedFileFilter
@@ -135,7 +135,7 @@ namespace SatsuMemo
             }
 
             // Index 0 is the automatic size, which keeps the frame at its own pixel size.
-            var list = Array.ConvertAll(mSizeList, (V) => (V.Width != 0) ? string.Format("{0}x{1}", V.Width, V.Height) : "最適サイズ（ピクセル等倍）");
+            var list = Array.ConvertAll(mSizeList, (size) => (size.Width != 0) ? string.Format("{0}x{1}", size.Width, size.Height) : "最適サイズ（ピクセル等倍）");
             cmbSizeList.Items.AddRange(list);
             cmbSizeList.SelectedIndex = 0;
         }
@@ -231,34 +231,34 @@ namespace SatsuMemo
 
                 // Progress lines read like "frame=  120 ... drop=3". Splitting on '=' and spaces
                 // turns each key and its value into neighbouring tokens. The loop stops one token
-                // early so that list[i + 1] always exists.
-                var list = e.Data.Split(new[] { '=', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                // early so that tokens[i + 1] always exists.
+                var tokens = e.Data.Split(new[] { '=', ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 int frame = 0, drop = 0;
-                bool bFind = false;
-                for (int i = 0; i < (list.Length - 1); i++)
+                bool progressFound = false;
+                for (int i = 0; i < (tokens.Length - 1); i++)
                 {
-                    switch (list[i])
+                    switch (tokens[i])
                     {
                         case "frame":
-                            if (!int.TryParse(list[i + 1], out frame))
+                            if (!int.TryParse(tokens[i + 1], out frame))
                             {
                                 frame = 0;
                                 continue;
                             }
-                            bFind = true;
+                            progressFound = true;
                             continue;
 
                         case "drop":
-                            if (!int.TryParse(list[i + 1], out drop))
+                            if (!int.TryParse(tokens[i + 1], out drop))
                             {
                                 drop = 0;
                                 continue;
                             }
-                            bFind = true;
+                            progressFound = true;
                             continue;
                     }
                 }
-                if (bFind)
+                if (progressFound)
                 {
                     // Frames already written plus frames dropped give the number of source frames
                     // used so far.
@@ -375,7 +375,7 @@ namespace SatsuMemo
                 lstCommand.Add(string.Format("-t {0}", MovieEndTime - MovieStartTime));
             }
 
-            var current = Size.Empty;
+            var scaledSize = Size.Empty;
             /*
              * 出力サイズが未指定の場合は、元画像が入る最小のサイズを選び、
              * 元画像はそのままの大きさで余白をパディングする
@@ -413,36 +413,36 @@ namespace SatsuMemo
                 if (scaleList.Length == 0)
                 {
                     selectedSize = new Size(640, 480);
-                    current = Common.InscribedSize(imageSize, selectedSize);
+                    scaledSize = Common.InscribedSize(imageSize, selectedSize);
                 }
                 else
                 {
                     selectedSize = scaleList[0];
                     // The frame keeps its own pixel size here; only padding is added around it.
-                    current = imageSize;
+                    scaledSize = imageSize;
                 }
             }
             else
             {
-                current = Common.InscribedSize(imageSize, selectedSize);
+                scaledSize = Common.InscribedSize(imageSize, selectedSize);
             }
             
-            // The frame is scaled to current, then padded out to selectedSize. For 600x400 in
+            // The frame is scaled to scaledSize, then padded out to selectedSize. For 600x400 in
             // 640x480, -padleft/-padright are 20 each and -padtop/-padbottom are 40 each.
-            lstCommand.Add(string.Format("-s {0}x{1}", current.Width, current.Height));
+            lstCommand.Add(string.Format("-s {0}x{1}", scaledSize.Width, scaledSize.Height));
 
-            if (current.Width != selectedSize.Width)
+            if (scaledSize.Width != selectedSize.Width)
             {
-                var padWidth = selectedSize.Width - current.Width;
+                var padWidth = selectedSize.Width - scaledSize.Width;
                 // An odd margin puts the extra pixel on the right. A margin of 45 gives 22 on the
                 // left and 23 on the right. The same rule applies to top and bottom.
                 lstCommand.Add(string.Format("-padleft {0}", padWidth / 2));
                 lstCommand.Add(string.Format("-padright {0}", padWidth - padWidth / 2));
             }
 
-            if (current.Height != selectedSize.Height)
+            if (scaledSize.Height != selectedSize.Height)
             {
-                var padHeight = selectedSize.Height - current.Height;
+                var padHeight = selectedSize.Height - scaledSize.Height;
                 lstCommand.Add(string.Format("-padtop {0}", padHeight / 2));
                 lstCommand.Add(string.Format("-padbottom {0}", padHeight - padHeight / 2));
             }
@@ -600,7 +600,7 @@ namespace SatsuMemo
             return ret;
         }
 
-        private void UpdateProgress(int p)
+        private void UpdateProgress(int inFrames)
         {
             if (ComposeMode)
             {
@@ -608,9 +608,9 @@ namespace SatsuMemo
                 // encoder progress starts after that offset. By this point mFrameFileList holds
                 // the composed list. The value is capped at Maximum because the offset and the
                 // encoder count can overrun it.
-                p += mFrameFileList.Length;
+                inFrames += mFrameFileList.Length;
             }
-            progressBar1.Value = Math.Min(progressBar1.Maximum, p);
+            progressBar1.Value = Math.Min(progressBar1.Maximum, inFrames);
         }
 
         private bool ComposeMode = true;
@@ -707,15 +707,15 @@ namespace SatsuMemo
                     string sourceFile = Path.ChangeExtension(CurrentItem.EncodedFilename, "." + EncodedFileExt);
                     if (File.Exists(sourceFile))
                     {
-                        bool retry = false;
-                        // retry becomes true only after the copy succeeds. The loop ends on
+                        bool saved = false;
+                        // saved becomes true only after the copy succeeds. The loop ends on
                         // success, or when the user chooses Cancel in the message box.
-                        while (!retry)
+                        while (!saved)
                         {
                             try
                             {
                                 File.Copy(sourceFile, saveFileDialogForMovie.FileName, true);
-                                retry = true;
+                                saved = true;
                                 // Opens the destination folder after a successful save.
                                 Process.Start(Path.GetDirectoryName(saveFileDialogForMovie.FileName));
                             }

@@ -25,7 +25,7 @@ namespace SatsuMemo
             this.lblEvernoteID = new System.Windows.Forms.Label();
             this.linkEvernote = new System.Windows.Forms.LinkLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.rbEvernoteDeault = new System.Windows.Forms.RadioButton();
+            this.rbEvernoteDefault = new System.Windows.Forms.RadioButton();
             this.cmbNoteBook = new System.Windows.Forms.ComboBox();
             this.rbEvernoteOtherNotebook = new System.Windows.Forms.RadioButton();
             this.label1 = new System.Windows.Forms.Label();
@@ -186,7 +186,7 @@ namespace SatsuMemo
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.rbEvernoteDeault);
+            this.groupBox1.Controls.Add(this.rbEvernoteDefault);
             this.groupBox1.Controls.Add(this.cmbNoteBook);
             this.groupBox1.Controls.Add(this.rbEvernoteOtherNotebook);
             this.groupBox1.Location = new System.Drawing.Point(6, 69);
@@ -196,18 +196,18 @@ namespace SatsuMemo
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "送信先";
             // 
-            // rbEvernoteDeault
+            // rbEvernoteDefault
             // 
-            this.rbEvernoteDeault.AutoSize = true;
-            this.rbEvernoteDeault.Checked = true;
-            this.rbEvernoteDeault.Location = new System.Drawing.Point(15, 28);
-            this.rbEvernoteDeault.Name = "rbEvernoteDeault";
-            this.rbEvernoteDeault.Size = new System.Drawing.Size(117, 16);
-            this.rbEvernoteDeault.TabIndex = 21;
-            this.rbEvernoteDeault.TabStop = true;
-            this.rbEvernoteDeault.Text = "デフォルトノートブック";
-            this.rbEvernoteDeault.UseVisualStyleBackColor = true;
-            this.rbEvernoteDeault.CheckedChanged += new System.EventHandler(this.rbEvernoteDeault_CheckedChanged);
+            this.rbEvernoteDefault.AutoSize = true;
+            this.rbEvernoteDefault.Checked = true;
+            this.rbEvernoteDefault.Location = new System.Drawing.Point(15, 28);
+            this.rbEvernoteDefault.Name = "rbEvernoteDefault";
+            this.rbEvernoteDefault.Size = new System.Drawing.Size(117, 16);
+            this.rbEvernoteDefault.TabIndex = 21;
+            this.rbEvernoteDefault.TabStop = true;
+            this.rbEvernoteDefault.Text = "デフォルトノートブック";
+            this.rbEvernoteDefault.UseVisualStyleBackColor = true;
+            this.rbEvernoteDefault.CheckedChanged += new System.EventHandler(this.rbEvernoteDefault_CheckedChanged);
             // 
             // cmbNoteBook
             // 
@@ -747,7 +747,7 @@ namespace SatsuMemo
         internal System.Windows.Forms.Label label2;
         private System.Windows.Forms.ComboBox cmbNoteBook;
         private System.Windows.Forms.RadioButton rbEvernoteOtherNotebook;
-        private System.Windows.Forms.RadioButton rbEvernoteDeault;
+        private System.Windows.Forms.RadioButton rbEvernoteDefault;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.LinkLabel linkEvernote;
         private System.Windows.Forms.TabPage pageCustom;

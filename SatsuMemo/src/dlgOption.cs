@@ -90,7 +90,7 @@ namespace SatsuMemo
 
         private string GetCurrentEvernoteBookGuid()
         {
-            if (this.rbEvernoteDeault.Checked)
+            if (this.rbEvernoteDefault.Checked)
             {
                 return string.Empty;
             }
@@ -113,7 +113,7 @@ namespace SatsuMemo
                 }
                 loginResult = true;
 
-                UpdateEvernoteAutoInfo();
+                UpdateEvernoteAuthInfo();
                 UpdateNotebookList();
 
                 // Even after a successful authorization, an empty token is reported as access
@@ -140,14 +140,14 @@ namespace SatsuMemo
             Common.IgnoreError(delegate()
             {
                 UpdateYouTubeAuthInfo();
-                UpdateEvernoteAutoInfo();
+                UpdateEvernoteAuthInfo();
 
                 // mEvernoteBookGuid must be set before UpdateNotebookList runs, because that
                 // method uses it to pick the initial combo selection.
                 mEvernoteBookGuid = Properties.Settings.Default.EvernoteNotebook;
                 if (Common.IsEmptyString(mEvernoteBookGuid))
                 {
-                    this.rbEvernoteDeault.Checked = true;
+                    this.rbEvernoteDefault.Checked = true;
                     this.cmbNoteBook.Enabled = false;
                 }
                 else
@@ -203,27 +203,27 @@ namespace SatsuMemo
         //---------------------------------------------------------------------------
         private void UpdateAutoDeleteGuidance()
         {
-            string guid;
+            string guide;
             if (this.chkAutoDelete.Checked == false)
             {
-                guid = "保存キャプチャの容量チェックは行いません";
+                guide = "保存キャプチャの容量チェックは行いません";
             }
             else
             {
                 // The two limit values fill the resource format. For example, 100 and 500 would
                 // fill its two placeholders with 100 and 500, in MB.
-                guid = string.Format(Properties.Resources.msgAutoDeleteGuide,
+                guide = string.Format(Properties.Resources.msgAutoDeleteGuide,
                     this.nudLimitPicture.Value, this.nudLimitMovie.Value);
                 if (this.chkConfirm.Checked)
                 {
-                    guid += Properties.Resources.msgAutoDeleteAfterConfirm;
+                    guide += Properties.Resources.msgAutoDeleteAfterConfirm;
                 }
                 else
                 {
-                    guid += Properties.Resources.msgAutoDeleteSoon;
+                    guide += Properties.Resources.msgAutoDeleteSoon;
                 }
             }
-            this.labelGuide.Text = guid;
+            this.labelGuide.Text = guide;
         }
 
         private void rbEvernoteOtherNotebook_CheckedChanged(object sender, EventArgs e)
@@ -235,7 +235,7 @@ namespace SatsuMemo
             }
         }
 
-        private void UpdateEvernoteAutoInfo()
+        private void UpdateEvernoteAuthInfo()
         {
             bool userAuthed = false;
             ENLib.ENConnect enconnect = AppUtils.StandardENConnect();
@@ -352,9 +352,9 @@ namespace SatsuMemo
             return string.Empty;
         }
 
-        private void rbEvernoteDeault_CheckedChanged(object sender, EventArgs e)
+        private void rbEvernoteDefault_CheckedChanged(object sender, EventArgs e)
         {
-            if (rbEvernoteDeault.Checked)
+            if (rbEvernoteDefault.Checked)
             {
                 CopyEvernoteGuidToTemporary();
                 this.cmbNoteBook.Enabled = false;
@@ -513,7 +513,7 @@ namespace SatsuMemo
                         "https://www.googleapis.com/auth/userinfo.profile"};
             // Whether a valid token existed is captured before authorization, so that an existing
             // account is forced to reauthorize instead of silently reusing the cached credential.
-            bool hastoken = AppUtils.HasValidYouTubeToken();
+            bool hadValidToken = AppUtils.HasValidYouTubeToken();
             try
             {
                 UserCredential credential = await GoogleWebAuthorizationBroker.AuthorizeAsync(
@@ -525,7 +525,7 @@ namespace SatsuMemo
 
                 // Reauthorization happens when a token already existed before the click, or when
                 // the newly obtained access token does not validate.
-                if (hastoken || AppUtils.HasValidYouTubeToken(credential.Token.AccessToken) == false)
+                if (hadValidToken || AppUtils.HasValidYouTubeToken(credential.Token.AccessToken) == false)
                 {
                     await GoogleWebAuthorizationBroker.ReauthorizeAsync(credential, System.Threading.CancellationToken.None);
                 }

@@ -146,7 +146,7 @@ namespace SatsuMemo
                         parent = 3;
                         break;
                 }
-                posData[idx].parantNo = parent;
+                posData[idx].parentNo = parent;
                 posData[idx].pos = (Point)Properties.Settings.Default[tagName + "Location"];
                 posData[idx].strip = strip;
                 idx++;
@@ -155,7 +155,7 @@ namespace SatsuMemo
             // 整列を行
             Array.Sort<ToolStripData>(posData, (strip1, strip2) =>
             {
-                if (strip1.parantNo == strip2.parantNo)
+                if (strip1.parentNo == strip2.parentNo)
                 {
                     if (strip1.pos.Y == strip2.pos.Y)
                     {
@@ -168,7 +168,7 @@ namespace SatsuMemo
                 }
                 else
                 {
-                    return strip1.parantNo - strip2.parantNo;
+                    return strip1.parentNo - strip2.parentNo;
                 }
             });
 
@@ -187,7 +187,7 @@ namespace SatsuMemo
             {
                 // Location is set before Parent.
                 strip.strip.Location = strip.pos;
-                switch (strip.parantNo)
+                switch (strip.parentNo)
                 {
                     case 1:     // Left
                         strip.strip.Parent = inContainer.LeftToolStripPanel;
@@ -534,7 +534,7 @@ namespace SatsuMemo
             SatsuMemo.Properties.Settings.Default.Save();
         }
 
-        void UpadteSortMenu(ToolStripMenuItem item, string key)
+        void UpdateSortMenu(ToolStripMenuItem item, string key)
         {
             if (mCaptures.SortKey != key)
             {
@@ -616,36 +616,36 @@ namespace SatsuMemo
                 // 動画またはロックならマークを表示
                 if (capItem.IsMovie() || capItem.Locked)
                 {
-                    Point left = Point.Empty;
+                    Point markAnchor = Point.Empty;
                     if (e.Item.ListView.View != View.Details)
                     {
                         Rectangle rect = e.Item.GetBounds(ItemBoundsPortion.Icon);
                         // Marks are anchored 48 px right of the icon's left edge, at its bottom.
                         // Before Windows Vista (major version 6) the offset is 16 px.
-                        left.X = rect.X + 48;
-                        left.Y = rect.Bottom;
+                        markAnchor.X = rect.X + 48;
+                        markAnchor.Y = rect.Bottom;
                         if (Environment.OSVersion.Version.Major < 6)
                         {
-                            left.X -= 32;
+                            markAnchor.X -= 32;
                         }
                     }
                     else
                     {
                         Rectangle iconRect = e.Item.GetBounds(ItemBoundsPortion.Icon);
-                        left.X = iconRect.X;
-                        left.Y = iconRect.Bottom;
+                        markAnchor.X = iconRect.X;
+                        markAnchor.Y = iconRect.Bottom;
                     }
 
                     // ロックマーク
                     if (capItem.Locked)
                     {
                         Image img = SatsuMemo.Properties.Resources.protect_mark;
-                        Rectangle r = new Rectangle(left, img.Size);
+                        Rectangle r = new Rectangle(markAnchor, img.Size);
                         r.X -= img.Width;
                         r.Y -= img.Height;
                         // Marks stack upward. Each drawn mark raises the anchor by its own height,
                         // so a locked movie shows the movie mark above the lock mark.
-                        left.Y -= img.Height;
+                        markAnchor.Y -= img.Height;
                         e.Graphics.DrawImage(img, r);
                     }
 
@@ -653,11 +653,11 @@ namespace SatsuMemo
                     if (capItem.IsMovie())
                     {
                         Image img = SatsuMemo.Properties.Resources.movie_mark;
-                        Rectangle r = new Rectangle(left, img.Size);
+                        Rectangle r = new Rectangle(markAnchor, img.Size);
 
                         r.X -= img.Width;
                         r.Y -= img.Height;
-                        left.Y -= img.Height;
+                        markAnchor.Y -= img.Height;
 
                         e.Graphics.DrawImage(img, r);
                     }
@@ -844,15 +844,15 @@ namespace SatsuMemo
 
         private void menuSortOrder_DropDownOpened(object sender, EventArgs e)
         {
-            UpadteSortMenu(menuSortAppName, CaptureItem.InfoKey.Application);
-            UpadteSortMenu(menuSortDate, CaptureItem.InfoKey.Date);
-            UpadteSortMenu(menuSortHeight, CaptureItem.InfoKey.Height);
-            UpadteSortMenu(menuSortMemo, CaptureItem.InfoKey.UserMemo);
-            UpadteSortMenu(menuSortTitle, CaptureItem.InfoKey.Title);
-            UpadteSortMenu(menuSortWidth, CaptureItem.InfoKey.Width);
-            UpadteSortMenu(menuSortURL, CaptureItem.InfoKey.URL);
-            UpadteSortMenu(menuSortTextCapture, CaptureItem.InfoKey.TextCapture);
-            UpadteSortMenu(menuSortModified, CaptureItem.SortKey.Modified);
+            UpdateSortMenu(menuSortAppName, CaptureItem.InfoKey.Application);
+            UpdateSortMenu(menuSortDate, CaptureItem.InfoKey.Date);
+            UpdateSortMenu(menuSortHeight, CaptureItem.InfoKey.Height);
+            UpdateSortMenu(menuSortMemo, CaptureItem.InfoKey.UserMemo);
+            UpdateSortMenu(menuSortTitle, CaptureItem.InfoKey.Title);
+            UpdateSortMenu(menuSortWidth, CaptureItem.InfoKey.Width);
+            UpdateSortMenu(menuSortURL, CaptureItem.InfoKey.URL);
+            UpdateSortMenu(menuSortTextCapture, CaptureItem.InfoKey.TextCapture);
+            UpdateSortMenu(menuSortModified, CaptureItem.SortKey.Modified);
         }
 
         public int ViewIconSize
@@ -944,7 +944,7 @@ namespace SatsuMemo
                 // Clamps to the zoom control's own range, which is in percent: a Maximum of 400
                 // allows at most 4.0 and a Minimum of 10 at least 0.1. The stored zoom therefore
                 // always fits back into the control when it is multiplied by 100.
-                value = Math.Max(Math.Min(value, ((float)trackZoom.NumericUpDown.Maximum) / 100.0f), ((float)trackZoom.NumericUpDown.Minimum) / 100.0f);
+                value = Math.Max(Math.Min(value, ((float)trackZoom.TrackBar.Maximum) / 100.0f), ((float)trackZoom.TrackBar.Minimum) / 100.0f);
                 if (mZoom != value)
                 {
                     mZoom = value;
@@ -953,7 +953,7 @@ namespace SatsuMemo
                             // The cast to int drops the fraction, so a zoom of 0.755 shows as 75.
                             // DoInternalChange wraps the write so the control's change can be told
                             // apart from a user edit.
-                            trackZoom.NumericUpDown.Value = (int)(mZoom * 100);
+                            trackZoom.TrackBar.Value = (int)(mZoom * 100);
                         });
                     pnlObjectEditor.Invalidate();
                 }

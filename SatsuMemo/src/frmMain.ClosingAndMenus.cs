@@ -151,7 +151,7 @@ namespace SatsuMemo {
             // The limits are stored in megabytes; the cast to long comes before the multiply so
             // that large settings cannot overflow int. For example, 500 gives 524,288,000 bytes.
             var limitSize = 1024 * 1024 * (long)Properties.Product.Default.TotalSizeLimit;
-            var movieSize = 1024 * 1024 * (long)Properties.Product.Default.TotalSizeLimitMovie;
+            var movieLimitSize = 1024 * 1024 * (long)Properties.Product.Default.TotalSizeLimitMovie;
 
             var deleteCandidates = new List<CaptureItem>();
             var deleteMovieCandidates = new List<CaptureItem>();
@@ -159,7 +159,7 @@ namespace SatsuMemo {
             // Still and movie captures are measured against separate limits, so each kind fills
             // its own candidate list.
             ListUpOverLimitCaptures(deleteCandidates, limitSize, false);
-            ListUpOverLimitCaptures(deleteMovieCandidates, movieSize, true);
+            ListUpOverLimitCaptures(deleteMovieCandidates, movieLimitSize, true);
 
             var confirm = Properties.Product.Default.ConfirmAutoDelete;
 
@@ -171,7 +171,7 @@ namespace SatsuMemo {
                         message = string.Format(Properties.Resources.msgDeleteOverCapturesAndMovies,
                             limitSize / 1024 / 1024,
                             deleteCandidates.Count,
-                            movieSize / 1024 / 1024,
+                            movieLimitSize / 1024 / 1024,
                             deleteMovieCandidates.Count);
                     }
                     else if (deleteCandidates.Count > 0) {
@@ -181,7 +181,7 @@ namespace SatsuMemo {
                     }
                     else if (deleteMovieCandidates.Count > 0) {
                         message = string.Format(Properties.Resources.msgDeleteOverMovies,
-                            movieSize / 1024 / 1024,
+                            movieLimitSize / 1024 / 1024,
                             deleteMovieCandidates.Count);
                     }
 
@@ -297,7 +297,7 @@ namespace SatsuMemo {
                 // 編集中とかなら先を進める
                 var path = e.FullPath;
 
-                bool deleted = false;
+                bool found = false;
                 foreach (var cap in mCaptures) {
                     if (cap.Folder.Equals(path)) {
                         var key = Path.GetFileNameWithoutExtension(cap.ImageFileName);
@@ -307,11 +307,11 @@ namespace SatsuMemo {
 
                         this.listCaptures.Invalidate();
 
-                        deleted = true;
+                        found = true;
                         break;
                     }
                 }
-                if (!deleted) {
+                if (!found) {
                     mNeedUpdateList = true;
                 }
             }
@@ -596,13 +596,13 @@ namespace SatsuMemo {
         /// <returns>応答のXMLドキュメント</returns>
         internal static XmlDocument SendFileToTwitPic(TwitterAuth auth, string filePath) {
             //--- Twitter verifyURL
-            string url = "https://api.twitter.com/1.1/account/verify_credentials.json";
+            string verifyUrl = "https://api.twitter.com/1.1/account/verify_credentials.json";
 
             //--- TwitPic APIキー
-            string picTwitKey = "YOUR_TWITPIC_API_KEY";
+            string twitPicKey = "YOUR_TWITPIC_API_KEY";
 
             //--- TwitPic upload URL
-            string uri = "http://api.twitpic.com/2/upload.xml";
+            string uploadUrl = "http://api.twitpic.com/2/upload.xml";
 
             //--- POSTメッセージのエンコード用
             var enc = Encoding.GetEncoding("utf-8");
@@ -619,7 +619,7 @@ namespace SatsuMemo {
             // The OAuth signature is built for a GET on the verify URL, not for the upload
             // request. That URL is also sent as X-Auth-Service-Provider, so both must stay the
             // same.
-            string signature = auth.GenerateSignature(new Uri(url), auth.ConsumerKey, auth.ConsumerSecret, auth.Token, auth.TokenSecret, "GET", timeStamp, nonce, out normalizedUrl, out normalizedParameters);
+            string signature = auth.GenerateSignature(new Uri(verifyUrl), auth.ConsumerKey, auth.ConsumerSecret, auth.Token, auth.TokenSecret, "GET", timeStamp, nonce, out normalizedUrl, out normalizedParameters);
 
             //--- HTTPヘッダに送信のX-Verify-Credentials-Authorization / X-Auth-Service-Provider を設定
             string header = "OAuth realm=\"" + "https://api.twitter.com/" + "\"," +
@@ -631,9 +631,9 @@ namespace SatsuMemo {
                          string.Format("oauth_version=\"{0}\",", version) +
                          string.Format("oauth_signature=\"{0}\"", auth.UrlEncode(signature));
 
-            var web = (HttpWebRequest)WebRequest.Create(uri);
+            var web = (HttpWebRequest)WebRequest.Create(uploadUrl);
             web.Headers.Add("X-Verify-Credentials-Authorization", header);      // アップロードする際に付けなきゃいけない認証ヘッダ
-            web.Headers.Add("X-Auth-Service-Provider", url);
+            web.Headers.Add("X-Auth-Service-Provider", verifyUrl);
             web.Method = "POST";
             web.ContentType = "multipart/form-data; boundary=" + boundary;
 
@@ -643,7 +643,7 @@ namespace SatsuMemo {
             postWord = "--" + boundary + "\r\n" +
                 "Content-Disposition: form-data; name=\"key\"\r\n" +
                 "\r\n" +
-                picTwitKey + "\r\n" +
+                twitPicKey + "\r\n" +
                 "--" + boundary + "\r\n" +
                 "Content-Disposition: form-data; name=\"message\"\r\n" +
                 "\r\n" +

@@ -41,7 +41,7 @@ namespace SatsuMemo
             {
                 // With nothing selected, the pick becomes the default for new text, using the
                 // alpha slider's value.
-                mDefaultBackColor = Color.FromArgb(sliderBackAlpha.NumericUpDown.Value, inColor);
+                mDefaultBackColor = Color.FromArgb(sliderBackAlpha.TrackBar.Value, inColor);
             }
 
             var newColorLRU = AddColorToLRU(SatsuMemo.Properties.Settings.Default.BackColorLRU, inColor);
@@ -125,21 +125,21 @@ namespace SatsuMemo
                     {
                         var objText = (DOText)obj;
                         // Only the alpha changes here and the existing RGB is kept.
-                        objText.BackColor = Color.FromArgb(this.sliderBackAlpha.NumericUpDown.Value, objText.BackColor);
+                        objText.BackColor = Color.FromArgb(this.sliderBackAlpha.TrackBar.Value, objText.BackColor);
                     }
                 });
                 pnlObjectEditor.Invalidate();
             }
             else
             {
-                mDefaultBackColor = Color.FromArgb(this.sliderBackAlpha.NumericUpDown.Value, mDefaultBackColor);
+                mDefaultBackColor = Color.FromArgb(this.sliderBackAlpha.TrackBar.Value, mDefaultBackColor);
             }
             btnBackColor.Invalidate();
         }
 
         #endregion
 
-        #region ContexMenu Events
+        #region ContextMenu Events
 
         private void contextMenuForEdit_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -391,13 +391,13 @@ namespace SatsuMemo
                             }
                         }
                         mAddedForAPIClients.Add(appMenu);
-                        // Each item's Tag holds the target client, which menuitem_Click reads
+                        // Each item's Tag holds the target client, which sendToAppItem_Click reads
                         // back.
                         this.contextMenuForList.Items.Insert(i++, appMenu);
 
                         if (appkind.Value.Count == 1)
                         {
-                            appMenu.Click += new EventHandler(menuitem_Click);
+                            appMenu.Click += new EventHandler(sendToAppItem_Click);
                             appMenu.Tag = appkind.Value[0];
                         }
                         else
@@ -405,7 +405,7 @@ namespace SatsuMemo
                             foreach (var client in appkind.Value)
                             {
                                 var submenuitem = new ToolStripMenuItem(SatsuMemoAPI.GetClientTitle(client));
-                                submenuitem.Click += new EventHandler(menuitem_Click);
+                                submenuitem.Click += new EventHandler(sendToAppItem_Click);
                                 submenuitem.Tag = client;
                                 appMenu.DropDownItems.Add(submenuitem);
                             }
@@ -429,7 +429,7 @@ namespace SatsuMemo
             return clients;
         }
 
-        private void menuitem_Click(object sender, EventArgs e)
+        private void sendToAppItem_Click(object sender, EventArgs e)
         {
             Common.GAUserAction(Common.ScreenName.ScreenCapture_Main, Common.FunctionName.Menu_SendToApps, Common.UIName.ListView);
 
@@ -464,7 +464,7 @@ namespace SatsuMemo
             if (mSelected.Exists((item) => item is DOFigure))
             {
                 btnBackColor.DropDown.Enabled = false;
-                ShowDOFigureBackCokorWarning();
+                ShowDOFigureBackColorWarning();
             }
             else
             {
@@ -562,7 +562,7 @@ namespace SatsuMemo
             return String.Join(",", list.ToArray());
         }
 
-        private void ShowDOFigureBackCokorWarning()
+        private void ShowDOFigureBackColorWarning()
         {
             MessageBox.Show(this, "四角・楕円には背景色をつけられません", this.ProductName);
         }
@@ -603,12 +603,12 @@ namespace SatsuMemo
             // steps back one. Running off the end leaves i at Maximum.
             for (; i < trackFrame.Maximum; i++)
             {
-                var busyFrame = CaptureItem.GetTimeFromFrameFile(mMovieFiles[i]);
-                if (busyFrame == time)
+                var frameTime = CaptureItem.GetTimeFromFrameFile(mMovieFiles[i]);
+                if (frameTime == time)
                 {
                     break;
                 }
-                else if (busyFrame > time)
+                else if (frameTime > time)
                 {
                     i--;
                     break;
@@ -731,17 +731,17 @@ namespace SatsuMemo
                 var file = item.CreateImageFileForOutput();
                 try
                 {
-                    using (var refer = new dlgYouTube())
+                    using (var dlg = new dlgYouTube())
                     {
-                        refer.CurrentItem = item;
-                        refer.Title = item.Title;
+                        dlg.CurrentItem = item;
+                        dlg.Title = item.Title;
                         StringBuilder sb = new StringBuilder();
                         sb.AppendLine(Common.GetValueDef(item.Info, CaptureItem.InfoKey.URL, String.Empty));
                         sb.AppendLine();
                         sb.AppendLine(Common.GetValueDef(item.Info, CaptureItem.InfoKey.TextCapture, String.Empty));
-                        refer.Memo = sb.ToString();
-                        refer.Keywords = Common.GetValueDef(item.Info, CaptureItem.InfoKey.UserMemo, String.Empty);
-                        if (DialogResult.OK == refer.ShowDialog(this))
+                        dlg.Memo = sb.ToString();
+                        dlg.Keywords = Common.GetValueDef(item.Info, CaptureItem.InfoKey.UserMemo, String.Empty);
+                        if (DialogResult.OK == dlg.ShowDialog(this))
                         {
                             NotifyMessage("YouTubeに送信しました");
                         }
@@ -763,11 +763,11 @@ namespace SatsuMemo
                 string file = item.CreateImageFileForOutput();
                 try
                 {
-                    using (var refer = new dlgDropbox())
+                    using (var dlg = new dlgDropbox())
                     {
-                        refer.CurrentItem = item;
-                        refer.Title = item.Title;
-                        if (DialogResult.OK == refer.ShowDialog(this))
+                        dlg.CurrentItem = item;
+                        dlg.Title = item.Title;
+                        if (DialogResult.OK == dlg.ShowDialog(this))
                         {
                             NotifyMessage("Dropboxに送信しました");
                         }
@@ -862,7 +862,7 @@ namespace SatsuMemo
                 trackFrame.SelEnd = trackFrame.Maximum;
             }
 
-            UpdateFrameReangeOfCurrentItem();
+            UpdateFrameRangeOfCurrentItem();
         }
 
         private void cmSetEndFrame_Click(object sender, EventArgs e)
@@ -875,7 +875,7 @@ namespace SatsuMemo
             {
                 trackFrame.SelStart = 0;
             }
-            UpdateFrameReangeOfCurrentItem();
+            UpdateFrameRangeOfCurrentItem();
         }
 
         private void cmClearFrameRange_Click(object sender, EventArgs e)
@@ -885,14 +885,14 @@ namespace SatsuMemo
             trackFrame.SelStart = 0;
             trackFrame.SelEnd = 0;
 
-            UpdateFrameReangeOfCurrentItem();
+            UpdateFrameRangeOfCurrentItem();
         }
 
         /// <summary>
         /// Copies the slider selection into the current item's trim range. With no item only the
         /// range panel repaints.
         /// </summary>
-        private void UpdateFrameReangeOfCurrentItem()
+        private void UpdateFrameRangeOfCurrentItem()
         {
             var item = GetCurrentCaptureItem();
             if (item != null)
@@ -908,9 +908,9 @@ namespace SatsuMemo
         {
             // The frame file name without its extension is read as a number of milliseconds. A
             // name that does not parse gives 0.
-            var path = Path.GetFileNameWithoutExtension(mMovieFiles[frameIndex]);
+            var frameName = Path.GetFileNameWithoutExtension(mMovieFiles[frameIndex]);
             Int32 time = 0;
-            Int32.TryParse(path, out time);
+            Int32.TryParse(frameName, out time);
             return time;
         }
 

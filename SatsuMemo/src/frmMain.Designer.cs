@@ -77,7 +77,7 @@ namespace SatsuMemo
             this.menuText = new System.Windows.Forms.ToolStripMenuItem();
             this.menuMark = new System.Windows.Forms.ToolStripMenuItem();
             this.menuFigure = new System.Windows.Forms.ToolStripMenuItem();
-            this.menuMozaic = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuMosaic = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripSeparator();
             this.menuShowHiddenObjects = new System.Windows.Forms.ToolStripMenuItem();
             this.menuView = new System.Windows.Forms.ToolStripMenuItem();
@@ -921,7 +921,7 @@ namespace SatsuMemo
             this.menuText,
             this.menuMark,
             this.menuFigure,
-            this.menuMozaic,
+            this.menuMosaic,
             this.toolStripMenuItem6,
             this.menuShowHiddenObjects});
             this.menuShape.Name = "menuShape";
@@ -968,13 +968,13 @@ namespace SatsuMemo
             this.menuFigure.Text = "四角・楕円(&S)";
             this.menuFigure.Click += new System.EventHandler(this.btnShape_Click);
             // 
-            // menuMozaic
+            // menuMosaic
             // 
-            this.menuMozaic.Image = global::SatsuMemo.Properties.Resources.マスキング;
-            this.menuMozaic.Name = "menuMozaic";
-            this.menuMozaic.Size = new System.Drawing.Size(231, 22);
-            this.menuMozaic.Text = "マスキング(&B)";
-            this.menuMozaic.Click += new System.EventHandler(this.btnMask_Click);
+            this.menuMosaic.Image = global::SatsuMemo.Properties.Resources.マスキング;
+            this.menuMosaic.Name = "menuMosaic";
+            this.menuMosaic.Size = new System.Drawing.Size(231, 22);
+            this.menuMosaic.Text = "マスキング(&B)";
+            this.menuMosaic.Click += new System.EventHandler(this.btnMask_Click);
             // 
             // toolStripMenuItem6
             // 
@@ -2791,7 +2791,7 @@ namespace SatsuMemo
             this.btnBold.Size = new System.Drawing.Size(28, 28);
             this.btnBold.Text = "B";
             this.btnBold.ToolTipText = "太字";
-            this.btnBold.CheckStateChanged += new System.EventHandler(this.toolStripButton1_CheckStateChanged);
+            this.btnBold.CheckStateChanged += new System.EventHandler(this.btnBold_CheckStateChanged);
             // 
             // btnItalic
             // 
@@ -2803,7 +2803,7 @@ namespace SatsuMemo
             this.btnItalic.Size = new System.Drawing.Size(28, 28);
             this.btnItalic.Text = "I";
             this.btnItalic.ToolTipText = "斜体";
-            this.btnItalic.CheckStateChanged += new System.EventHandler(this.toolStripButton2_CheckStateChanged);
+            this.btnItalic.CheckStateChanged += new System.EventHandler(this.btnItalic_CheckStateChanged);
             // 
             // btnUnderline
             // 
@@ -2876,7 +2876,7 @@ namespace SatsuMemo
             this.udLineWidth.Size = new System.Drawing.Size(41, 28);
             this.udLineWidth.Text = "1";
             this.udLineWidth.ToolTipText = "線の太さ";
-            this.udLineWidth.TextChanged += new System.EventHandler(this.toolStripComboBox1_TextChanged);
+            this.udLineWidth.TextChanged += new System.EventHandler(this.udLineWidth_TextChanged);
             // 
             // btnShadow
             // 
@@ -3285,7 +3285,7 @@ namespace SatsuMemo
 		private System.Windows.Forms.ToolStripMenuItem menuText;
 		private System.Windows.Forms.ToolStripMenuItem menuMark;
 		private System.Windows.Forms.ToolStripMenuItem menuFigure;
-		private System.Windows.Forms.ToolStripMenuItem menuMozaic;
+		private System.Windows.Forms.ToolStripMenuItem menuMosaic;
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem6;
 		private System.Windows.Forms.ToolStripMenuItem menuShowHiddenObjects;
 		private System.Windows.Forms.ToolStripMenuItem menuView;

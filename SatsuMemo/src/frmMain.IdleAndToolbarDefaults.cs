@@ -102,9 +102,9 @@ namespace SatsuMemo
 			btnForeColor.ForeColor = mDefaultForeColor;
 			BackColorToControl(mDefaultBackColor);
 			UpdateUIState(btnShadow, () => btnShadow.Checked = mDefaultShadow);
-			UpdateUIState(menuShadowDistance.NumericUpDown, () => menuShadowDistance.NumericUpDown.Value = mDefaultShadowDistance);
+			UpdateUIState(menuShadowDistance.TrackBar, () => menuShadowDistance.TrackBar.Value = mDefaultShadowDistance);
 			UpdateUIState(btnOutline, () => btnOutline.Checked = mDefaultOutline);
-			UpdateUIState(menuOutlineWidth.NumericUpDown, () => menuOutlineWidth.NumericUpDown.Value = mDefaultOutlineWidth);
+			UpdateUIState(menuOutlineWidth.TrackBar, () => menuOutlineWidth.TrackBar.Value = mDefaultOutlineWidth);
 		}
 
 		void FontToToolBar(Font inFont)

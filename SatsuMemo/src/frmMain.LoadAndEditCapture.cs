@@ -58,8 +58,8 @@ namespace SatsuMemo
                 // derived from widths only, which works because the inscribed size keeps the
                 // aspect ratio. Example: a 2000x1000 image in an 800x600 panel gives 800/2000 =
                 // 0.4.
-                Size saveSize = SatsuMemoLib.Common.InscribedSize(imageSize, canvasSize);
-                float newZoom = (float)saveSize.Width / (float)currentItem.Image.Width;
+                Size fittedSize = SatsuMemoLib.Common.InscribedSize(imageSize, canvasSize);
+                float newZoom = (float)fittedSize.Width / (float)currentItem.Image.Width;
                 // The zoom is only assigned when it differs, so setting it does not repeat its
                 // side effects for no reason.
                 if (this.Zoom != newZoom)
@@ -122,7 +122,7 @@ namespace SatsuMemo
                     textEditor.Height = textEditor.Font.Height * 12 / 10;
                 }
             }
-            textEditor.ForeColor = CurrentFrontColor;
+            textEditor.ForeColor = CurrentForeColor;
             if (isMark)
             {
                 string text = string.Empty;
@@ -352,14 +352,14 @@ namespace SatsuMemo
 
                 this.Activated += this.frmMain_Activated;
 
-                sliderBackAlpha.NumericUpDown.Maximum = 255;
-                sliderBackAlpha.NumericUpDown.TickStyle = TickStyle.None;
-                sliderBackAlpha.NumericUpDown.ValueChanged += sliderBackAlphaChanged;
-                trackZoom.NumericUpDown.Maximum = 800;
-                trackZoom.NumericUpDown.Minimum = 25;
-                trackZoom.NumericUpDown.TickStyle = TickStyle.None;
-                trackZoom.NumericUpDown.ValueChanged += NumericUpDown_ValueChanged;
-                menuShadowDistance.NumericUpDown.ValueChanged += (S, E) =>
+                sliderBackAlpha.TrackBar.Maximum = 255;
+                sliderBackAlpha.TrackBar.TickStyle = TickStyle.None;
+                sliderBackAlpha.TrackBar.ValueChanged += sliderBackAlphaChanged;
+                trackZoom.TrackBar.Maximum = 800;
+                trackZoom.TrackBar.Minimum = 25;
+                trackZoom.TrackBar.TickStyle = TickStyle.None;
+                trackZoom.TrackBar.ValueChanged += trackZoom_ValueChanged;
+                menuShadowDistance.TrackBar.ValueChanged += (S, E) =>
                 {
                     // Ignores changes made by code, so filling in the control does not overwrite
                     // the style of the selection.
@@ -383,7 +383,7 @@ namespace SatsuMemo
                     }
                 };
 
-                menuOutlineWidth.NumericUpDown.ValueChanged += (S, E) =>
+                menuOutlineWidth.TrackBar.ValueChanged += (S, E) =>
                 {
                     if (IsControlUpdating(S))
                         return;
@@ -508,10 +508,10 @@ namespace SatsuMemo
                 DefaultPropertiesToToolbar();
                 UpdateOutputOptionMenu();
 
-                string TOOLBACK_FILE_PATH = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ToolBarBack.png");
-                if (File.Exists(TOOLBACK_FILE_PATH))
+                string toolBarBackPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ToolBarBack.png");
+                if (File.Exists(toolBarBackPath))
                 {
-                    Image backImage = Image.FromFile(TOOLBACK_FILE_PATH);
+                    Image backImage = Image.FromFile(toolBarBackPath);
                     toolMenu.BackgroundImage = backImage;
                     toolOutput.BackgroundImage = backImage;
                     toolShape.BackgroundImage = backImage;
@@ -639,14 +639,14 @@ namespace SatsuMemo
             }
         }
         #endregion Internal Changing
-        private void NumericUpDown_ValueChanged(object sender, EventArgs e)
+        private void trackZoom_ValueChanged(object sender, EventArgs e)
         {
             if (mInternalChanging == false)
             {
                 this.AutoZoom = false;
                 // The control shows a percentage, 25 to 800, and Zoom is a ratio, so 150 becomes
                 // 1.5. Changing it by hand turns off auto zoom.
-                this.Zoom = (float)trackZoom.NumericUpDown.Value / 100;
+                this.Zoom = (float)trackZoom.TrackBar.Value / 100;
             }
         }
         private void PrepareMarkButton()
@@ -712,18 +712,18 @@ namespace SatsuMemo
                 }
                 else
                 {
-                    ScrollBar sender1 = vScrollEditor;
+                    ScrollBar scrollBar = vScrollEditor;
                     if (Control.ModifierKeys == Keys.Shift)
                     {
-                        sender1 = hScrollEditor;
+                        scrollBar = hScrollEditor;
                     }
                     // Each 120 notch moves the scroll value by 2, clamped so the Value setter
                     // cannot throw.
-                    int value = sender1.Value - e.Delta / 60;
-                    value = Math.Min(sender1.Maximum, value);
-                    value = Math.Max(sender1.Minimum, value);
+                    int value = scrollBar.Value - e.Delta / 60;
+                    value = Math.Min(scrollBar.Maximum, value);
+                    value = Math.Max(scrollBar.Minimum, value);
 
-                    sender1.Value = value;
+                    scrollBar.Value = value;
                 }
             }
         }

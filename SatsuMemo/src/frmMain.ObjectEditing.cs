@@ -39,7 +39,7 @@ namespace SatsuMemo {
                     Frame = rect,
                     Text = editor.Text,
                     Font = CurrentFont,
-                    ForeColor = CurrentFrontColor,
+                    ForeColor = CurrentForeColor,
                     LineStyle = CurrentForeStyle,
                     BackColor = CurrentBackColor,
                     Shadow = CurrentShadow,
@@ -91,7 +91,7 @@ namespace SatsuMemo {
 
                 DOFigure figureObject = new DOFigure {
                     Frame = rect,
-                    ForeColor = CurrentFrontColor,
+                    ForeColor = CurrentForeColor,
                     LineStyle = CurrentForeStyle,
                     LineWidth = CurrentLineWidth,
                     Shadow = CurrentShadow,
@@ -160,7 +160,7 @@ namespace SatsuMemo {
                 DOLine lineObject = new DOLine {
                     StartPoint = logPoints[0],
                     EndPoint = logPoints[1],
-                    ForeColor = CurrentFrontColor,
+                    ForeColor = CurrentForeColor,
                     LineStyle = CurrentForeStyle,
                     LineWidth = CurrentLineWidth,
                     Shadow = CurrentShadow,
@@ -195,7 +195,7 @@ namespace SatsuMemo {
                 DOArrow arrowObject = new DOArrow {
                     StartPoint = logPoints[0],
                     EndPoint = logPoints[1],
-                    ForeColor = CurrentFrontColor,
+                    ForeColor = CurrentForeColor,
                     LineStyle = CurrentForeStyle,
                     LineWidth = CurrentLineWidth,
                     Shadow = CurrentShadow,
@@ -232,25 +232,25 @@ namespace SatsuMemo {
                     return this.mOpenHandCursor;
                 }
             }
-            Cursor formed = Cursors.Arrow;
+            Cursor cursor = Cursors.Arrow;
             ObjectHandle foundHandle = null;
             foundHandle = GetObjectHandleAtDevicePoint(mtx, inDevicePoint);
             // Save-area handles take priority over trimming mode and over object handles.
             if (foundHandle != null && foundHandle.HandleKind >= ObjectHandle.Kind.SATop &&
                 foundHandle.HandleKind <= ObjectHandle.Kind.SABottomRight) {
-                formed = foundHandle.Coursor;
+                cursor = foundHandle.Cursor;
             } else if (DragMode.Trimming == CurrentDragMode && !IgnoreTrimmingMode(foundHandle) ) {
-                formed = mTrimmingCursor;
+                cursor = mTrimmingCursor;
             } else if ( foundHandle != null && mSelected.Count == 1 ) {
-                formed = foundHandle.Coursor;
+                cursor = foundHandle.Cursor;
             } else {
                 PointF logPoint = SatsuMemoLib.Common.ToLogicalPoint(mtx, inDevicePoint);
                 DrawObject foundObject = mObjects.FindLast(X => X.Contains(logPoint));
                 if (foundObject != null) {
-                    formed = Cursors.Hand;
+                    cursor = Cursors.Hand;
                 }
             }
-            return formed;
+            return cursor;
         }
 
         private void SelectObject(DrawObject found) {
@@ -360,7 +360,7 @@ namespace SatsuMemo {
 
             if (DragMode.Scroll == CurrentDragMode) {
                 mMouseHandlerSet = GetScrollCanvasMHS();
-            } else if (this.IsMoveSelectAreaMode(e,foundHandle)) {
+            } else if (this.IsMoveSaveAreaMode(e,foundHandle)) {
                 // Trimming takes priority over the draw buttons, but it comes after scroll mode.
                 mMouseHandlerSet = GetMoveSaveAreaMHS();
             } else if (mDownDrawButton == btnShape) {
@@ -458,7 +458,7 @@ namespace SatsuMemo {
             return (foundObject != null);
         }
 
-        private Boolean IsMoveSelectAreaMode(MouseEventArgs e, ObjectHandle inHandle) {
+        private Boolean IsMoveSaveAreaMode(MouseEventArgs e, ObjectHandle inHandle) {
             Boolean result = false;
             if (e.Button == MouseButtons.Left &&
                 this.CurrentDragMode == DragMode.Trimming) {
@@ -785,13 +785,13 @@ namespace SatsuMemo {
         }
 
         private void ChangeListContents(SatsuMemoLib.Common.Action inAction) {
-            String forcusedFolder;
+            String focusedFolder;
             // On the first listing, the focus comes from the saved setting, because the view has
             // no focused item yet.
             if (mFirstTimeToList) {
-                forcusedFolder = SatsuMemo.Properties.Settings.Default.LastFocused;
+                focusedFolder = SatsuMemo.Properties.Settings.Default.LastFocused;
             } else {
-                forcusedFolder = this.GetFocusedItemId();
+                focusedFolder = this.GetFocusedItemId();
             }
 
             List<String> selectedFolder = new List<String>();
@@ -811,21 +811,21 @@ namespace SatsuMemo {
                 }
             }
 
-            int iw = mListTarget.FindIndex(item => item.Folder == forcusedFolder);
+            int focusIndex = mListTarget.FindIndex(item => item.Folder == focusedFolder);
             // If the focused folder has gone, the focus falls back to the first item.
-            if (iw == -1 && mListTarget.Count > 0) {
-                iw = 0;
+            if (focusIndex == -1 && mListTarget.Count > 0) {
+                focusIndex = 0;
             }
 
-            if (iw != -1) {
-                this.listCaptures.FocusedItem = this.listCaptures.Items[iw];
-                this.listCaptures.EnsureVisible(iw);
+            if (focusIndex != -1) {
+                this.listCaptures.FocusedItem = this.listCaptures.Items[focusIndex];
+                this.listCaptures.EnsureVisible(focusIndex);
             }
 
             if ( mFirstTimeToList ) {
                 mFirstTimeToList = false;
                 // On the first listing, the editor is opened on the saved capture.
-                this.ChangeEditCapture(forcusedFolder);
+                this.ChangeEditCapture(focusedFolder);
                 if(this.listCaptures.FocusedItem != null) {
                     this.listCaptures.FocusedItem.Selected = true;
                 }
@@ -833,7 +833,7 @@ namespace SatsuMemo {
 
             // The selection-change notification is raised only when the focused capture actually
             // changed.
-            if (this.GetFocusedItemId() != forcusedFolder) {
+            if (this.GetFocusedItemId() != focusedFolder) {
                 this.ObjSelectionChanged();
             }
         }

@@ -27,7 +27,7 @@ namespace SatsuMemo
 
 		private void menuSMAComTopFive_DropDownOpening(object sender, EventArgs e)
 		{
-			SMAComTopFilvePage = 1;
+			mSMAComTopFivePage = 1;
 			StartSMAComListing(menuSMAComTopFive);
 		}
 
@@ -38,7 +38,7 @@ namespace SatsuMemo
 
 		private void pdmSMAComTopFive_DropDownOpening(object sender, EventArgs e)
 		{
-			SMAComTopFilvePage = 1;
+			mSMAComTopFivePage = 1;
 			StartSMAComListing(pdmSMAComTopFive);
 		}
 
@@ -62,7 +62,7 @@ namespace SatsuMemo
 		}
 
 		#region SMA.com
-		//一覧の SMAComTopFilvePage ページ目（5枚ずつ）を取りに行く。取る間は「通信中...」を出す
+		//一覧の mSMAComTopFivePage ページ目（5枚ずつ）を取りに行く。取る間は「通信中...」を出す
 		private void StartSMAComListing(ToolStripMenuItem inMenu)
 		{
 			ToolStripItem busy = inMenu == menuSMAComTopFive ? 通信中ToolStripMenuItem : pdmSMAComBusy;
@@ -71,7 +71,7 @@ namespace SatsuMemo
 			inMenu.DropDownItems.Insert(0, busy);
 
 			mTopFiveListingThreadAbortFlag = false;
-			int page = SMAComTopFilvePage;
+			int page = mSMAComTopFivePage;
 			//閉じられたか、次のページを取りに行ったら止める
 			Func<bool> aborted = () => mTopFiveListingThreadAbortFlag || mTopFiveListingThread != Thread.CurrentThread;
 			mTopFiveListingThread = new Thread(() =>
@@ -106,10 +106,10 @@ namespace SatsuMemo
 		//写真の項目（サムネイルつき）と、ページが複数あればページのスライダを出す
 		private void ShowSMAComPage(ToolStripMenuItem inMenu, ToolStripItem inBusyItem, List<string> inNames, List<Image> inThumbnails, int inTotal)
 		{
-			mSMAComImageList = inNames;
-			SMAComTopFilvePageCount = (inTotal + 4) / 5;
+			mSMAComPhotoNames = inNames;
+			mSMAComTopFivePageCount = (inTotal + 4) / 5;
 			//スライダは複数ページの一覧にだけ付ける（ページ送りはスライダから始まるので、結果が出るまでは外さない）
-			if (inNames.Count == 0 || SMAComTopFilvePageCount <= 1) sliderSMAComPage.Owner?.Items.Remove(sliderSMAComPage);
+			if (inNames.Count == 0 || mSMAComTopFivePageCount <= 1) sliderSMAComPage.Owner?.Items.Remove(sliderSMAComPage);
 			if (inNames.Count == 0)
 			{
 				inBusyItem.Text = "写真がありません";
@@ -119,15 +119,15 @@ namespace SatsuMemo
 			for (int i = 0; i < inNames.Count; i++)
 			{
 				ToolStripMenuItem item = new ToolStripMenuItem(inNames[i], inThumbnails[i]) { ImageScaling = ToolStripItemImageScaling.None };
-				item.Click += (sender, e) => DownloadSMAComPhoto(mSMAComImageList[inMenu.DropDownItems.IndexOf((ToolStripItem)sender)]);
+				item.Click += (sender, e) => DownloadSMAComPhoto(mSMAComPhotoNames[inMenu.DropDownItems.IndexOf((ToolStripItem)sender)]);
 				inMenu.DropDownItems.Insert(i, item);
 			}
-			if (SMAComTopFilvePageCount > 1)
+			if (mSMAComTopFivePageCount > 1)
 			{
-				TrackBar bar = sliderSMAComPage.NumericUpDown;
+				TrackBar bar = sliderSMAComPage.TrackBar;
 				bar.ValueChanged -= SMAComPage_ValueChanged;
-				bar.Maximum = SMAComTopFilvePageCount - 1;
-				bar.Value = SMAComTopFilvePage - 1;
+				bar.Maximum = mSMAComTopFivePageCount - 1;
+				bar.Value = mSMAComTopFivePage - 1;
 				bar.ValueChanged += SMAComPage_ValueChanged;
 				//高さは本体に付ける（項目に付けると、メニュー幅に広げた幅まで本体に移り、開くたびに広がる）
 				bar.Height = 30;
@@ -139,7 +139,7 @@ namespace SatsuMemo
 
 		private void SMAComPage_ValueChanged(object sender, EventArgs e)
 		{
-			SMAComTopFilvePage = sliderSMAComPage.NumericUpDown.Value + 1;
+			mSMAComTopFivePage = sliderSMAComPage.TrackBar.Value + 1;
 			StartSMAComListing((ToolStripMenuItem)sliderSMAComPage.OwnerItem);
 		}
 
@@ -158,13 +158,13 @@ namespace SatsuMemo
 		//写真を1枚（名前がなければ最新のもの）取り込む
 		private void DownloadSMAComPhoto(string inName)
 		{
-			if (mSmacomDownloadThread != null && mSmacomDownloadThread.IsAlive)
+			if (mSMAComDownloadThread != null && mSMAComDownloadThread.IsAlive)
 			{
 				return;
 			}
 			Cursor = Cursors.WaitCursor;
 			NotifyMessage("通信中...");
-			mSmacomDownloadThread = new Thread(() =>
+			mSMAComDownloadThread = new Thread(() =>
 			{
 				string name = inName;
 				Image image = null;
@@ -197,8 +197,8 @@ namespace SatsuMemo
 					ImportSMAComImage(image, Path.GetFileNameWithoutExtension(name));
 				}));
 			});
-			mSmacomDownloadThread.IsBackground = true;
-			mSmacomDownloadThread.Start();
+			mSMAComDownloadThread.IsBackground = true;
+			mSMAComDownloadThread.Start();
 		}
 
 		//新しいキャプチャにしてフォーカスする。設定があれば画面に収まるように縮小する

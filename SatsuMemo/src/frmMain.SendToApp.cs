@@ -41,7 +41,7 @@ namespace SatsuMemo
 
 				if (appkind.Count() == 1)
 				{
-					appMenu.Click += new EventHandler(menuitem_Click);
+					appMenu.Click += new EventHandler(sendToAppItem_Click);
 					appMenu.Tag = appkind.First();
 				}
 				else
@@ -49,7 +49,7 @@ namespace SatsuMemo
 					foreach (var client in appkind)
 					{
 						var submenuitem = new ToolStripMenuItem(SatsuMemoAPI.GetClientTitle(client));
-						submenuitem.Click += new EventHandler(menuitem_Click);
+						submenuitem.Click += new EventHandler(sendToAppItem_Click);
 						submenuitem.Tag = client;
 						appMenu.DropDownItems.Add(submenuitem);
 					}

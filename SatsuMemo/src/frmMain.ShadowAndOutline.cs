@@ -66,7 +66,7 @@ namespace SatsuMemo
         }
         // Alpha comes from the slider's numeric value and must lie within 0 to 255 or FromArgb
         // throws.
-        using (var brush = new SolidBrush(System.Drawing.Color.FromArgb(this.sliderBackAlpha.NumericUpDown.Value, button.ForeColor)))
+        using (var brush = new SolidBrush(System.Drawing.Color.FromArgb(this.sliderBackAlpha.TrackBar.Value, button.ForeColor)))
         {
           grp.FillRectangle(brush, backColorBounds);
           grp.DrawRectangle(Pens.Black, backColorBounds);

@@ -22,12 +22,12 @@ namespace SatsuMemo
 			ChangeFont(sender);
 		}
 
-		private void toolStripButton1_CheckStateChanged(object sender, EventArgs e)
+		private void btnBold_CheckStateChanged(object sender, EventArgs e)
 		{
 			ChangeFont(sender);
 		}
 
-		private void toolStripButton2_CheckStateChanged(object sender, EventArgs e)
+		private void btnItalic_CheckStateChanged(object sender, EventArgs e)
 		{
 			ChangeFont(sender);
 		}
@@ -59,7 +59,7 @@ namespace SatsuMemo
 		#region 文字色・線色
 		private void btnForeColor_Click(object sender, EventArgs e)
 		{
-			colorDialog1.Color = CurrentFrontColor;
+			colorDialog1.Color = CurrentForeColor;
 			if (DialogResult.OK == colorDialog1.ShowDialog(this))
 			{
 				ChangeForeColorStyle(colorDialog1.Color, CurrentForeStyle);
@@ -98,7 +98,7 @@ namespace SatsuMemo
 		//線のスタイル（Tag 0 が単色、1.. がパターン）
 		private void cmCrayonLine_Click(object sender, EventArgs e)
 		{
-			ChangeForeColorStyle(CurrentFrontColor, Convert.ToInt32(((ToolStripItem)sender).Tag));
+			ChangeForeColorStyle(CurrentForeColor, Convert.ToInt32(((ToolStripItem)sender).Tag));
 		}
 
 		/// <summary>
@@ -178,7 +178,7 @@ namespace SatsuMemo
 		#endregion
 
 		#region 線の太さ
-		private void toolStripComboBox1_TextChanged(object sender, EventArgs e)
+		private void udLineWidth_TextChanged(object sender, EventArgs e)
 		{
 			if (IsControlUpdating(sender))
 				return;

@@ -91,7 +91,7 @@ namespace SatsuMemo
 				obj =>
 				{
 					UpdateUIState(btnShadow, () => btnShadow.Checked = obj.Shadow);
-					UpdateUIState(menuShadowDistance.NumericUpDown, () => menuShadowDistance.NumericUpDown.Value = obj.ShadowDistance);
+					UpdateUIState(menuShadowDistance.TrackBar, () => menuShadowDistance.TrackBar.Value = obj.ShadowDistance);
 					return true;
 				});
 
@@ -100,7 +100,7 @@ namespace SatsuMemo
 				obj =>
 				{
 					UpdateUIState(btnOutline, () => btnOutline.Checked = obj.Outline);
-					UpdateUIState(menuOutlineWidth.NumericUpDown, () => menuOutlineWidth.NumericUpDown.Value = obj.OutlineWidth);
+					UpdateUIState(menuOutlineWidth.TrackBar, () => menuOutlineWidth.TrackBar.Value = obj.OutlineWidth);
 					return true;
 				});
 		}
@@ -112,7 +112,7 @@ namespace SatsuMemo
 		private Color BackColorToControl(Color theColor)
 		{
 			btnBackColor.ForeColor = Color.FromArgb(255, theColor);
-			UpdateUIState(sliderBackAlpha.NumericUpDown, () => sliderBackAlpha.NumericUpDown.Value = theColor.A);
+			UpdateUIState(sliderBackAlpha.TrackBar, () => sliderBackAlpha.TrackBar.Value = theColor.A);
 			return theColor;
 		}
 
@@ -139,7 +139,7 @@ namespace SatsuMemo
 				return new Font(cmbFontName.Text, fSize, fStyle, GraphicsUnit.Pixel);
 			}
 		}
-		protected Color CurrentFrontColor
+		protected Color CurrentForeColor
 		{
 			get { return btnForeColor.ForeColor; }
 		}
@@ -183,7 +183,7 @@ namespace SatsuMemo
 		{
 			// Combines the alpha from the slider with the colour on the button, the reverse of
 			// BackColorToControl.
-			get { return Color.FromArgb(sliderBackAlpha.NumericUpDown.Value, btnBackColor.ForeColor); }
+			get { return Color.FromArgb(sliderBackAlpha.TrackBar.Value, btnBackColor.ForeColor); }
 		}
 		protected float CurrentLineWidth
 		{
@@ -782,7 +782,7 @@ namespace SatsuMemo
 			// Figures are rejected with a warning, and no dialog opens.
 			if (mSelected.Exists(item => item is DOFigure))
 			{
-				ShowDOFigureBackCokorWarning();
+				ShowDOFigureBackColorWarning();
 				return;
 			}
 

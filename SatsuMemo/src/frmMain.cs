@@ -106,10 +106,10 @@ namespace SatsuMemo
         /// Abort flag checked by the listing thread; the thread itself reads it.
         /// </summary>
         private bool mTopFiveListingThreadAbortFlag;
-        private List<string> mSMAComImageList;
-        private int SMAComTopFilvePage;
-        private int SMAComTopFilvePageCount;
-        private Thread mSmacomDownloadThread;
+        private List<string> mSMAComPhotoNames;
+        private int mSMAComTopFivePage;
+        private int mSMAComTopFivePageCount;
+        private Thread mSMAComDownloadThread;
         /// <summary>
         /// Abort flag for the download thread.
         /// </summary>
@@ -137,14 +137,14 @@ namespace SatsuMemo
 			if (this.textEditor.Tag != null) {
 				// While Tag is set it must hold the DOText under edit; any other type would make
 				// this cast throw.
-				DOText p = (DOText)this.textEditor.Tag;
+				DOText editedText = (DOText)this.textEditor.Tag;
 				// The object under edit is left out of the drawing because the text editor control
 				// shows its text. Drawing it here as well would show the text twice.
-				current_objects.Remove(p);
+				current_objects.Remove(editedText);
 				DrawObjectUtils.DrawAllObjects(inGraphics, current_objects, current_ts);
 				// Only a black frame is drawn where the edited text sits, so its extent stays
 				// visible under the editor.
-				inGraphics.DrawRectangle(Pens.Black, p.Frame.X, p.Frame.Y, p.Frame.Width, p.Frame.Height);
+				inGraphics.DrawRectangle(Pens.Black, editedText.Frame.X, editedText.Frame.Y, editedText.Frame.Width, editedText.Frame.Height);
 			} else {
 				// With no object attached to the editor, every object is drawn for the given time.
 				DrawObjectUtils.DrawAllObjects(inGraphics, mObjects, current_ts);
@@ -153,8 +153,8 @@ namespace SatsuMemo
 					// The editor's Bounds are in control coordinates. They are mapped through the
 					// current transform so the frame lines up with the zoomed and scrolled
 					// drawing.
-					var rr = Common.ToLogicalRect(inGraphics.Transform, this.textEditor.Bounds);
-					inGraphics.DrawRectangle(Pens.Black, Rectangle.Round(rr));
+					var editorRect = Common.ToLogicalRect(inGraphics.Transform, this.textEditor.Bounds);
+					inGraphics.DrawRectangle(Pens.Black, Rectangle.Round(editorRect));
 				}
 
 			}
@@ -243,16 +243,16 @@ namespace SatsuMemo
             // An empty ClipArea means no save area has been chosen, so a default covering the
             // image and every object is built.
             if (area.IsEmpty){
-                var dotArea = new RectangleF(PointF.Empty, item.Image.Size);
+                var imageArea = new RectangleF(PointF.Empty, item.Image.Size);
                 // The image is centered on the origin. For an 800x600 image this gives (-400,
                 // -300, 800, 600).
-                dotArea.Offset(-dotArea.Width / 2, -dotArea.Height / 2);
-                area = dotArea;
+                imageArea.Offset(-imageArea.Width / 2, -imageArea.Height / 2);
+                area = imageArea;
             
                 // The bounds of all objects are added to the union, so annotations drawn outside
                 // the image still fall inside the default save area.
-                var bmpArea = DrawObjectUtils.GetMinimumBounds(mObjects);
-                area = RectangleF.Union(area, bmpArea);
+                var objectsArea = DrawObjectUtils.GetMinimumBounds(mObjects);
+                area = RectangleF.Union(area, objectsArea);
             }
             return area;
         }

@@ -14,7 +14,7 @@ namespace SatsuMemoLib
 		{
 		}
 
-		public TrackBar NumericUpDown
+		public TrackBar TrackBar
 		{
 			get { return (TrackBar)Control; }
 		}

@@ -26,7 +26,7 @@ namespace SatsuMemoLib
 		public static string SaveObjectsToString(List<DrawObject> inList)
 		{
 			XmlSerializer xs = GetObjectSerializer();
-			string rtString = "";
+			string xml = "";
 			using (MemoryStream ms = new MemoryStream()) {
 				using (StreamReader sr = new StreamReader(ms, Encoding.UTF8)) {
 					using (XmlTextWriter w = new XmlTextWriter(ms, Encoding.UTF8)) {
@@ -37,11 +37,11 @@ namespace SatsuMemoLib
 						doc.LoadXml(sr.ReadToEnd());
 						// Only the root element's XML is kept, so the returned text carries no XML
 						// declaration.
-						rtString = doc.DocumentElement.OuterXml;
+						xml = doc.DocumentElement.OuterXml;
 					}
 				}
 			}
-			return rtString;
+			return xml;
 		}
 
 		private static XmlSerializer GetObjectSerializer()
@@ -60,10 +60,10 @@ namespace SatsuMemoLib
 				// Any error while reading is swallowed, so bad or foreign text yields an empty
 				// array instead of an exception.
 				Common.IgnoreError(new Common.Action(delegate() {
-					object restoredate = xs.Deserialize(reader);
+					object restored = xs.Deserialize(reader);
 					// A root that is not a DrawObject array also leaves the empty result.
-					if (restoredate is DrawObject[]) {
-						result = (DrawObject[])restoredate;
+					if (restored is DrawObject[]) {
+						result = (DrawObject[])restored;
 					}
 				}));
 			}
@@ -79,17 +79,17 @@ namespace SatsuMemoLib
 			// The first bounds are taken as they are, so the origin of RectangleF.Empty is never
 			// unioned in. An empty list returns RectangleF.Empty.
 			bool first = true;
-			RectangleF rtRect = RectangleF.Empty;
+			RectangleF bounds = RectangleF.Empty;
 			inList.ForEach(delegate(DrawObject obj) {
 				RectangleF r = obj.GetDrawBounds();
 				if (first) {
-					rtRect = r;
+					bounds = r;
 					first = false;
 				}else {
-					rtRect = RectangleF.Union(rtRect, r);
+					bounds = RectangleF.Union(bounds, r);
 				}
 			});
-			return rtRect;
+			return bounds;
 		}
 		#endregion
 
@@ -121,10 +121,10 @@ namespace SatsuMemoLib
 									// Masks whose frame overlaps the image are passed whatever
 									// their display time. Only non-mask items give null here, and
 									// those are filtered out.
-									List<DOMask> tList = objList.ConvertAll(delegate(DrawObject X) {
-									  return X as DOMask;}).FindAll(delegate(DOMask X)
-									{return X != null && X.Frame.IntersectsWith((obj as DOImage).Frame);});
-									(obj as DOImage).Draw(tGraphics, tList);
+									List<DOMask> masks = objList.ConvertAll(delegate(DrawObject item) {
+									  return item as DOMask;}).FindAll(delegate(DOMask mask)
+									{return mask != null && mask.Frame.IntersectsWith((obj as DOImage).Frame);});
+									(obj as DOImage).Draw(tGraphics, masks);
 								}else {
 									obj.Draw(tGraphics);
 								}
@@ -178,10 +178,10 @@ namespace SatsuMemoLib
 					if (obj.IsInDisplayTime(inCurrentTime)) {
 						//画像項目は、画像に関連するマスクアイテムを列挙し、それを渡しておく。
 						if (obj is DOImage) {
-							List<DOMask> tList = objList.ConvertAll(delegate(DrawObject X) {
-							  return X as DOMask;}).FindAll(delegate(DOMask X)
-							{return X != null && X.Frame.IntersectsWith((obj as DOImage).Frame);});
-							(obj as DOImage).Draw(grp, tList);
+							List<DOMask> masks = objList.ConvertAll(delegate(DrawObject item) {
+							  return item as DOMask;}).FindAll(delegate(DOMask mask)
+							{return mask != null && mask.Frame.IntersectsWith((obj as DOImage).Frame);});
+							(obj as DOImage).Draw(grp, masks);
 						} else {
 							obj.Draw(grp);
 						}
@@ -204,13 +204,13 @@ namespace SatsuMemoLib
 			});
 		}
 		//マスク処理を全て行う
-		public static void MaskingAll(Graphics grp, Image Image, List<DrawObject> objList, long inCurrentTime)
+		public static void MaskingAll(Graphics grp, Image inImage, List<DrawObject> objList, long inCurrentTime)
 		{
 			//マスク
 			objList.ForEach(delegate(DrawObject item) {
 				// Only masks visible at inCurrentTime are applied.
 				if (item is DOMask && item.IsInDisplayTime(inCurrentTime)) {
-					(item as DOMask).Masking(grp, Image);
+					(item as DOMask).Masking(grp, inImage);
 				}
 			});
 		}
