@@ -67,7 +67,7 @@ namespace SatsuMemo {
         /// </summary>
         public void Draw(Matrix mtx, Graphics g) {
             RectangleF r = GetHandleBounds(mtx);
-            bool isSaveArea = (HandleKind >= Kind.SATop && HandleKind <= Kind.SABottomRight);
+            bool isSaveArea = HandleKind >= Kind.SATop && HandleKind <= Kind.SABottomRight;
             // ハンドルはズームによらず同じ大きさで描くので、デバイス座標で描く
             GraphicsState state = g.Save();
             g.ResetTransform();

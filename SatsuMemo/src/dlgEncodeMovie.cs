@@ -350,7 +350,7 @@ namespace SatsuMemo
                 lstCommand.Add(string.Format("-i \"{0}\"", audioFile));
                 if (codec.StartsWith("wmv"))
                 {
-                    lstCommand.Add(string.Format("-acodec {0}", "wmav1"));
+                    lstCommand.Add("-acodec wmav1");
                 }
             }
 
@@ -455,11 +455,10 @@ namespace SatsuMemo
             lstCommand.Add(string.Format("\"{0}\"", encodedFilename));
 
             var commandLine = string.Join(" ", lstCommand.ToArray());
-            var action2 = new Common.Action(() =>
+            Invoke(new Common.Action(() =>
             {
                 mLog.AppendLine(string.Format("[CommandLine]{0} {1}", ffmpeg, commandLine));
-            });
-            Invoke(action2);
+            }));
 
             mOutputEnded = new System.Threading.CountdownEvent(2);
             var proc = new Process();

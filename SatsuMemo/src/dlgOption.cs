@@ -476,7 +476,7 @@ namespace SatsuMemo
             // Nothing else about the key is checked before it is stored.
             Common.IgnoreError(delegate ()
             {
-                GoogleCredential credential = GoogleCredential.FromJson(json);
+                GoogleCredential.FromJson(json);
                 valid = true;
             });
             if (valid == false)

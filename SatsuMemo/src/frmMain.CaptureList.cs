@@ -941,10 +941,10 @@ namespace SatsuMemo
             get { return mZoom; }
             set 
             {
-                // Clamps to the zoom control's own range, which is in percent: a Maximum of 400
-                // allows at most 4.0 and a Minimum of 10 at least 0.1. The stored zoom therefore
+                // Clamps to the zoom control's own range, which is in percent: a Maximum of 800
+                // allows at most 8.0 and a Minimum of 25 at least 0.25. The stored zoom therefore
                 // always fits back into the control when it is multiplied by 100.
-                value = Math.Max(Math.Min(value, ((float)trackZoom.TrackBar.Maximum) / 100.0f), ((float)trackZoom.TrackBar.Minimum) / 100.0f);
+                value = Math.Max(Math.Min(value, trackZoom.TrackBar.Maximum / 100.0f), trackZoom.TrackBar.Minimum / 100.0f);
                 if (mZoom != value)
                 {
                     mZoom = value;

@@ -110,8 +110,7 @@ namespace SatsuMemo {
 
                 // Search history is kept as one string with entries joined by "\n", and it must be
                 // split the same way when it is read back.
-                var sh = String.Join("\n", items.ToArray());
-                Properties.Settings.Default.SearchHistory = sh;
+                Properties.Settings.Default.SearchHistory = String.Join("\n", items.ToArray());
 
                 // This stores the distance under the key for the current orientation only; the
                 // other orientation keeps the value saved when the layout was last changed.
@@ -637,10 +636,9 @@ namespace SatsuMemo {
             web.Method = "POST";
             web.ContentType = "multipart/form-data; boundary=" + boundary;
 
-            string postWord = "";
             // The multipart header, the raw file bytes and the footer are sent in that order. The
             // footer closes the boundary with a trailing "--".
-            postWord = "--" + boundary + "\r\n" +
+            string postWord = "--" + boundary + "\r\n" +
                 "Content-Disposition: form-data; name=\"key\"\r\n" +
                 "\r\n" +
                 twitPicKey + "\r\n" +

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
-using System.Drawing;
 using System.Text;
 using System.Linq;
 using SatsuMemoLib;
@@ -541,7 +540,7 @@ namespace SatsuMemo
                             item.color = System.Drawing.ColorTranslator.FromHtml(colorAndStyle[0]);
                             if (colorAndStyle.Length < 2 || !int.TryParse(colorAndStyle[1], out item.style))
                             {
-                                item.style = 0;
+                                item.style = ForeStyle.NoStyle;
                             }
                             colorLRU.Add(item);
                         }

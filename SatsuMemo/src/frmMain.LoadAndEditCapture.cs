@@ -32,14 +32,14 @@ namespace SatsuMemo
             // scrollbar range is zero the division yields infinity or NaN, so the bars must keep a
             // non-empty range.
             float dx = (pnlObjectEditor.Width + inImageSize.Width * this.Zoom - 32)
-                / (float)(hScrollEditor.Maximum - hScrollEditor.Minimum - hScrollEditor.LargeChange);
+                / (hScrollEditor.Maximum - hScrollEditor.Minimum - hScrollEditor.LargeChange);
             // sx is the thumb offset from the centre of its range, so a scroll value of 0 with a
             // range centred on zero leaves the image centred. Example: Minimum -100, Maximum 110,
             // LargeChange 10 gives a centre of 0, and Value 20 gives sx = 20.
-            float sx = (float)hScrollEditor.Value - ((float)(hScrollEditor.Maximum + hScrollEditor.Minimum - hScrollEditor.LargeChange) / 2f);
+            float sx = hScrollEditor.Value - (hScrollEditor.Maximum + hScrollEditor.Minimum - hScrollEditor.LargeChange) / 2f;
             float dy = (pnlObjectEditor.Height + inImageSize.Height * this.Zoom - 32)
-                / (float)(vScrollEditor.Maximum - vScrollEditor.Minimum - vScrollEditor.LargeChange);
-            float sy = ((float)vScrollEditor.Value - ((float)(vScrollEditor.Maximum + vScrollEditor.Minimum - vScrollEditor.LargeChange) / 2f));
+                / (vScrollEditor.Maximum - vScrollEditor.Minimum - vScrollEditor.LargeChange);
+            float sy = vScrollEditor.Value - (vScrollEditor.Maximum + vScrollEditor.Minimum - vScrollEditor.LargeChange) / 2f;
 
             // Applied last, in device pixels, so scrolling shifts the already scaled and centred
             // image and does not depend on the zoom.
@@ -59,7 +59,7 @@ namespace SatsuMemo
                 // aspect ratio. Example: a 2000x1000 image in an 800x600 panel gives 800/2000 =
                 // 0.4.
                 Size fittedSize = SatsuMemoLib.Common.InscribedSize(imageSize, canvasSize);
-                float newZoom = (float)fittedSize.Width / (float)currentItem.Image.Width;
+                float newZoom = (float)fittedSize.Width / currentItem.Image.Width;
                 // The zoom is only assigned when it differs, so setting it does not repeat its
                 // side effects for no reason.
                 if (this.Zoom != newZoom)
@@ -363,7 +363,7 @@ namespace SatsuMemo
                 {
                     // Ignores changes made by code, so filling in the control does not overwrite
                     // the style of the selection.
-                    if (IsControlUpdating(S) == true) return;
+                    if (IsControlUpdating(S)) return;
                     TrackBar trackBar = S as TrackBar;
                     if (trackBar != null)
                     {

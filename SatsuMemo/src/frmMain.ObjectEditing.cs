@@ -219,8 +219,7 @@ namespace SatsuMemo {
         /// <returns>ObjectHandle or Null</returns>
         private ObjectHandle GetObjectHandleAtDevicePoint(Matrix mtx, Point inDevicePoint) {
             // FindLast lets a handle later in mHandles win where handles overlap.
-            ObjectHandle foundHandle = mHandles.FindLast(H => H.GetHandleBounds(mtx).Contains(inDevicePoint));
-            return foundHandle;
+            return mHandles.FindLast(H => H.GetHandleBounds(mtx).Contains(inDevicePoint));
         }
 
         private Cursor GetMouseCursor(Matrix mtx, Point inDevicePoint) {
@@ -233,8 +232,7 @@ namespace SatsuMemo {
                 }
             }
             Cursor cursor = Cursors.Arrow;
-            ObjectHandle foundHandle = null;
-            foundHandle = GetObjectHandleAtDevicePoint(mtx, inDevicePoint);
+            ObjectHandle foundHandle = GetObjectHandleAtDevicePoint(mtx, inDevicePoint);
             // Save-area handles take priority over trimming mode and over object handles.
             if (foundHandle != null && foundHandle.HandleKind >= ObjectHandle.Kind.SATop &&
                 foundHandle.HandleKind <= ObjectHandle.Kind.SABottomRight) {
@@ -596,11 +594,11 @@ namespace SatsuMemo {
             } else {
                 if (mSelected.Count > 0) {
                     // copy data set
-                    StringBuilder token = new StringBuilder(DrawObjectUtils.SaveObjectsToString(mSelected));
+                    string token = DrawObjectUtils.SaveObjectsToString(mSelected);
                     DataObject objSet = new DataObject();
                     // The capture ID goes along with the objects, so pasting can find the capture
                     // that owns any object images.
-                    objSet.SetData("SatsuMemo", token.ToString());
+                    objSet.SetData("SatsuMemo", token);
                     objSet.SetData(cSatsumemoCopyCaptureId, mCurrentCaptureID);
 
                     // The clipboard is cleared first, so no earlier formats stay next to the new

@@ -105,8 +105,7 @@ namespace SatsuMemo
       colorDialog1.Color = CurrentShadowColor;
       if (DialogResult.OK == colorDialog1.ShowDialog(this))
       {
-        var color = colorDialog1.Color;
-        ChangeShadowColor(color);
+        ChangeShadowColor(colorDialog1.Color);
       }
     }
     /// <summary>
@@ -147,10 +146,7 @@ namespace SatsuMemo
     }
     private void menuShadowColor_Paint(object sender, PaintEventArgs e)
     {
-      var grp = e.Graphics;
-      var rect = e.ClipRectangle;
-      var color = CurrentShadowColor;
-      DrawColorMenuBlock(grp, rect, color);
+      DrawColorMenuBlock(e.Graphics, e.ClipRectangle, CurrentShadowColor);
     }
 
     private static void DrawColorMenuBlock(Graphics grp, Rectangle theRect, Color color)
@@ -222,16 +218,12 @@ namespace SatsuMemo
       colorDialog1.Color = CurrentOutlineColor;
       if (DialogResult.OK == colorDialog1.ShowDialog(this))
       {
-        var color = colorDialog1.Color;
-        ChangeOutlineColor(color);
+        ChangeOutlineColor(colorDialog1.Color);
       }
     }
     private void menuOutlineColor_Paint(object sender, PaintEventArgs e)
     {
-      var grp = e.Graphics;
-      var rect = e.ClipRectangle;
-      var color = CurrentOutlineColor;
-      DrawColorMenuBlock(grp, rect, color);
+      DrawColorMenuBlock(e.Graphics, e.ClipRectangle, CurrentOutlineColor);
     }
     #endregion Outline
     private void btnOCR_Click(object sender, EventArgs e)

@@ -78,8 +78,7 @@ namespace SatsuMemo
 					// slider are updated inside BackColorToControl.
 					if (obj is DOText)
 					{
-						Color c = (obj as DOText).BackColor;
-						c = BackColorToControl(c);
+						BackColorToControl((obj as DOText).BackColor);
 						return true;
 					}
 					return false;
@@ -264,7 +263,7 @@ namespace SatsuMemo
 					// Undo is pushed even when the click falls outside the image and nothing is
 					// trimmed.
 					PushToUndoListAndClearRedoList();
-					PointF devPnt = (PointF)pnlObjectEditor.PointToClient(Control.MousePosition);
+					PointF devPnt = pnlObjectEditor.PointToClient(Control.MousePosition);
 					if (SetAdjustedClipArea(item, devPnt))
 					{
 						MakePointToCenter(devPnt);
@@ -274,7 +273,7 @@ namespace SatsuMemo
 			}
 			else if (CurrentDragMode == DragMode.Scroll)
 			{
-				PointF devPnt = (PointF)pnlObjectEditor.PointToClient(Control.MousePosition);
+				PointF devPnt = pnlObjectEditor.PointToClient(Control.MousePosition);
 				MakePointToCenter(devPnt);
 			}
 			else
@@ -323,7 +322,7 @@ namespace SatsuMemo
 			SizeF imgSz = item.Image.Size;
 			SizeF viewSz = pnlObjectEditor.Size;
 			PointF[] pnt = new PointF[3];
-			pnt[0] = new PointF(devPoint.X, devPoint.Y);
+			pnt[0] = devPoint;
 			pnt[1] = PointF.Add(pnt[0], new SizeF(-viewSz.Width / 4, -viewSz.Height / 4));
 			pnt[2] = PointF.Add(pnt[1], new SizeF(viewSz.Width / 2, viewSz.Height / 2));
 			RectangleF rcImg;
@@ -794,8 +793,7 @@ namespace SatsuMemo
 					bool isApplied = false;
 					if (obj is DOText)
 					{
-						Color c = (obj as DOText).BackColor;
-						colorDialog1.Color = c;
+						colorDialog1.Color = (obj as DOText).BackColor;
 						isApplied = true;
 					}
 					return isApplied;

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 
 using SatsuMemoLib;
 
-using SatsuMemoClipboardFormat = System.String;
 using System.Net;
 using static SatsuMemoLib.SatsuMemoAPI;
 using System.Runtime.InteropServices;
@@ -125,9 +124,6 @@ namespace SatsuMemo
 		/// </summary>
 		private void DrawAllObjects(Graphics inGraphics, long inCurrentTime) {
 
-			//現在のフレームをコピーする
-			var current_ts = inCurrentTime;
-
 			//以下はフレームの都合の悪い描画の退避
 			List<DrawObject> current_objects = new List<DrawObject>();
 			// Work on a copy so that removing the text being edited never changes mObjects itself.
@@ -141,15 +137,15 @@ namespace SatsuMemo
 				// The object under edit is left out of the drawing because the text editor control
 				// shows its text. Drawing it here as well would show the text twice.
 				current_objects.Remove(editedText);
-				DrawObjectUtils.DrawAllObjects(inGraphics, current_objects, current_ts);
+				DrawObjectUtils.DrawAllObjects(inGraphics, current_objects, inCurrentTime);
 				// Only a black frame is drawn where the edited text sits, so its extent stays
 				// visible under the editor.
 				inGraphics.DrawRectangle(Pens.Black, editedText.Frame.X, editedText.Frame.Y, editedText.Frame.Width, editedText.Frame.Height);
 			} else {
 				// With no object attached to the editor, every object is drawn for the given time.
-				DrawObjectUtils.DrawAllObjects(inGraphics, mObjects, current_ts);
+				DrawObjectUtils.DrawAllObjects(inGraphics, mObjects, inCurrentTime);
 				//テキストエディタが開いていればその位置にも枠を表示する
-				if ((this.textEditor.Visible)) {
+				if (this.textEditor.Visible) {
 					// The editor's Bounds are in control coordinates. They are mapped through the
 					// current transform so the frame lines up with the zoomed and scrolled
 					// drawing.
@@ -189,7 +185,7 @@ namespace SatsuMemo
 
 			// With a selection the toolbar shows the selected object's properties; with none it
 			// falls back to the default drawing properties.
-			if ((mSelected.Count > 0)) {
+			if (mSelected.Count > 0) {
 				SelectPropertiesToToolbar();
 			} else {
 				DefaultPropertiesToToolbar();
@@ -239,7 +235,7 @@ namespace SatsuMemo
         /// Returns the save area in drawing coordinates. A non-empty ClipArea is used unchanged.
         /// </summary>
         private RectangleF GetClipArea(CaptureItem item){
-            var area = (RectangleF)item.ClipArea;
+            RectangleF area = item.ClipArea;
             // An empty ClipArea means no save area has been chosen, so a default covering the
             // image and every object is built.
             if (area.IsEmpty){

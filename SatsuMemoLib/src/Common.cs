@@ -157,7 +157,7 @@ namespace SatsuMemoLib
 		}
 
 		#region "アクセス解析"
-		// Stand-in for the analytics service, which is not rebuilt here: these calls send nothing.
+		// Stand-in for the analytics service: these calls send nothing.
 		public enum ScreenName { Main, MainForm, MainScreen, SCR_OPTION, ScreenCapture_Main, frmMain, 画像エンコード }
 
 		public enum FunctionName

@@ -115,7 +115,7 @@ namespace SatsuMemoLib
 						tGraphics.SmoothingMode = SmoothingMode.HighQuality;
 						tGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
 						objList.ForEach(delegate(DrawObject obj) {
-							if (!(obj.IsInDisplayTime(inCurrentTime))) {
+							if (!obj.IsInDisplayTime(inCurrentTime)) {
 								//画像項目は、画像に関連するマスクアイテムを列挙し、それを渡しておく。
 								if (obj is DOImage) {
 									// Masks whose frame overlaps the image are passed whatever
@@ -145,8 +145,7 @@ namespace SatsuMemoLib
 							new float[] {0, 0, 1, 0, 0},
 							new float[] {0, 0, 0, 0.50f, 0},
 							new float[] {0, 0, 0, 0, 1}});
-				ImageAttributes tImgAttr = new ImageAttributes();
-				using (tImgAttr)
+				using (ImageAttributes tImgAttr = new ImageAttributes())
 				{
 					// Only alpha is scaled, by 0.50, so an opaque pixel at 255 becomes about 128
 					// while its colour stays the same.

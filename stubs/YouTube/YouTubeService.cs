@@ -166,7 +166,7 @@ namespace Google.Apis.YouTube.v3
 					video.AppendChild(doc.CreateElement("title")).InnerText = mBody.Snippet?.Title ?? string.Empty;
 					video.AppendChild(doc.CreateElement("description")).InnerText = mBody.Snippet?.Description ?? string.Empty;
 					XmlElement tags = doc.CreateElement("tags");
-					foreach (string tag in (IEnumerable<string>)mBody.Snippet?.Tags ?? new string[0])
+					foreach (string tag in mBody.Snippet?.Tags ?? new string[0])
 					{
 						tags.AppendChild(doc.CreateElement("tag")).InnerText = tag;
 					}
