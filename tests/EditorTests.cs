@@ -57,7 +57,7 @@ namespace SatsuMemo.Tests
 		}
 
 		//論理座標（画像の中心が原点）を画面の点にする
-		private Point Dev(float inX, float inY)
+		private Point ToDevice(float inX, float inY)
 		{
 			using (Matrix mtx = (Matrix)Call("GetImageToPaintMatrix", Current.Image.Size)) {
 				PointF[] pts = { new PointF(inX, inY) };
@@ -66,7 +66,7 @@ namespace SatsuMemo.Tests
 			}
 		}
 
-		private PointF Log(Point inDev)
+		private PointF ToLogical(Point inDev)
 		{
 			using (Matrix mtx = (Matrix)Call("GetImageToPaintMatrix", Current.Image.Size)) {
 				return Common.ToLogicalPoint(mtx, inDev);
@@ -81,10 +81,10 @@ namespace SatsuMemo.Tests
 		//押して、途中を通って、離す
 		private void Drag(float x1, float y1, float x2, float y2)
 		{
-			Mouse("Down", Dev(x1, y1));
-			Mouse("Move", Dev((x1 + x2) / 2, (y1 + y2) / 2));
-			Mouse("Move", Dev(x2, y2));
-			Mouse("Up", Dev(x2, y2));
+			Mouse("Down", ToDevice(x1, y1));
+			Mouse("Move", ToDevice((x1 + x2) / 2, (y1 + y2) / 2));
+			Mouse("Move", ToDevice(x2, y2));
+			Mouse("Up", ToDevice(x2, y2));
 		}
 
 		//一覧で二つ目のキャプチャにフォーカスを移す
@@ -113,8 +113,8 @@ namespace SatsuMemo.Tests
 
 			Drag(-100, -50, 80, 60);
 			DOLine line = Assert.IsType<DOLine>(Assert.Single(Objects));
-			Assert.Equal(Log(Dev(-100, -50)), line.StartPoint);
-			Assert.Equal(Log(Dev(80, 60)), line.EndPoint);
+			Assert.Equal(ToLogical(ToDevice(-100, -50)), line.StartPoint);
+			Assert.Equal(ToLogical(ToDevice(80, 60)), line.EndPoint);
 			Assert.Equal(1, UndoCount);
 
 			Press("menuUndo");
@@ -136,12 +136,12 @@ namespace SatsuMemo.Tests
 
 			RectangleF before0 = ((DOFigure)Objects[0]).Frame, before1 = ((DOFigure)Objects[1]).Frame;
 			int undo = UndoCount;
-			Mouse("Down", Dev(40, 35));
-			Mouse("Move", Dev(45, 40));
-			Mouse("Move", Dev(50, 45));
-			Mouse("Up", Dev(50, 45));
+			Mouse("Down", ToDevice(40, 35));
+			Mouse("Move", ToDevice(45, 40));
+			Mouse("Move", ToDevice(50, 45));
+			Mouse("Up", ToDevice(50, 45));
 			Assert.Equal(undo + 1, UndoCount);
-			PointF moved = Log(Dev(50, 45)), start = Log(Dev(40, 35));
+			PointF moved = ToLogical(ToDevice(50, 45)), start = ToLogical(ToDevice(40, 35));
 			Assert.Equal(before0.X + moved.X - start.X, ((DOFigure)Objects[0]).Frame.X, 2);
 			Assert.Equal(before1.Y + moved.Y - start.Y, ((DOFigure)Objects[1]).Frame.Y, 2);
 			Assert.Equal(before1.Size, ((DOFigure)Objects[1]).Frame.Size);
@@ -159,7 +159,7 @@ namespace SatsuMemo.Tests
 			Drag(50, 25, 150, 35);
 			Assert.Equal(2f, image.Frame.Width / image.Frame.Height, 3);
 			Assert.Equal(new PointF(-50, -25), image.Frame.Location);
-			Assert.Equal(Log(Dev(150, 35)).X, image.Frame.Right, 3);
+			Assert.Equal(ToLogical(ToDevice(150, 35)).X, image.Frame.Right, 3);
 		}
 
 		[Fact]
@@ -170,11 +170,11 @@ namespace SatsuMemo.Tests
 			Drag(-100, -50, 0, 0);
 			Assert.True(editor.Visible);
 			editor.Text = "memo";
-			Mouse("Down", Dev(100, 100));
+			Mouse("Down", ToDevice(100, 100));
 			Assert.False(editor.Visible);
 			Assert.Equal("memo", Assert.IsType<DOText>(Assert.Single(Objects)).Text);
-			Mouse("Up", Dev(100, 100));
-			Mouse("Down", Dev(120, 120));
+			Mouse("Up", ToDevice(100, 100));
+			Mouse("Down", ToDevice(120, 120));
 			Assert.Single(Objects);
 
 			Press("btnSelect");
@@ -183,7 +183,7 @@ namespace SatsuMemo.Tests
 			Assert.True(editor.Visible);
 			editor.Text = "memo 2";
 			int undo = UndoCount;
-			Mouse("Down", Dev(100, 100));
+			Mouse("Down", ToDevice(100, 100));
 			Assert.Equal("memo 2", ((DOText)Assert.Single(Objects)).Text);
 			Assert.Equal(undo + 1, UndoCount);
 			Assert.Null(editor.Tag);
@@ -194,7 +194,7 @@ namespace SatsuMemo.Tests
 		{
 			Press("btnTrimming");
 			Drag(-100, -80, 60, 40);
-			Rectangle area = Rectangle.Round(Common.RectFromPoint(Log(Dev(-100, -80)), Log(Dev(60, 40))));
+			Rectangle area = Rectangle.Round(Common.RectFromPoint(ToLogical(ToDevice(-100, -80)), ToLogical(ToDevice(60, 40))));
 			Assert.Equal(area, Current.ClipArea);
 			Press("menuSaveAreaCopy");
 			Assert.Equal(string.Format("{0},{1},{2},{3}", area.X, area.Y, area.Width, area.Height), Clipboard.GetData("jp.co.bravonix.satsumemo.copy.savearea"));
@@ -212,7 +212,7 @@ namespace SatsuMemo.Tests
 		{
 			Call("SaveShapeObjects", Current.Folder);
 			Press("btnTrimming");
-			Point at = Dev(-40, -30);
+			Point at = ToDevice(-40, -30);
 			Mouse("Down", at);
 			Assert.True((bool)Call("SetAdjustedClipArea", Current, (PointF)at));
 			Call("MakePointToCenter", (PointF)at);
@@ -273,7 +273,7 @@ namespace SatsuMemo.Tests
 				using (Graphics g = Graphics.FromImage(bmp)) {
 					Call("pnlObjectEditor_Paint", mPanel, new PaintEventArgs(g, mPanel.ClientRectangle));
 				}
-				Point inside = Dev(0, 0), outside = Dev(-75, 0);
+				Point inside = ToDevice(0, 0), outside = ToDevice(-75, 0);
 				Assert.Equal(Color.CornflowerBlue.ToArgb(), bmp.GetPixel(inside.X, inside.Y).ToArgb());
 				Assert.True(bmp.GetPixel(outside.X, outside.Y).GetBrightness() < Color.CornflowerBlue.GetBrightness() * 0.7);
 			}

@@ -36,7 +36,7 @@ namespace SatsuMemo.Tests
 
 		public static T Find<T>(Control inForm, string inName) where T : class
 		{
-			var field = inForm.GetType().GetField(inName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+			var field = inForm.GetType().GetField(inName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 			return field?.GetValue(inForm) as T;
 		}
 

@@ -40,7 +40,7 @@ namespace SatsuMemo.Tests
 			mForm.Dispose();
 		}
 
-		T Control<T>(string inName) where T : class
+		T Find<T>(string inName) where T : class
 		{
 			return FormTestHelper.Find<T>(mForm, inName);
 		}
@@ -54,7 +54,7 @@ namespace SatsuMemo.Tests
 		public void BoldGoesToTheSelectedTextAndOneUndoTakesItBack()
 		{
 			mSelected.Add(mText);
-			Control<ToolStripButton>("btnBold").Checked = true;
+			Find<ToolStripButton>("btnBold").Checked = true;
 			Assert.True(mText.Font.Bold);
 			Call("DoUndo");
 			Assert.False(mObjects.OfType<DOText>().Single().Font.Bold);
@@ -65,7 +65,7 @@ namespace SatsuMemo.Tests
 		{
 			Settings.Default.ForeColorStyleLRU = "#0000FF-2,#FF0000-0";
 			mSelected.Add(mLine);
-			ToolStripSplitButton button = Control<ToolStripSplitButton>("btnForeColor");
+			ToolStripSplitButton button = Find<ToolStripSplitButton>("btnForeColor");
 			Call("btnForeColor_DropDownOpening", button, EventArgs.Empty);
 			ToolStripItem item = button.DropDownItems.Cast<ToolStripItem>().Last();
 			Call("btnForeColor_DropDownItemClicked", button, new ToolStripItemClickedEventArgs(item));
@@ -77,7 +77,7 @@ namespace SatsuMemo.Tests
 		[Fact]
 		public void PatternItemSetsTheDefaultStyleWithNothingSelected()
 		{
-			ToolStripMenuItem style = Control<ToolStripMenuItem>("toolMenuStyle");
+			ToolStripMenuItem style = Find<ToolStripMenuItem>("toolMenuStyle");
 			style.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "パターン3").PerformClick();
 			Assert.Equal(3, FormTestHelper.Find<object>(mForm, "mDefaultForeStyle"));
 			Assert.EndsWith("-3", Settings.Default.ForeColorStyleLRU.Split(',')[0]);
@@ -88,7 +88,7 @@ namespace SatsuMemo.Tests
 		{
 			Settings.Default.BackColorLRU = "#FF0000,#00FF00";
 			mSelected.Add(mText);
-			ToolStripSplitButton button = Control<ToolStripSplitButton>("btnBackColor");
+			ToolStripSplitButton button = Find<ToolStripSplitButton>("btnBackColor");
 			Call("btnBackColor_DropDownOpening", button, EventArgs.Empty);
 			Call("btnBackColor_DropDownOpening", button, EventArgs.Empty);
 			Assert.Equal(3, button.DropDownItems.Count);
@@ -102,7 +102,7 @@ namespace SatsuMemo.Tests
 		{
 			mSelected.Add(mText);
 			mSelected.Add(mLine);
-			Control<ToolStripNumericUpDown>("udLineWidth").Text = "12";
+			Find<ToolStripNumericUpDown>("udLineWidth").Text = "12";
 			Assert.Equal(12f, mLine.LineWidth);
 			Assert.Equal(-1f, mText.LineWidth);
 		}
@@ -110,15 +110,15 @@ namespace SatsuMemo.Tests
 		[Fact]
 		public void MonochromeIsSavedWithTheCapture()
 		{
-			Control<ToolStripMenuItem>("menuMonochrome").PerformClick();
+			Find<ToolStripMenuItem>("menuMonochrome").PerformClick();
 			mObjects.Clear();
-			Panel editor = Control<Panel>("pnlObjectEditor");
+			Panel editor = Find<Panel>("pnlObjectEditor");
 			using (Bitmap shown = new Bitmap(editor.Width, editor.Height)) {
 				editor.DrawToBitmap(shown, new Rectangle(Point.Empty, editor.Size));
 				Color centre = shown.GetPixel(editor.Width / 2, editor.Height / 2);
 				Assert.True(centre.R == centre.G && centre.G == centre.B && centre.R > 100, centre.ToString());
 			}
-			string folder = (string)FormTestHelper.Find<object>(mForm, "mCurrentCaptureID");
+			string folder = FormTestHelper.Find<string>(mForm, "mCurrentCaptureID");
 			mForm.Close();
 			Assert.True(new CaptureItem(folder).Monochrome);
 		}
@@ -126,19 +126,19 @@ namespace SatsuMemo.Tests
 		[Fact]
 		public void RotationTurnsTheSavedImageAndKeepsTheObjects()
 		{
-			string folder = (string)FormTestHelper.Find<object>(mForm, "mCurrentCaptureID");
+			string folder = FormTestHelper.Find<string>(mForm, "mCurrentCaptureID");
 			string file = new CaptureItem(folder).ImageFileName;
 			using (Bitmap bmp = new Bitmap(64, 48)) {
 				bmp.SetPixel(0, 0, Color.Red);
 				bmp.Save(file);
 			}
-			Control<ToolStripMenuItem>("menuRotate90").PerformClick();
+			Find<ToolStripMenuItem>("menuRotate90").PerformClick();
 			using (Image image = CaptureItem.LoadImageFile(file)) {
 				Assert.Equal(new Size(48, 64), image.Size);
 				Assert.Equal(Color.Red.ToArgb(), ((Bitmap)image).GetPixel(47, 0).ToArgb());
 			}
 			Assert.Equal("48", new CaptureItem(folder).Info[CaptureItem.InfoKey.Width]);
-			Control<ToolStripMenuItem>("menuRotate270").PerformClick();
+			Find<ToolStripMenuItem>("menuRotate270").PerformClick();
 			using (Image image = CaptureItem.LoadImageFile(file)) {
 				Assert.Equal(Color.Red.ToArgb(), ((Bitmap)image).GetPixel(0, 0).ToArgb());
 			}
