@@ -112,7 +112,7 @@ namespace SatsuMemo
         /// <summary>
         /// Abort flag for the download thread.
         /// </summary>
-        private bool mSmacomDownloadThreadAbortFlag;
+        private bool mSMAComDownloadThreadAbortFlag;
         private bool mNeedRotateUpdate;
 
 
